@@ -1,0 +1,8 @@
+namespace Online
+{
+    public partial class AccountType
+    {
+        public int Id { get; set; }
+        public string Accounts { get; set; }
+    }
+}

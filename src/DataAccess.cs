@@ -1,0 +1,12 @@
+using System.Web.Security;
+
+namespace Online
+{
+    public class DataAccess
+    {
+        public DataAccess()
+        {
+          
+        }
+    }
+}

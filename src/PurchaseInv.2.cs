@@ -1,0 +1,29 @@
+namespace Online
+{
+	using System;
+	using System.Collections.Generic;
+	
+	public partial class PurchaseInv
+	{
+	   public PurchaseInv()
+	   {
+	       this.ProductDetails = new HashSet<ProductDetail>();
+	       this.Expanses = new HashSet<Expanse>();
+	   }
+	
+	   public int Id { get; set; }
+	   public int AccountId { get; set; }
+	   public System.DateTime Date { get; set; }
+	   public string Currency { get; set; }
+	   /// <summary>
+	   /// The rate is a short; create always sets it to 1 for PKR.
+	   /// </summary>
+	   public short Rate { get; set; }
+	   public int AccountId1 { get; set; }
+	
+	   public virtual ICollection<ProductDetail> ProductDetails { get; set; }
+	   public virtual Account Account { get; set; }
+	   public virtual ICollection<Expanse> Expanses { get; set; }
+	   public virtual Account Account1 { get; set; }
+	}
+}

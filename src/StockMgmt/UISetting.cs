@@ -1,0 +1,9 @@
+namespace Online.StockMgmt
+{
+    /// <summary>
+    /// Empty class with no members.
+    /// </summary>
+    class UISetting
+    {
+    }
+}

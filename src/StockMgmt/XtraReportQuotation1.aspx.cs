@@ -1,0 +1,77 @@
+using System;
+using System.Data.SqlClient;
+using DevExpress.XtraReports.UI;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using DevExpress.XtraCharts;
+using DevExpress.Web;
+using Online;
+
+
+namespace Online.StockMgmt
+{
+    public class XtraReportQuotation1 : System.Web.UI.Page
+    {
+        protected DevExpress.Web.ASPxTextBox txtBillNo;
+        protected DevExpress.XtraReports.Web.ASPxDocumentViewer ASPxDocumentViewer2;
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            try
+            { txtBillNo.Text = Session["QutId"].ToString(); }
+            catch { }
+        }
+
+        public void fillReport()
+        {
+
+            DevExpress.XtraReports.UI.XtraReport report;
+
+            string actualDomain1 = System.Web.HttpContext.Current.Request.Url.Host;
+            string[] fDomain = actualDomain1.Split(new Char[] { '.' }); 
+            string actualDomain = fDomain[0];
+
+            string strName = actualDomain.ToLower();
+            switch (strName)
+            {
+               case "accounts": report = new XtraReportSaleInv();  break;
+                case "teltetra": report = new XtraReportSaleInv(); break;
+                case "garvivan": report = new XtraReportSaleInvGarvivan(); break;
+                case "ssa": report = new XtraReportSaleInv(); break;
+                case "localhost": report = new XtraReportQuotation(); break;
+                default:
+                    throw new System.Exception("Unknown tenant or invalid subdomain");
+
+
+            }
+
+
+
+
+            if (txtBillNo.Text != "")
+            {
+
+
+                report.Parameters[0].Value = Convert.ToInt32(txtBillNo.Text);
+                try
+                {
+                    report.CreateDocument();
+                }
+                catch { }
+                ASPxDocumentViewer2.Report = report;
+            }
+        }
+
+        protected void txtBillNo_TextChanged(object sender, EventArgs e)
+        {
+            fillReport();
+        }
+
+        protected void ASPxDocumentViewer2_Load(object sender, EventArgs e)
+        {
+            fillReport();
+        }
+    }
+}

@@ -1,0 +1,55 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using DevExpress.Web;
+namespace Online.StockMgmt
+{
+    public partial class frmPurcTransDetail : System.Web.UI.Page
+    {
+
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+            if (!IsPostBack)
+            {
+               
+
+                DateTime utcTime = DateTime.UtcNow.Date;
+                TimeZoneInfo tst = TimeZoneInfo.FindSystemTimeZoneById("Pakistan Standard Time");
+                DateTime pakistanTime = TimeZoneInfo.ConvertTime(utcTime, tst);
+                ASPxDateEdit1.Value = pakistanTime;
+
+                ASPxDateEdit2.Value = TimeZoneInfo.ConvertTime(utcTime.AddDays(1), tst);
+
+            }
+        
+
+
+        }
+
+
+        protected void Page_Init(Object sendet, EventArgs e)
+        {
+            SqlDataSource1.ConnectionString = ConnectionStringProvider.GetConnectionString();
+            SqlDataSource2.ConnectionString = ConnectionStringProvider.GetConnectionString();
+        }
+
+        protected void ASPxGridView3_BeforePerformDataSelect(object sender, EventArgs e)
+        {
+
+            Session["transferId"] = (sender as ASPxGridView).GetMasterRowKeyValue();
+
+            try
+            {
+                 string name = Session["transferId"].ToString();
+
+            }
+            catch
+            {
+            }
+
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Data.SqlClient;
+using DevExpress.Web;
+
+namespace Online.StockMgmt
+{
+    public partial class frmSaleIByItem : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!IsPostBack)
+            {
+                DateTime utc = DateTime.UtcNow.Date;
+                TimeZoneInfo tst = TimeZoneInfo.FindSystemTimeZoneById("Pakistan Standard Time");
+                ASPxDateEdit1.Value = TimeZoneInfo.ConvertTime(utc, tst);
+                ASPxDateEdit2.Value = TimeZoneInfo.ConvertTime(utc.AddDays(1), tst);
+            }
+         
+        }
+        protected void Page_Init(object sendet, EventArgs e)
+        {
+            
+            SqlDataSource3.ConnectionString = ConnectionStringProvider.GetConnectionString();
+           
+        }
+    }
+}

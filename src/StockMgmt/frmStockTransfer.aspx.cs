@@ -1,0 +1,111 @@
+using DevExpress.Web;
+using DevExpress.Web.Data;
+using System;
+using System.Linq;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using Online.Models.Entities;
+
+namespace Online.StockMgmt
+{
+    public partial class frmStockTransfer : System.Web.UI.Page
+    {
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+            if (!IsPostBack)
+            {
+                // These values are not used; the date edit takes the server's local date.
+                DateTime utcNow = DateTime.UtcNow;
+                DateTime currDate = utcNow.Date;
+                TimeZoneInfo pakistanTimeZone = TimeZoneInfo.FindSystemTimeZoneById("Pakistan Standard Time");
+                ASPxDateEdit1.Value = DateTime.Now.Date;
+                cmbItems.Focus();
+            }
+        }
+
+        protected void Page_Init(object sendet, EventArgs e)
+        {
+            SqlDataSource1.ConnectionString = ConnectionStringProvider.GetConnectionString();
+            SqlDataSource2.ConnectionString = ConnectionStringProvider.GetConnectionString();
+            SqlDataSource3.ConnectionString = ConnectionStringProvider.GetConnectionString();
+
+        }
+
+        /// <summary>
+        /// Moves quantity from the selected stock row to the same product at the target account,
+        /// creating the row if it is missing.
+        /// </summary>
+        protected void ASPxButton1_Click(object sender, EventArgs e)
+        {
+            using (var db = new ConnectionStringProvider().GetTenantContext("on"))
+            {
+                int productId = Convert.ToInt32(cmbItems.SelectedItem.GetValue("ProductId"));
+                int stockId = Convert.ToInt32(cmbItems.Value);
+                int newStockId = Convert.ToInt32(cmbToStock.Value);
+                var MyData = db.Stocks.SingleOrDefault(p => p.ProductId.Equals(productId) && p.AccountId.Equals(newStockId));
+                var OldData = db.Stocks.SingleOrDefault(p => p.Id.Equals(stockId));
+                // OldData is null if the selected stock id no longer exists, and this line then
+                // throws.
+                int fQty = OldData.FinalQuantity;
+                int sQty = Convert.ToInt32(txtQty.Text);
+                // The transfer runs only for a positive quantity that does not exceed the source's
+                // final quantity; otherwise nothing happens and no message is shown.
+                if (sQty > 0 && fQty >= sQty)
+                {
+                    if (MyData == null)
+                    {
+                        Stock newstock = new Stock();
+                        // The new object is discarded and the tracked source entity itself is
+                        // edited, so the source row is changed in place; the source quantity is
+                        // not reduced on this path.
+                        newstock = OldData;
+                        newstock.QuantityPurchase = 0;
+                        newstock.QuantitySale = 0;
+                        newstock.AccountId = Convert.ToInt32(newStockId);
+                        newstock.FinalQuantity = Convert.ToInt32(sQty);
+                        StockTransferHist hist = new StockTransferHist();
+                        hist.SentQty = Convert.ToInt32(sQty);
+                        hist.StockId = stockId;
+                        hist.Date = DateTime.Now.Date;
+                        hist.ToStock = cmbToStock.Text;
+                        db.StockTransferHists.Add(hist);
+                        db.Stocks.Add(newstock);
+                        db.SaveChanges();
+                    }
+                    else
+                    {
+                        decimal exisQty = Convert.ToDecimal(MyData.FinalQuantity);
+                        decimal exisPrice = Convert.ToDecimal(MyData.PurchasePrice);
+                        // The target's current value, quantity times price, is blended with the
+                        // incoming value into a weighted average. For example, 10 at 5.00 plus 10
+                        // at 7.00 gives 120 / 20 = 6.00.
+                        decimal ttlnewQty = exisQty * exisPrice;
+                        decimal newQty = Convert.ToDecimal(txtQty.Text) * OldData.PurchasePrice;
+                        decimal totalNewQty = ttlnewQty + newQty;
+                        decimal unitPrice = totalNewQty / Convert.ToDecimal(Convert.ToDecimal(txtQty.Text) + MyData.FinalQuantity);
+                        // Rounded to two decimals, so repeated transfers can drift by fractions of
+                        // a cent.
+                        decimal newPrice = Math.Round(unitPrice, 2);
+                        MyData.PurchasePrice = newPrice;
+                        // Source and target quantities change together and are saved in one
+                        // SaveChanges along with the history row.
+                        OldData.FinalQuantity = OldData.FinalQuantity - Convert.ToInt32(txtQty.Text);
+                        MyData.FinalQuantity = MyData.FinalQuantity + Convert.ToInt32(txtQty.Text);
+                        StockTransferHist hist = new StockTransferHist();
+                        hist.SentQty = Convert.ToInt32(sQty);
+                        hist.StockId = stockId;
+                        hist.Date = DateTime.Now.Date;
+                        hist.ToStock = cmbToStock.Text;
+                        db.StockTransferHists.Add(hist);
+                        db.SaveChanges();
+                    }
+                    ASPxGridView1.DataBind();
+                    cmbItems.DataBind();
+                }
+            }
+        }
+    }
+}

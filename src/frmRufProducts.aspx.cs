@@ -1,0 +1,388 @@
+using DevExpress.Web;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+using System.Data;
+using System.Data.SqlClient;
+using System.Data.Entity;
+
+namespace Online
+{
+    public partial class frmRufProducts : System.Web.UI.Page
+    {
+        int userId; int billNo;
+      
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            
+            if (HttpContext.Current.User.Identity.IsAuthenticated)
+            {
+                using (EDMSContainer context = new ConnectionStringProvider().GetTenantContext("on"))
+                {
+                    string User_uvw = HttpContext.Current.User.Identity.Name;
+                    uvw u = context.uvws.SingleOrDefault(p => p.unm.Equals(User_uvw));
+                    lblProjects.Text = u.ProjectId.ToString();
+                    userId = u.Id;
+                }
+            }
+            string id = Request.QueryString["id"];
+            if (id == "1")
+            {
+                txtBillNo.Enabled = false;
+                ASPxButton5.Visible = false;
+            }
+            else
+            {
+                txtBillNo.Enabled = true;
+                ASPxComboBox1.Enabled = false;
+                cmbAccount.Enabled = false;
+            }
+        }
+        protected void Page_Init(object sendet, EventArgs e)
+        {
+            SqlDataSource1.ConnectionString = ConnectionStringProvider.GetConnectionString();
+            SqlDataSource3.ConnectionString = ConnectionStringProvider.GetConnectionString();
+            SqlDataSource4.ConnectionString = ConnectionStringProvider.GetConnectionString();
+            SqlDataSource5.ConnectionString = ConnectionStringProvider.GetConnectionString();
+            SqlDataSource6.ConnectionString = ConnectionStringProvider.GetConnectionString();
+        }
+
+        protected void ASPxButton1_Click(object sender, EventArgs e)
+        {
+            string id = Request.QueryString["id"];
+            if (txtBillNo.Text == "")
+            {
+                createbill();
+            }
+            else if (id == "2")
+            {
+                if (validateBill() == 1)
+                {
+                    return;
+                }
+            }
+            if (validate() == 0)
+            {
+
+                using (EDMSContainer context = new ConnectionStringProvider().GetTenantContext("on"))
+                {
+
+                    transfor Online = new transfor();
+
+                    Online.Qty = Convert.ToDecimal(txtQty.Text);
+                    Online.unit = cmbUnit.Text;
+                    Online.rate = Convert.ToDecimal(txtCurRate.Text);
+                    Online.Price = Convert.ToDecimal(txtPrice.Text);
+                    Online.date = DateTime.Now;
+                    Online.expanse = 0;
+                    Online.expDetail = "";
+                    Online.status = "خرید";
+                    Online.BuyDetail = txtPurDetail.Text;
+                    Online.ProjectId = 1;
+                    Online.ProductId = Convert.ToInt32(cmbItems.Value);
+                    Online.AccountId = Convert.ToInt32(cmbAccount.Value);
+                    Online.AccountId1 = Convert.ToInt32(ASPxComboBox1.Value);
+                    Online.uvwId = userId;
+                    int billId = Convert.ToInt32(txtBillNo.Text);
+                    int id1 = context.TransferBills.FirstOrDefault(p => p.BillNo.Equals(billId)).Id;
+                    Online.TransferBillId = id1;
+                    context.transfors.Add(Online);
+                    context.SaveChanges();
+
+                    DebitCredit obj = new DebitCredit();
+                    obj.Credit = Convert.ToInt32(Online.Qty * Online.Price);
+                    obj.Debit = 0;
+                    obj.Type = "خرید";
+                    obj.Date = DateTime.Now;
+                    obj.Description = cmbItems.Text;
+                    obj.Status = txtQty.Text;
+                    obj.EntryType = "Single";
+                    obj.Rate = Convert.ToDecimal(txtPrice.Text);
+                    obj.EditBy = "";
+                    obj.Closed = "false";
+                    obj.AccountId = Convert.ToInt32(cmbAccount.Value);
+                    obj.Currency = cmbUnit.Text;
+                    obj.PurId = Online.Id;
+                    obj.uvwId = userId;
+                    context.DebitCredits.Add(obj);
+                    context.SaveChanges();
+
+
+                    txtQty.Text = "";
+
+                    cmbItems.Text = "";
+                    txtPrice.Text = "";
+                    ASPxGridView2.DataBind();
+                    cmbItems.Focus();
+                }
+
+            }
+        }
+        
+        public int validateBill()
+        {
+            try
+            {
+                
+                
+                billNo = Convert.ToInt32(txtBillNo.Text);
+                using (EDMSContainer context = new ConnectionStringProvider().GetTenantContext("on"))
+                {
+                    TransferBill u = context.TransferBills.FirstOrDefault(t => t.BillNo.Equals(billNo));
+
+                    if (u != null)
+                    {
+                        return 0;
+                    }
+                    else
+                    {
+                        txtBillNo.BackColor = System.Drawing.Color.LightCoral;
+                        return 1;
+                    }
+                }
+            }
+
+            catch
+            {
+                txtBillNo.BackColor = System.Drawing.Color.LightCoral;
+                return 1;
+            }
+        }
+        public void createbill()
+        {
+            using (EDMSContainer context = new ConnectionStringProvider().GetTenantContext("on"))
+            {
+                TransferBill u = new TransferBill();
+                var ord = context.TransferBills.Count();
+                int a = ord + 1;
+                u.BillNo = a;
+                u.Date = DateTime.Now;
+                u.Descrip = txtPurDetail0.Text;
+                context.TransferBills.Add(u);
+                context.SaveChanges();
+                txtBillNo.Text = u.BillNo.ToString();
+                billNo = a;
+                cmbAccount.Enabled = false;
+                ASPxComboBox1.Enabled = false;
+                txtPurDetail0.Enabled = false;
+
+            }
+        }
+        public int validate()
+        {
+            int val = 0;
+            if (txtQty.Text == "")
+            {
+
+
+                txtQty.BackColor = System.Drawing.Color.LightCoral;
+                val = 1;
+            }
+            else
+            {
+                txtQty.BackColor = System.Drawing.Color.White;
+            }
+            if (cmbItems.Text == "")
+            {
+
+
+                cmbItems.BackColor = System.Drawing.Color.LightCoral;
+                val = 1;
+            }
+            else
+            {
+                cmbItems.BackColor = System.Drawing.Color.White;
+            }
+            if (txtCurRate.Text== "")
+            {
+
+
+                txtCurRate.BackColor = System.Drawing.Color.LightCoral;
+                val = 1;
+            }
+            else
+            {
+                txtCurRate.BackColor = System.Drawing.Color.White;
+            }
+            string id = Request.QueryString["id"];
+            if (id== "1")
+            {
+
+           
+            if (ASPxComboBox1.Text == "")
+            {
+
+
+                ASPxComboBox1.BackColor = System.Drawing.Color.LightCoral;
+                val = 1;
+            }
+            else
+            {
+                ASPxComboBox1.BackColor = System.Drawing.Color.White;
+            }
+            if (cmbAccount.Text == "")
+            {
+
+
+                cmbAccount.BackColor = System.Drawing.Color.LightCoral;
+                val = 1;
+            }
+            else
+            {
+                cmbAccount.BackColor = System.Drawing.Color.White;
+            }
+            }
+            if (txtBillNo.Text == "")
+            {
+               
+
+                txtBillNo.BackColor = System.Drawing.Color.LightCoral;
+                val = 1;
+            }
+            else
+            {
+                txtBillNo.BackColor = System.Drawing.Color.White;
+            }
+            try
+            {
+                Convert.ToDecimal(txtPrice.Text);
+                txtPrice.BackColor = System.Drawing.Color.White;
+            }
+            catch
+            {
+                txtPrice.BackColor = System.Drawing.Color.LightCoral;
+                val = 1;
+            }
+
+            return val;
+        }
+
+        protected void ASPxGridView1_SelectionChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                ASPxGridView gridView = (ASPxGridView)sender;
+                object val = gridView.GetRowValues(gridView.FocusedRowIndex, "Id");
+                object val2 = gridView.GetRowValues(gridView.FocusedRowIndex, "ProductId");
+                lblGridId.Text = val.ToString();
+
+            }
+            catch
+            {
+            }
+        }
+
+        protected void ASPxComboBox1_SelectedIndexChanged(object sender, EventArgs e)
+        {
+
+        }
+
+        protected void ASPxButton2_Click(object sender, EventArgs e)
+        {
+
+        }
+
+        protected void ASPxButton3_Click(object sender, EventArgs e)
+        {
+
+        }
+
+        protected void ASPxButton4_Click(object sender, EventArgs e)
+        {
+            retreave();
+        }
+        public void retreave()
+        {
+            using (EDMSContainer context = new ConnectionStringProvider().GetTenantContext("on"))
+            {
+                int id = Convert.ToInt32(lblGridId.Text);
+
+                transfor trans = context.transfors.SingleOrDefault(p => p.Id.Equals(id) && p.traQty < 1);
+                context.transfors.Remove(trans);
+
+                DebitCredit obj = context.DebitCredits.First(p => p.PurId == id);
+                context.DebitCredits.Remove(obj);
+
+                context.SaveChanges();
+                ASPxGridView2.DataBind();
+            }
+        }
+
+        protected void ASPxGridView1_BeforePerformDataSelect(object sender, EventArgs e)
+        {
+            Session["Id"] = (sender as ASPxGridView).GetMasterRowKeyValue();
+
+            Session["ProjectId"] = (sender as ASPxGridView).GetMasterRowFieldValues("ProjectId");
+            Session["accountId"] = (sender as ASPxGridView).GetMasterRowFieldValues("AccountId");
+
+
+            try
+            {
+                Session["ProjectId"].ToString();
+                Session["Id"].ToString();
+            }
+            catch
+            {
+            }
+
+        }
+
+        protected void ASPxButton5_Click(object sender, EventArgs e)
+        {
+            using (EDMSContainer context = new ConnectionStringProvider().GetTenantContext("on"))
+            {
+                transfor u;
+                try
+                {
+                    int billId = Convert.ToInt32(txtBillNo.Text);
+                    int trabillId = context.TransferBills.FirstOrDefault(p => p.BillNo.Equals(billId)).Id;
+                    u = context.transfors.First(p => p.TransferBillId.Equals(trabillId));
+                    if (u != null)
+                    {
+                        cmbAccount.Value = u.AccountId;
+                        cmbAccount.Text = u.Account.Name;
+                        ASPxComboBox1.Value = u.AccountId1;
+                        ASPxComboBox1.Text = u.Account1.Name;
+
+                    }
+                }
+                catch
+                {
+
+                }
+            }
+        }
+
+        protected void cmbItems_TextChanged(object sender, EventArgs e)
+        {
+            int prodctId = Convert.ToInt32(cmbItems.Value);
+            using (EDMSContainer context = new ConnectionStringProvider().GetTenantContext("on"))
+            {
+                try
+                {
+                    transfor trans = context.transfors.Where(p => p.ProductId == prodctId).OrderByDescending(p => p.Id).FirstOrDefault();
+                    if (trans!= null)
+                    {
+                        txtPrice.Text = trans.Price.ToString();
+
+                    }
+                    else
+                    {
+                        txtPrice.Text = "";
+                    }
+
+
+                }
+                catch
+                {
+
+                }
+            }
+        }
+    }
+    
+}

@@ -1,0 +1,27 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using DevExpress.Web;
+using DevExpress.Data;
+
+namespace Online
+{
+    public partial class frmSaleItemsReport : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!IsPostBack)
+            {
+                DateTime easternZoneTime = DateTime.UtcNow.Date;
+                TimeZoneInfo easternZone = TimeZoneInfo.FindSystemTimeZoneById("Pakistan Standard Time");
+                ASPxDateEdit1.Value = TimeZoneInfo.ConvertTime(easternZoneTime, easternZone);
+                ASPxDateEdit2.Value = TimeZoneInfo.ConvertTime(easternZoneTime.AddDays(1), easternZone);
+            }
+        }
+        protected void Page_Init(object sendet, EventArgs e)
+        {
+            SqlDataSource3.ConnectionString = ConnectionStringProvider.GetConnectionString();
+        }
+    }
+}

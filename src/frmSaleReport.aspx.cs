@@ -1,0 +1,59 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using DevExpress.Web;
+using DevExpress.Data;
+using DevExpress.XtraPrinting;
+
+namespace Online
+{
+    public partial class frmSaleReport : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!IsPostBack)
+            {
+                DateTime easternZoneTime = DateTime.UtcNow.Date;
+                TimeZoneInfo easternZone = TimeZoneInfo.FindSystemTimeZoneById("Pakistan Standard Time");
+                ASPxDateEdit1.Value = TimeZoneInfo.ConvertTime(easternZoneTime, easternZone);
+                ASPxDateEdit2.Value = TimeZoneInfo.ConvertTime(easternZoneTime.AddDays(1), easternZone);
+            }
+        }
+        protected void Page_Init(object sendet, EventArgs e)
+        {
+            SqlDataSource2.ConnectionString = ConnectionStringProvider.GetConnectionString();
+            SqlDataSource3.ConnectionString = ConnectionStringProvider.GetConnectionString();
+        }
+
+        protected void ASPxGridView2_BeforePerformDataSelect(object sender, EventArgs e)
+        {
+            Session["InvId"] = (sender as ASPxGridView).GetMasterRowKeyValue();
+            try
+            {
+                string tempId = Session["InvId"].ToString();
+            }
+            catch { }
+        }
+
+        protected void ASPxButton3_Click(object sender, EventArgs e)
+        {
+          {
+                Session["id"] = lblGridId.Text;
+            Response.Redirect("~/StockMgmt/XtraReportSaleInv1.aspx");
+       
+        }
+        }
+
+        protected void ASPxGridView1_SelectionChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                ASPxGridView grid = (ASPxGridView)sender;
+                Object obj = grid.GetRowValues(grid.FocusedRowIndex, new string[] { "InvNoNew" });
+                lblGridId.Text = obj.ToString();
+            }
+            catch { }
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using DevExpress.Web;
+using System;
+using System.Linq;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+namespace Online
+{
+    public partial class frmStock : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            SqlDataSource2.ConnectionString = ConnectionStringProvider.GetConnectionString();
+            SqlDataSource1.ConnectionString = ConnectionStringProvider.GetConnectionString();
+            if (!IsPostBack)
+            {
+                using (EDMSContainer entities = new ConnectionStringProvider().GetTenantContext("on"))
+                {
+                    string User_uvw = HttpContext.Current.User.Identity.Name;
+                    uvw u = entities.uvws.SingleOrDefault(p => p.unm.Equals(User_uvw));
+                    ASPxComboBox1.Value = u.Id;
+                }
+            }
+
+
+        }
+        protected void Page_Init(object sendet, EventArgs e)
+        {
+            SqlDataSource1.ConnectionString = ConnectionStringProvider.GetConnectionString();
+            SqlDataSource2.ConnectionString = ConnectionStringProvider.GetConnectionString();
+        }
+    }
+}

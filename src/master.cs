@@ -1,0 +1,15 @@
+using System.Web;
+using DevExpress.Web;
+using DevExpress.Web.Rendering;
+
+
+
+
+namespace Online
+{
+    public class Master
+    {
+    
+
+    }
+}
