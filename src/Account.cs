@@ -18,6 +18,8 @@ namespace Online
             this.OrderNoes = new HashSet<OrderNo>();
             this.PurchaseInvs1 = new HashSet<PurchaseInv>();
             this.SaleInvs1 = new HashSet<SaleInv>();
+            this.Expanses = new HashSet<Expanse>();
+            this.StockTransferHists = new HashSet<StockTransferHist>();
         }
     
         public int Id { get; set; }
@@ -29,6 +31,12 @@ namespace Online
         public string Desc { get; set; }
         public string Type { get; set; }
         public Nullable<int> Limit { get; set; }
+        public string AccName { get; set; }
+        public string Note { get; set; }
+        public decimal OpeningBalance { get; set; }
+        public string Status { get; set; }
+        public string Currency { get; set; }
+        public string PCurrency { get; set; }
     
         public virtual ICollection<PurchaseInv> PurchaseInvs { get; set; }
         public virtual uvw uvw { get; set; }
@@ -42,5 +50,7 @@ namespace Online
         public virtual ICollection<OrderNo> OrderNoes { get; set; }
         public virtual ICollection<PurchaseInv> PurchaseInvs1 { get; set; }
         public virtual ICollection<SaleInv> SaleInvs1 { get; set; }
+        public virtual ICollection<Expanse> Expanses { get; set; }
+        public virtual ICollection<StockTransferHist> StockTransferHists { get; set; }
     }
 }

@@ -40,7 +40,7 @@ namespace Online
         {
             EntityConnectionStringBuilder e = new EntityConnectionStringBuilder();
             //provider -> What adonetprovider ?
-            e.Provider = "System.Data.SqlClient";
+            e.Provider = "Npgsql";
             //provider connection string -> Which database on which server ?
             e.ProviderConnectionString = providerConnectionString;
 

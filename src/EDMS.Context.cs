@@ -5,6 +5,11 @@ namespace Online
     
     public partial class EDMSContainer : DbContext
     {
+        public EDMSContainer()
+            : base("name=EDMSContainer")
+        {
+        }
+    
         public EDMSContainer(string nameOrConnectionString)
             : base(nameOrConnectionString)
         {
@@ -45,5 +50,16 @@ namespace Online
         public DbSet<transfor> transfors { get; set; }
         public DbSet<Unit> Units { get; set; }
         public DbSet<uvw> uvws { get; set; }
+        public DbSet<Project> Projects { get; set; }
+        public DbSet<Account> Accounts1 { get; set; }
+        public DbSet<Product> Products { get; set; }
+        public DbSet<ProductDetail> ProductDetails { get; set; }
+        public DbSet<SaleDetail> SaleDetails { get; set; }
+        public DbSet<OrderList> OrderLists { get; set; }
+        public DbSet<SaleInveCharges> SaleInveCharges { get; set; }
+        public DbSet<TransferBill> TransferBills { get; set; }
+        public DbSet<StockTransferHist> StockTransferHists { get; set; }
+        public DbSet<UI_Setting> UI_Settings { get; set; }
+        public DbSet<Quotation> Quotations { get; set; }
     }
 }

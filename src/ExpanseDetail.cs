@@ -7,7 +7,7 @@ using System.Data.SqlClient;
 
 namespace Online
 {
-    public class ExpanseDetail
+    public partial class ExpanseDetail
     {
         public int Id { get; set; }
         public int transforId { get; set; }
@@ -18,6 +18,10 @@ namespace Online
         public string currency { get; set; }
         public DateTime Date { get; set; }
         public decimal Rate { get; set; }
+        /// <summary>
+        /// Total is not set in expanseEntry, yet the transfer and stock code sum it; its value is
+        /// expected to come from the database.
+        /// </summary>
         public decimal Total { get; set; }
         public virtual transfor transfor { get; set; }
         public virtual Account Account { get; set; }

@@ -17,6 +17,9 @@ namespace Online
 	   /// Stored as an int; the meaning of its values is not set anywhere in this code.
 	   /// </summary>
 	   public int type { get; set; }
+	   public string Descrip { get; set; }
+	   public int PriceEst { get; set; }
+	   public int OrderNoId { get; set; }
 	
 	   public virtual Product Product { get; set; }
 	}

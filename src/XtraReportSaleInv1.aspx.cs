@@ -32,7 +32,7 @@ namespace Online
             if (txtBillNo.Text != "")
             {
                 var id = txtBillNo.Text.Trim();
-                using (var db = new ConnectionStringProvider().GetTenantContext())
+                using (var db = new ConnectionStringProvider().GetTenantContext("on"))
                 {
                     int InvNo = db.SaleInvs.FirstOrDefault(p => p.InvNo == id).Id;
                     Session["InvNo"] = InvNo;

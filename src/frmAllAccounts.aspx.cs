@@ -1,4 +1,3 @@
-using Valnelor.Common.Helpers;
 using System;
 using System.Linq;
 using System.Web;

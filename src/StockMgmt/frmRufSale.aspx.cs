@@ -12,7 +12,6 @@ using DevExpress.Web.Data;
 using DevExpress.Web;
 using DevExpress.Web.Data;
 using System.Data.Entity.Validation;
-using Online.Models.Entities;
 
 namespace Online.StockMgmt
 {

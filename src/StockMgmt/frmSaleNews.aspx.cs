@@ -4,7 +4,6 @@ using System;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using Online.Models.Entities;
 
 namespace Online.StockMgmt
 {

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using Online.Models.Entities;
 
 namespace Online.StockMgmt
 {

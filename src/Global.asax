@@ -1,0 +1,1 @@
+<%@ Application Inherits="Online.Global_asax" Language="C#" %>

@@ -1,0 +1,6 @@
+namespace Online
+{
+    public partial class ItemCategory
+    {
+    }
+}

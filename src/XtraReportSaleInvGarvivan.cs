@@ -1,0 +1,16 @@
+using DevExpress.XtraReports.Parameters;
+using DevExpress.XtraReports.UI;
+
+namespace Online
+{
+    /// <summary>
+    /// Sale invoice in the Garvivan layout; its one parameter is the invoice's Id.
+    /// </summary>
+    public class XtraReportSaleInvGarvivan : XtraReport
+    {
+        public XtraReportSaleInvGarvivan()
+        {
+            Parameters.Add(new Parameter { Name = "parameter1" });
+        }
+    }
+}

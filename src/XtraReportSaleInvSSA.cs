@@ -1,0 +1,16 @@
+using DevExpress.XtraReports.Parameters;
+using DevExpress.XtraReports.UI;
+
+namespace Online
+{
+    /// <summary>
+    /// Sale invoice in the SSA layout; its one parameter is the invoice's Id.
+    /// </summary>
+    public class XtraReportSaleInvSSA : XtraReport
+    {
+        public XtraReportSaleInvSSA()
+        {
+            Parameters.Add(new Parameter { Name = "parameter1" });
+        }
+    }
+}
