@@ -36,6 +36,11 @@ namespace Online
         public string Currency { get; set; }
         public Nullable<int> expId { get; set; }
         public Nullable<int> transferId { get; set; }
+        public int PurId { get; set; }
+        public int VoucherNo { get; set; }
+        public decimal Rate { get; set; }
+        public int SaleInvId { get; set; }
+        public int StockId { get; set; }
     
         public virtual Account Account { get; set; }
         public virtual ICollection<DebitCreditDetail> DebitCreditDetails { get; set; }

@@ -8,7 +8,7 @@
         <dx:ASPxLabel ID="lblUserName" runat="server" Text="User name:" AssociatedControlID="tbUserName" />
         <dx:ASPxTextBox ID="tbUserName" runat="server" />
         <dx:ASPxLabel ID="lblPassword" runat="server" Text="Password:" AssociatedControlID="tbPassword" />
-        <dx:ASPxTextBox ID="tbPassword" runat="server" Password="true" />
+        <dx:ASPxTextBox ID="tbPassword" runat="server" TextMode="Password" />
         <dx:ASPxButton ID="btnLogin" runat="server" Text="Sign in" OnClick="btnLogin_Click" />
         <p><a href="Register.aspx">Register</a></p>
     </form>

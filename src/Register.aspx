@@ -10,9 +10,9 @@
         <dx:ASPxLabel ID="lblEmail" runat="server" Text="E-mail:" AssociatedControlID="tbEmail" />
         <dx:ASPxTextBox ID="tbEmail" runat="server" />
         <dx:ASPxLabel ID="lblPassword" runat="server" Text="Password:" AssociatedControlID="tbPassword" />
-        <dx:ASPxTextBox ID="tbPassword" runat="server" Password="true" />
+        <dx:ASPxTextBox ID="tbPassword" runat="server" TextMode="Password" />
         <dx:ASPxLabel ID="lblConfirmPassword" runat="server" Text="Confirm password:" AssociatedControlID="tbConfirmPassword" />
-        <dx:ASPxTextBox ID="tbConfirmPassword" runat="server" Password="true" />
+        <dx:ASPxTextBox ID="tbConfirmPassword" runat="server" TextMode="Password" />
         <dx:ASPxButton ID="btnCreateUser" runat="server" Text="Create account" OnClick="btnCreateUser_Click" />
         <p><a href="Login.aspx">Sign in</a></p>
     </form>

@@ -12,6 +12,8 @@ namespace Online
 	   public string currency { get; set; }
 	   public int SaleInvId { get; set; }
 	   public string Detail { get; set; }
+	   public string Title { get; set; }
+	   public decimal Amount { get; set; }
 	
 	   public virtual Account Account { get; set; }
 	   public virtual SaleInv SaleInv { get; set; }

@@ -9,7 +9,6 @@ using DevExpress.XtraReports.Web;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.Parameters;
 using DevExpress.Data.Filtering;
-using DevExpress.XtraReports.Web.ASPxDocumentViewer;
 using DevExpress.Web;
 
 namespace Online

@@ -164,7 +164,12 @@ create table debitcredit (
   accountid integer not null,
   currency text,
   expid integer,
-  transferid integer
+  transferid integer,
+  purid integer not null,
+  voucherno integer not null,
+  rate numeric not null,
+  saleinvid integer not null,
+  stockid integer not null
 );
 create table transfor (
   id serial primary key,
@@ -232,7 +237,9 @@ create table saleinvecharges (
   rate numeric not null,
   currency text,
   saleinvid integer not null,
-  detail text
+  detail text,
+  title text,
+  amount numeric not null
 );
 create table stocktransferhist (
   id serial primary key,
