@@ -199,7 +199,7 @@ namespace Online
 
 
                 var details = db.SaleDetails
-        .Sum(sd => sd.Total);
+        .Sum(sd => (decimal?)sd.Total);
 
                 var invoices = db.SaleInvs.Join(
             db.SaleDetails,
