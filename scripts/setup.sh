@@ -25,7 +25,7 @@ pg_ctlcluster "$PGVER" main status >/dev/null 2>&1 || pg_ctlcluster "$PGVER" mai
 psql_admin() { su postgres -c "psql -v ON_ERROR_STOP=1 -qAt $*"; }
 [ "$(psql_admin "-c \"select 1 from pg_roles where rolname='online'\"")" = 1 ] ||
   psql_admin "-c \"create role online login password 'online'\""
-if [ "${FRESH_DB:-0}" = 1 ]; then psql_admin "-c 'drop database if exists online'"; fi
+if [ "${FRESH_DB:-0}" = 1 ]; then psql_admin "-c 'drop database if exists online with (force)'"; fi
 if [ "$(psql_admin "-c \"select 1 from pg_database where datname='online'\"")" != 1 ]; then
   psql_admin "-c 'create database online owner online'"
   PGPASSWORD=online psql -h 127.0.0.1 -U online -d online -v ON_ERROR_STOP=1 -q -f "$SITE/App_Data/schema.sql"
