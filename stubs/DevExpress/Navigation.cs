@@ -42,31 +42,8 @@ namespace DevExpress.Web
     }
 
     // The same renderer as ASPxNavBar, for the header menu.
-    public class ASPxMenu : HierarchicalDataBoundControl
+    public class ASPxMenu : ASPxNavBar
     {
-        private readonly LinkTree tree = new LinkTree();
-
-        protected override HtmlTextWriterTag TagKey
-        {
-            get { return HtmlTextWriterTag.Div; }
-        }
-
-        protected override void OnLoad(EventArgs e)
-        {
-            base.OnLoad(e);
-            RequiresDataBinding = true;
-        }
-
-        protected override void PerformDataBinding()
-        {
-            base.PerformDataBinding();
-            tree.Bind(GetData(string.Empty));
-        }
-
-        protected override void RenderContents(HtmlTextWriter writer)
-        {
-            tree.Render(writer, this);
-        }
     }
 
     internal sealed class LinkTree
