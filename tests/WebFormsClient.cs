@@ -44,7 +44,7 @@ namespace Online.Tests
         }
 
         /// <summary>The name and value of every field that the browser would post.</summary>
-        public Dictionary<string, string> Fields()
+        private Dictionary<string, string> Fields()
         {
             var fields = new Dictionary<string, string>();
             foreach (Match m in Regex.Matches(Html, "<input[^>]*>"))
@@ -53,14 +53,6 @@ namespace Online.Tests
                 if (name == null || type == "submit" || (type == "checkbox" || type == "radio") && !tag.Contains("checked")) continue;
                 fields[name] = Attr(tag, "value") ?? (type == "checkbox" ? "on" : "");
             }
-            foreach (Match m in Regex.Matches(Html, "<select[^>]*name=\"([^\"]*)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
-            {
-                var option = Regex.Match(m.Groups[2].Value, "<option[^>]*selected[^>]*>");
-                if (!option.Success) option = Regex.Match(m.Groups[2].Value, "<option[^>]*>");
-                if (option.Success) fields[WebUtility.HtmlDecode(m.Groups[1].Value)] = Attr(option.Value, "value");
-            }
-            foreach (Match m in Regex.Matches(Html, "<textarea[^>]*name=\"([^\"]*)\"[^>]*>(.*?)</textarea>", RegexOptions.Singleline))
-                fields[WebUtility.HtmlDecode(m.Groups[1].Value)] = WebUtility.HtmlDecode(m.Groups[2].Value);
             return fields;
         }
 
