@@ -5,42 +5,13 @@ using System.Net;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Xunit;
+using static Online.Tests.WebFormsClient;
 
 namespace Online.Tests
 {
     // Locations, account types, accounts and products.
     public class AccountsTests
     {
-        private const string Coral = "background-color:LightCoral";
-
-        private static string Unique(string prefix) => prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
-
-        private static object Scalar(string sql, params (string, object)[] args) => WebFormsClient.Scalar(sql, args);
-
-        // The posted fields keyed by the full names of the controls whose IDs are given.
-        private static Dictionary<string, string> Form(WebFormsClient web, params (string Id, string Value)[] values)
-        {
-            var form = new Dictionary<string, string>();
-            foreach (var (id, value) in values) form[web.Name(id)] = value;
-            return form;
-        }
-
-        // The <input> tag of the control whose ID is given.
-        private static string Input(WebFormsClient web, string id) =>
-            Regex.Match(web.Html, "<input[^>]*name=\"" + Regex.Escape(web.Name(id)) + "\"[^>]*>").Value;
-
-        // The grid row (<tr>…</tr>, decoded) that holds a cell with the given text.
-        private static string Row(WebFormsClient web, string cell) =>
-            Regex.Match(WebUtility.HtmlDecode(web.Html), "<tr[^>]*>(?:(?!</tr>).)*<td>" + Regex.Escape(cell) + "</td>(?:(?!</tr>).)*</tr>", RegexOptions.Singleline).Value;
-
-        // Posts back as a click on a __doPostBack link or row of the given grid row would: (target, argument).
-        private static Task PostBack(WebFormsClient web, string row, string argumentPattern, Dictionary<string, string> values = null)
-        {
-            var m = Regex.Match(row, "__doPostBack\\('([^']*)','(" + argumentPattern + ")'\\)");
-            Assert.True(m.Success, row);
-            return web.Post(m.Groups[1].Value, values, m.Groups[2].Value);
-        }
-
         [Theory]
         [InlineData("StockMgmt/frmAddGodam.aspx", "select count(*) from project where name = @n")]
         [InlineData("StockMgmt/frmAddAccType.aspx", "select count(*) from accounttype where accounts = @n")]
@@ -50,7 +21,7 @@ namespace Online.Tests
             await web.NewUser("loc");
             string name = Unique("n");
             await web.Get(page);
-            await web.Post(web.Name("ASPxButton1"), Form(web, ("txtProductUrdu", name)));
+            await web.Post(web.Name("ASPxButton1"), web.Form(("txtProductUrdu", name)));
             Assert.EndsWith("/" + page, web.Url);
             Assert.Equal(1L, Scalar(countSql, ("n", name)));
             Assert.Contains("<td>" + name + "</td>", web.Html);
@@ -66,8 +37,8 @@ namespace Online.Tests
             await web.NewUser("emp");
             var before = Scalar(blankCountSql);
             await web.Get(page);
-            await web.Post(web.Name("ASPxButton1"), Form(web, ("txtProductUrdu", "")));
-            Assert.Contains(Coral, Input(web, "txtProductUrdu"));
+            await web.Post(web.Name("ASPxButton1"), web.Form(("txtProductUrdu", "")));
+            Assert.Contains(Coral, web.Input("txtProductUrdu"));
             Assert.Equal(before, Scalar(blankCountSql));
         }
 
@@ -80,16 +51,16 @@ namespace Online.Tests
             Scalar("insert into accounttype (accounts) values (@t)", ("t", type));
             await web.Get("frmNewAccount.aspx");
             Assert.Contains("<option value=\"" + type + "\">", web.Html);
-            var preset = DateTime.Parse(WebFormsClient.Attr(Input(web, "ASPxDateEdit1"), "value"), CultureInfo.InvariantCulture);
+            var preset = DateTime.Parse(WebFormsClient.Attr(web.Input("ASPxDateEdit1"), "value"), CultureInfo.InvariantCulture);
             Assert.True(Math.Abs((preset - DateTime.UtcNow.AddHours(5)).TotalMinutes) < 5, "Pakistan time: " + preset);
 
-            await web.Post(web.Name("ASPxButton1"), Form(web, ("cmbAccount", name), ("cmbType", type), ("txtctc", "0300"),
+            await web.Post(web.Name("ASPxButton1"), web.Form(("cmbAccount", name), ("cmbType", type), ("txtctc", "0300"),
                 ("txtAdd", "Main Road"), ("txtDesc", "a customer"), ("ASPxDateEdit1", "2024-05-31T14:30:00"), ("txtLimit", "500")));
             Assert.Equal(1L, Scalar("select count(*) from account a join uvw u on u.id = a.uvwid where u.unm = @u and a.name = @n and a.type = @t"
                 + " and a.ctcno = '0300' and a.address = 'Main Road' and a.\"desc\" = 'a customer' and a.\"limit\" = 500"
                 + " and a.date = '2024-05-31 14:30:00'", ("u", user), ("n", name), ("t", type)));
-            Assert.Equal("", WebFormsClient.Attr(Input(web, "cmbAccount"), "value"));
-            Assert.Null(WebFormsClient.Attr(Input(web, "txtctc"), "value"));
+            Assert.Equal("", WebFormsClient.Attr(web.Input("cmbAccount"), "value"));
+            Assert.Null(WebFormsClient.Attr(web.Input("txtctc"), "value"));
             await web.Get("frmNewAccount.aspx");
             Assert.Contains("<option value=\"" + name + "\">", web.Html);
         }
@@ -105,14 +76,14 @@ namespace Online.Tests
             string name = Unique("acc"), marker = Unique("ctc");
             await web.Get("frmNewAccount.aspx");
             if (fault == "duplicate")
-                await web.Post(web.Name("ASPxButton1"), Form(web, ("cmbAccount", name), ("txtLimit", "1")));
-            await web.Post(web.Name("ASPxButton1"), Form(web, ("cmbAccount", fault == "name" ? "" : name), ("txtctc", marker),
+                await web.Post(web.Name("ASPxButton1"), web.Form(("cmbAccount", name), ("txtLimit", "1")));
+            await web.Post(web.Name("ASPxButton1"), web.Form(("cmbAccount", fault == "name" ? "" : name), ("txtctc", marker),
                 ("txtLimit", fault == "limit" ? "" : "5")));
             Assert.Equal(0L, Scalar("select count(*) from account where ctcno = @c", ("c", marker)));
             Assert.Equal(fault == "duplicate" ? 1L : 0L, Scalar("select count(*) from account where name = @n", ("n", name)));
-            Assert.Contains(Coral, Input(web, highlighted));
+            Assert.Contains(Coral, web.Input(highlighted));
             // The code clears the fields only once both are filled in (the duplicate case).
-            Assert.Equal(fault == "duplicate" ? null : marker, WebFormsClient.Attr(Input(web, "txtctc"), "value"));
+            Assert.Equal(fault == "duplicate" ? null : marker, WebFormsClient.Attr(web.Input("txtctc"), "value"));
         }
 
         [Fact]
@@ -128,12 +99,12 @@ namespace Online.Tests
                     + " values (0, now(), 0, @d, @c, @a, @cur, 0, 0, 1, 0, 0)", ("d", debit), ("c", credit), ("a", id), ("cur", currency));
 
             await web.Get("frmAllAccounts.aspx");
-            Assert.Contains("<td>" + id + "</td><td>" + name + "</td><td>" + type + "</td><td>120</td>", Row(web, name));
-            await web.Post(web.Name("cmbUnit"), Form(web, ("cmbUnit", "$")));
-            Assert.Contains("<td>" + id + "</td><td>" + name + "</td><td>" + type + "</td><td>5</td>", Row(web, name));
-            await web.Post(web.Name("cmbType"), Form(web, ("cmbType", type)));
+            Assert.Contains("<td>" + id + "</td><td>" + name + "</td><td>" + type + "</td><td>120</td>", web.Row(name));
+            await web.Post(web.Name("cmbUnit"), web.Form(("cmbUnit", "$")));
+            Assert.Contains("<td>" + id + "</td><td>" + name + "</td><td>" + type + "</td><td>5</td>", web.Row(name));
+            await web.Post(web.Name("cmbType"), web.Form(("cmbType", type)));
             Assert.Single(Regex.Matches(web.Html, "Select\\$"));
-            await PostBack(web, Row(web, name), "Select\\$\\d+");
+            await web.PostBack(web.Row(name), "Select\\$\\d+");
             Assert.Matches("<span[^>]*lblGridId\"[^>]*>" + id + "</span>", web.Html);
 
             // The ledger page is not written yet: only the redirect to it is checked.
@@ -150,18 +121,18 @@ namespace Online.Tests
             var id = Scalar("insert into account (uvwid, date, name, ctcno, type, \"limit\", openingbalance) values (0, now(), @n, '111', 'X', 10, 0) returning id", ("n", name));
 
             await web.Get("frmAllAccountsEdit.aspx");
-            await PostBack(web, Row(web, name), "Edit\\$\\d+");
+            await web.PostBack(web.Row(name), "Edit\\$\\d+");
             string row = Regex.Match(WebUtility.HtmlDecode(web.Html), "<tr[^>]*>(?:(?!</tr>).)*value=\"" + name + "\"(?:(?!</tr>).)*</tr>", RegexOptions.Singleline).Value;
             var boxes = Regex.Matches(row, "<input[^>]*type=\"text\"[^>]*name=\"([^\"]*)\"");
             Assert.Equal(6, boxes.Count);
             var values = new Dictionary<string, string>();
             string[] edited = { renamed, "222", "New Street", "edited", "Y", "42" };
             for (int i = 0; i < 6; i++) values[boxes[i].Groups[1].Value] = edited[i];
-            await PostBack(web, row, "", values);
+            await web.PostBack(row, "", values);
 
             Assert.Equal(1L, Scalar("select count(*) from account where id = @i and name = @n and ctcno = '222' and address = 'New Street'"
                 + " and \"desc\" = 'edited' and type = 'Y' and \"limit\" = 42", ("i", id), ("n", renamed)));
-            Assert.Contains("<td>" + renamed + "</td><td>222</td><td>New Street</td><td>edited</td><td>Y</td><td>42</td>", Row(web, renamed));
+            Assert.Contains("<td>" + renamed + "</td><td>222</td><td>New Street</td><td>edited</td><td>Y</td><td>42</td>", web.Row(renamed));
         }
 
         [Fact]
@@ -171,12 +142,12 @@ namespace Online.Tests
             string user = await web.NewUser("prd");
             string name = Unique("prd");
             await web.Get("frmProducts.aspx");
-            await web.Post(web.Name("ASPxButton1"), Form(web, ("txtProductUrdu", name), ("txtDesc", "blue"), ("txtComp", "Acme")));
+            await web.Post(web.Name("ASPxButton1"), web.Form(("txtProductUrdu", name), ("txtDesc", "blue"), ("txtComp", "Acme")));
             Assert.Equal(1L, Scalar("select count(*) from product p join uvw u on u.id = p.uvwid where u.unm = @u and p.productnameur = @n"
                 + " and p.desc1 = 'blue' and p.company = 'Acme'", ("u", user), ("n", name)));
             Assert.Contains("<td>" + name + "</td><td>blue</td><td>Acme</td>", web.Html);
             foreach (var box in new[] { "txtProductUrdu", "txtDesc", "txtComp" })
-                Assert.Null(WebFormsClient.Attr(Input(web, box), "value"));
+                Assert.Null(WebFormsClient.Attr(web.Input(box), "value"));
         }
     }
 }

@@ -63,6 +63,34 @@ namespace Online.Tests
                 .First(n => n == id || n.EndsWith("$" + id));
         }
 
+        public const string Coral = "background-color:LightCoral";
+
+        public static string Unique(string prefix) => prefix + System.Guid.NewGuid().ToString("N").Substring(0, 8);
+
+        /// <summary>The posted fields keyed by the full names of the controls whose IDs are given.</summary>
+        public Dictionary<string, string> Form(params (string Id, string Value)[] values)
+        {
+            var form = new Dictionary<string, string>();
+            foreach (var (id, value) in values) form[Name(id)] = value;
+            return form;
+        }
+
+        /// <summary>The &lt;input&gt; tag of the control whose ID is given.</summary>
+        public string Input(string id) =>
+            Regex.Match(Html, "<input[^>]*name=\"" + Regex.Escape(Name(id)) + "\"[^>]*>").Value;
+
+        /// <summary>The grid row (&lt;tr&gt;…&lt;/tr&gt;, decoded) that holds a cell with the given text.</summary>
+        public string Row(string cell) =>
+            Regex.Match(WebUtility.HtmlDecode(Html), "<tr[^>]*>(?:(?!</tr>).)*<td>" + Regex.Escape(cell) + "</td>(?:(?!</tr>).)*</tr>", RegexOptions.Singleline).Value;
+
+        /// <summary>Posts back as a click on a __doPostBack link or row of the given grid row would: (target, argument).</summary>
+        public Task PostBack(string row, string argumentPattern, Dictionary<string, string> values = null)
+        {
+            var m = Regex.Match(row, "__doPostBack\\('([^']*)','(" + argumentPattern + ")'\\)");
+            Assert.True(m.Success, row);
+            return Post(m.Groups[1].Value, values, m.Groups[2].Value);
+        }
+
         public static string Attr(string tag, string name)
         {
             var m = Regex.Match(tag, "\\s" + name + "=\"([^\"]*)\"");
