@@ -13,6 +13,7 @@ namespace Online.Finance
     {
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (Request.QueryString["type"] != null) Session["type"] = Request.QueryString["type"];
 
             if (HttpContext.Current.User.Identity.IsAuthenticated)
             {
