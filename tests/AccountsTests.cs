@@ -107,8 +107,7 @@ namespace Online.Tests
             await web.PostBack(web.Row(name), "Select\\$\\d+");
             Assert.Matches("<span[^>]*lblGridId\"[^>]*>" + id + "</span>", web.Html);
 
-            // The ledger page is not written yet: only the redirect to it is checked.
-            await Record.ExceptionAsync(() => web.Post(web.Name("ASPxButton1")));
+            await web.Post(web.Name("ASPxButton1"));
             Assert.EndsWith("/Finance/frmLedger2.aspx", web.Url);
         }
 
