@@ -57,10 +57,10 @@ namespace Online.StockMgmt
                     if (MyData == null)
                     {
                         Stock newstock = new Stock();
-                        // The new object is discarded and the tracked source entity itself is
-                        // edited, so the source row is changed in place; the source quantity is
-                        // not reduced on this path.
-                        newstock = OldData;
+                        // The new row is an untracked copy of the source row's values, made the
+                        // target's row below; the source row loses the quantity sent.
+                        newstock = (Stock)db.Entry(OldData).CurrentValues.ToObject();
+                        OldData.FinalQuantity = OldData.FinalQuantity - sQty;
                         newstock.QuantityPurchase = 0;
                         newstock.QuantitySale = 0;
                         newstock.AccountId = Convert.ToInt32(newStockId);
