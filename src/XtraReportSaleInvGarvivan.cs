@@ -12,5 +12,10 @@ namespace Online
         {
             Parameters.Add(new Parameter { Name = "parameter1" });
         }
+
+        public override void CreateDocument()
+        {
+            DataSource = XtraReportSaleInv.Invoice(Parameters[0].Value);
+        }
     }
 }

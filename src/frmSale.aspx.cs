@@ -127,7 +127,7 @@ namespace Online
                 sales.Date = Convert.ToDateTime(ASPxDateEdit1.Value);
                 sales.AccountId = Convert.ToInt32(cmbAccount.Value);
                 sales.AccountId1 = entities.Accounts1.FirstOrDefault(p => p.Type == "Current Stock").Id;
-                sales.InvNo = "inv";
+                sales.InvNo = entities.SaleInvs.Count().ToString();
                 sales.CustName = txtCustName.Text;
                 sales.Note = "Note";
                 sales.OtherExpanse = "0";
@@ -282,6 +282,14 @@ namespace Online
         {
           { 
             Session["id"] = txtBillNo.Text;
+            try
+            {
+                // The print page looks the invoice up by its InvNo; txtBillNo holds its Id.
+                int id = Convert.ToInt32(txtBillNo.Text);
+                using (EDMSContainer entities = new ConnectionStringProvider().GetTenantContext("on"))
+                    Session["id"] = entities.SaleInvs.SingleOrDefault(p => p.Id.Equals(id)).InvNo;
+            }
+            catch { }
              Response.Redirect("~/StockMgmt/XtraReportSaleInv1.aspx");
             }
         }
