@@ -6,10 +6,15 @@ using static Online.Tests.WebFormsClient;
 
 namespace Online.Tests
 {
+    // Sales made here would change the dashboard's figures under its tests.
+    [CollectionDefinition("Sales", DisableParallelization = true)]
+    public class SalesCollection { }
+
     // Sale invoices (frmSale, frmSaleNew), their printing, the invoice list and the UI settings.
+    [Collection("Sales")]
     public class SaleTests
     {
-        // The settings are cached on the first load of a sale form, so they go in before any test.
+        // Settings are cached on a sale form's first load: they go in before any test.
         static SaleTests()
         {
             foreach (var (form, control) in new[] { ("frmSale", "ASPxButton6"), ("frmSaleNew", "txtAddExpen") })
