@@ -457,7 +457,7 @@ SingleOrDefault(p => p.ProductId.Equals(proDetail.ProductId) && p.AccountId.Equa
                 ASPxComboBox1.BackColor = System.Drawing.Color.LightCoral;
                 _valid = 1;
             }
-            else
+            else if (ASPxComboBox2.Text != ASPxComboBox1.Text)
             {
                 ASPxComboBox1.BackColor = System.Drawing.Color.White;
             }
