@@ -7,6 +7,11 @@ using Xunit;
 
 namespace Online.Tests
 {
+    // The dashboard sums every sale: no other test may store sales while it runs.
+    [CollectionDefinition("Dashboard", DisableParallelization = true)]
+    public class DashboardCollection { }
+
+    [Collection("Dashboard")]
     public class DashboardTests
     {
         private static int Sale(DateTime date, int quantity, decimal price)
@@ -29,7 +34,7 @@ namespace Online.Tests
             Sale(DateTime.Now.AddDays(-3), 2, 50m);
             Sale(new DateTime(2001, 1, 15), 100, 1000m);
             decimal last30 = Convert.ToDecimal(WebFormsClient.Scalar(
-                "select sum(d.total) from saleinv i join saledetail d on d.saleinvid = i.id where i.date >= now() - interval '30 days'"));
+                "select sum(d.total) from saleinv i join saledetail d on d.saleinvid = i.id where i.date >= localtimestamp - interval '30 days' and i.date <= localtimestamp"));
             decimal best = Convert.ToDecimal(WebFormsClient.Scalar(
                 "select max(s) from (select sum(d.total) s from saleinv i join saledetail d on d.saleinvid = i.id group by date_trunc('month', i.date)) m"));
 

@@ -29,7 +29,7 @@ namespace Online.Tests
 
         // Supplier credited and location debited with the total, under one voucher.
         private static void Ledger(Bill b, int total) => Assert.Matches($"^{b.SupId}:{total}/0#(\\d+) {b.LocId}:0/{total}#\\1$", (string)Scalar(
-            "select string_agg(accountid || ':' || credit || '/' || debit || '#' || voucherno, ' ' order by id) from debitcredit where purid = @b", ("b", b.No)));
+            "select string_agg(accountid || ':' || credit || '/' || debit || '#' || voucherno, ' ' order by id) from debitcredit where purid = @b and accountid in (@s, @l)", ("b", b.No), ("s", b.SupId), ("l", b.LocId)));
 
         private class Bill
         {

@@ -6,12 +6,7 @@ using static Online.Tests.WebFormsClient;
 
 namespace Online.Tests
 {
-    // Sales made here would change the dashboard's figures under its tests.
-    [CollectionDefinition("Sales", DisableParallelization = true)]
-    public class SalesCollection { }
-
     // Sale invoices (frmSale, frmSaleNew), their printing, the invoice list and the UI settings.
-    [Collection("Sales")]
     public class SaleTests
     {
         // Settings are cached on a sale form's first load: they go in before any test.
