@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraReports.UI;
 using Npgsql;
@@ -24,21 +23,15 @@ namespace Online
         // balance (debit - credit) of the account's entries in that currency up to it.
         public override void CreateDocument()
         {
-            using (var conn = new NpgsqlConnection(ConnectionStringProvider.GetConnectionString()))
-            using (var cmd = new NpgsqlCommand(@"select ""Date"", ""Description"", ""Debit"", ""Credit"", ""Balance"" from (
+            DataSource = DataAccess.Table(@"select ""Date"", ""Description"", ""Debit"", ""Credit"", ""Balance"" from (
                     select id, date as ""Date"", description as ""Description"", debit as ""Debit"", credit as ""Credit"",
                         sum(debit - credit) over (order by date, id) as ""Balance""
                     from debitcredit where accountid = @account and currency = @currency) l
-                where ""Date"" between @sDate and @eDate order by ""Date"", id", conn))
-            {
-                cmd.Parameters.Add("sDate", NpgsqlDbType.Timestamp).Value = Parameters[0].Value ?? DBNull.Value;
-                cmd.Parameters.Add("account", NpgsqlDbType.Integer).Value = Parameters[1].Value == null ? (object)DBNull.Value : Convert.ToInt32(Parameters[1].Value);
-                cmd.Parameters.Add("eDate", NpgsqlDbType.Timestamp).Value = Parameters["parameter6"].Value ?? DBNull.Value;
-                cmd.Parameters.Add("currency", NpgsqlDbType.Text).Value = Parameters["parameter1"].Value ?? DBNull.Value;
-                var table = new DataTable();
-                new NpgsqlDataAdapter(cmd).Fill(table);
-                DataSource = table;
-            }
+                where ""Date"" between @sDate and @eDate order by ""Date"", id",
+                new NpgsqlParameter("sDate", NpgsqlDbType.Timestamp) { Value = Parameters[0].Value ?? DBNull.Value },
+                new NpgsqlParameter("account", NpgsqlDbType.Integer) { Value = Parameters[1].Value == null ? (object)DBNull.Value : Convert.ToInt32(Parameters[1].Value) },
+                new NpgsqlParameter("eDate", NpgsqlDbType.Timestamp) { Value = Parameters["parameter6"].Value ?? DBNull.Value },
+                new NpgsqlParameter("currency", NpgsqlDbType.Text) { Value = Parameters["parameter1"].Value ?? DBNull.Value });
         }
     }
 }

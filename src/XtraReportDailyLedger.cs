@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraReports.UI;
 using Npgsql;
@@ -22,19 +21,13 @@ namespace Online
         // Every entry in the currency between the two dates, of whichever account.
         public override void CreateDocument()
         {
-            using (var conn = new NpgsqlConnection(ConnectionStringProvider.GetConnectionString()))
-            using (var cmd = new NpgsqlCommand(@"select d.date as ""Date"", a.name as ""Account"", d.description as ""Description"",
+            DataSource = DataAccess.Table(@"select d.date as ""Date"", a.name as ""Account"", d.description as ""Description"",
                     d.debit as ""Debit"", d.credit as ""Credit""
                 from debitcredit d left join account a on a.id = d.accountid
-                where d.currency = @currency and d.date between @sDate and @eDate order by d.date, d.id", conn))
-            {
-                cmd.Parameters.Add("sDate", NpgsqlDbType.Timestamp).Value = Parameters[0].Value ?? DBNull.Value;
-                cmd.Parameters.Add("currency", NpgsqlDbType.Text).Value = Parameters[1].Value ?? DBNull.Value;
-                cmd.Parameters.Add("eDate", NpgsqlDbType.Timestamp).Value = Parameters[2].Value ?? DBNull.Value;
-                var table = new DataTable();
-                new NpgsqlDataAdapter(cmd).Fill(table);
-                DataSource = table;
-            }
+                where d.currency = @currency and d.date between @sDate and @eDate order by d.date, d.id",
+                new NpgsqlParameter("sDate", NpgsqlDbType.Timestamp) { Value = Parameters[0].Value ?? DBNull.Value },
+                new NpgsqlParameter("currency", NpgsqlDbType.Text) { Value = Parameters[1].Value ?? DBNull.Value },
+                new NpgsqlParameter("eDate", NpgsqlDbType.Timestamp) { Value = Parameters[2].Value ?? DBNull.Value });
         }
     }
 }

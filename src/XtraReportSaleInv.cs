@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraReports.UI;
 using Npgsql;
@@ -18,16 +17,10 @@ namespace Online
 
         public override void CreateDocument()
         {
-            DataSource = Invoice(Parameters[0].Value);
-        }
-
-        // The layout of all three sale invoice reports: a row for each line (item, quantity,
-        // price, discount, total) and then each charge (its title and amount), each row with the
-        // invoice's number, date, customer, total (lines and charges) and previous dues.
-        internal static DataTable Invoice(object id)
-        {
-            DataTable table = new DataTable();
-            using (NpgsqlDataAdapter adapter = new NpgsqlDataAdapter(@"select i.invno as ""InvNo"", i.date as ""Date"", i.custname as ""Customer"",
+            // The layout of all three sale invoice reports: a row for each line (item, quantity,
+            // price, discount, total) and then each charge (its title and amount), each row with
+            // the invoice's number, date, customer, total (lines and charges) and previous dues.
+            DataSource = DataAccess.Table(@"select i.invno as ""InvNo"", i.date as ""Date"", i.custname as ""Customer"",
                     l.item as ""Item"", l.quantity as ""Quantity"", l.price as ""Price"", l.discount as ""Discount"", l.total as ""Total"",
                     coalesce((select sum(d.total) from saledetail d where d.saleinvid = i.id), 0)
                     + coalesce((select sum(c.amount) from saleinvecharges c where c.saleinvid = i.id), 0) as ""InvoiceTotal"",
@@ -38,12 +31,7 @@ namespace Online
                     union all
                     select c.saleinvid, 1, c.id, c.title, null, null, null, c.amount from saleinvecharges c
                 ) l on l.saleinvid = i.id
-                where i.id = @id order by l.kind, l.id", ConnectionStringProvider.GetConnectionString()))
-            {
-                adapter.SelectCommand.Parameters.AddWithValue("id", Convert.ToInt32(id));
-                adapter.Fill(table);
-            }
-            return table;
+                where i.id = @id order by l.kind, l.id", new NpgsqlParameter("id", Convert.ToInt32(Parameters[0].Value)));
         }
     }
 }
