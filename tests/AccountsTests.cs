@@ -93,7 +93,7 @@ namespace Online.Tests
             await web.NewUser("all");
             string name = Unique("acc"), type = Unique("typ");
             Scalar("insert into accounttype (accounts) values (@t)", ("t", type));
-            var id = Scalar("insert into account (uvwid, date, name, type, openingbalance) values (0, now(), @n, @t, 0) returning id", ("n", name), ("t", type));
+            var id = Account(name, type);
             foreach (var (debit, credit, currency) in new[] { (100, 30, "Rs"), (50, 0, "Rs"), (7, 2, "$") })
                 Scalar("insert into debitcredit (uvwid, date, acaid, debit, credit, accountid, currency, purid, voucherno, rate, saleinvid, stockid)"
                     + " values (0, now(), 0, @d, @c, @a, @cur, 0, 0, 1, 0, 0)", ("d", debit), ("c", credit), ("a", id), ("cur", currency));

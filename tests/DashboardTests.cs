@@ -63,7 +63,7 @@ namespace Online.Tests
             string late = "late" + Guid.NewGuid().ToString("N").Substring(0, 6), fresh = "fresh" + Guid.NewGuid().ToString("N").Substring(0, 6);
             foreach (var (name, days) in new[] { (late, 30), (fresh, 0) })
             {
-                object id = WebFormsClient.Scalar("insert into account (uvwid, date, name, openingbalance) values (0, now(), @n, 0) returning id", ("n", name));
+                object id = WebFormsClient.Account(name);
                 WebFormsClient.Scalar("insert into debitcredit (uvwid, date, acaid, credit, debit, accountid, purid, voucherno, rate, saleinvid, stockid) " +
                     "values (0, now() - make_interval(days => @d), 0, 0, 500, @a, 0, 0, 0, 0, 0)", ("d", days), ("a", id));
             }

@@ -10,10 +10,6 @@ namespace Online.Tests
     // Balance sheet, currency vouchers, the account ledger and the daily ledger.
     public class FinanceTests
     {
-        private static object Account(string name, string type = null) =>
-            Scalar("insert into account (uvwid, date, name, type, openingbalance) values (0, now(), @n, @t, 0) returning id",
-                ("n", name), ("t", (object)type ?? DBNull.Value));
-
         private static void Entry(object account, DateTime date, int debit, int credit, string currency, string desc = "") =>
             Scalar("insert into debitcredit (uvwid, date, acaid, debit, credit, accountid, currency, description, purid, voucherno, rate, saleinvid, stockid)"
                 + " values (0, @dt, 0, @d, @c, @a, @cur, @desc, 0, 0, 1, 0, 0)", ("dt", date), ("d", debit), ("c", credit), ("a", account), ("cur", currency), ("desc", desc));

@@ -14,12 +14,8 @@ namespace Online.Tests
         static (string Supplier, string Product, string Item) StockRow()
         {
             string supplier = Unique("sup"), product = Unique("prd"), location = Unique("loc");
-            Scalar("insert into account (uvwid, date, name, openingbalance) values (0, now(), @n, 0)", ("n", supplier));
-            var loc = Scalar("insert into account (uvwid, date, name, openingbalance) values (0, now(), @n, 0) returning id", ("n", location));
-            var prd = Scalar("insert into product (uvwid, productnameur) values (0, @n) returning id", ("n", product));
-            Scalar("insert into stock (uvwid, date, customerid, itemid, purchase, return, sale, damage, transfer, openingqty, productid, purchaseprice,"
-                + " saleprice, quantitypurchase, quantitysale, finalquantity, expanse, sell2, prvpur, prvsale, projectid, accountid)"
-                + " values (0, now(), 0, 0, 0, 0, 0, 0, 0, 0, @p, 99.6, 120, 0, 0, 10, 0, 0, 0, 0, 0, @l)", ("p", prd), ("l", loc));
+            Account(supplier);
+            Stock(Product(product), Account(location), 10, 99.6m, 120);
             return (supplier, product, product + " - " + location);
         }
 

@@ -9,19 +9,6 @@ namespace Online.Tests
     // Purchase bills, the purchase record, stock lists, stock transfers and their history.
     public class PurchaseStockTests
     {
-        private static int Id(string sql, params (string, object)[] args) => Convert.ToInt32(Scalar(sql, args));
-
-        private static int Account(string name, int user = 0) =>
-            Id("insert into account (uvwid, date, name, openingbalance) values (@u, now(), @n, 0) returning id", ("u", user), ("n", name));
-
-        private static int Product(string name) => Id("insert into product (uvwid, productnameur) values (0, @n) returning id", ("n", name));
-
-        private static int Stock(int product, int account, int qty, decimal price) =>
-            Id("insert into stock (uvwid, date, customerid, itemid, purchase, return, sale, damage, transfer, openingqty, productid, purchaseprice,"
-                + " saleprice, quantitypurchase, quantitysale, finalquantity, unit, expanse, sell2, prvpur, prvsale, projectid, accountid)"
-                + " values (0, now(), 0, 0, 0, 0, 0, 0, 0, 0, @p, @pr, 150, @q, 0, @q, 'Pcs', 0, 0, @pr, 150, 1, @a) returning id",
-                ("p", product), ("a", account), ("q", qty), ("pr", price));
-
         // Quantity, purchase price, previous purchase price and unit of a stock row.
         private static object StockOf(int product, int account) =>
             Scalar("select string_agg(concat_ws(' ', finalquantity, purchaseprice::numeric(9,2), prvpur::numeric(9,2), unit), ';') from stock"
@@ -132,8 +119,8 @@ namespace Online.Tests
         public async Task BuyStockListsTheStockOfTheChosenLocation()
         {
             string loc = Unique("loc"), prd = Unique("prd"), other = Unique("prd");
-            Stock(Product(prd), Account(loc), 7, 40);
-            Stock(Product(other), Account(Unique("loc")), 9, 40);
+            Stock(Product(prd), Account(loc), 7, 40, 150);
+            Stock(Product(other), Account(Unique("loc")), 9, 40, 150);
             var web = new WebFormsClient();
             await web.NewUser("buy");
             await web.Get("StockMgmt/frmBuyStock.aspx");
@@ -149,8 +136,8 @@ namespace Online.Tests
             string user = await web.NewUser("stk");
             int userId = Id("select id from uvw where unm = @u", ("u", user));
             string loc = Unique("loc"), prd = Unique("prd"), other = Unique("prd");
-            Stock(Product(prd), Account(loc, userId), 4, 30);
-            Stock(Product(other), Account(Unique("loc")), 4, 30);
+            Stock(Product(prd), Account(loc, user: userId), 4, 30, 150);
+            Stock(Product(other), Account(Unique("loc")), 4, 30, 150);
             await web.Get("frmStock.aspx");
             Assert.Equal(user, Attr(web.Input("ASPxComboBox1"), "value"));
             Assert.Contains("<td>" + prd + "</td><td>" + loc + "</td><td>4</td><td>30</td><td>150</td>", web.Row(prd));
@@ -162,8 +149,8 @@ namespace Online.Tests
         {
             string prd = Unique("prd"), from = Unique("loc"), to = Unique("loc");
             int prdId = Product(prd), fromId = Account(from), toId = Account(to);
-            int stock = Stock(prdId, fromId, 10, 100);
-            if (targetQty != null) Stock(prdId, toId, targetQty.Value, 120);
+            int stock = Stock(prdId, fromId, 10, 100, 150);
+            if (targetQty != null) Stock(prdId, toId, targetQty.Value, 120, 150);
             var web = new WebFormsClient();
             await web.NewUser("trf");
             await web.Get("StockMgmt/frmStockTransfer.aspx");
@@ -198,7 +185,7 @@ namespace Online.Tests
         public async Task TransferHistoryListsTheTransfersOfTheRange()
         {
             string prd = Unique("prd"), loc = Unique("loc"), today = Unique("to"), old = Unique("to");
-            int stock = Stock(Product(prd), Account(loc), 10, 100);
+            int stock = Stock(Product(prd), Account(loc), 10, 100, 150);
             foreach (var (to, date) in new[] { (today, DateTime.Now.Date), (old, new DateTime(2012, 1, 2)) })
                 Scalar("insert into stocktransferhist (qty, date, fromaccid, toaccid, stockid, userid, sentqty, tostock) values (0, @d, 0, 0, @s, 0, 3, @t)",
                     ("d", date), ("s", stock), ("t", to));

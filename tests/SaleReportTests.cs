@@ -14,18 +14,6 @@ namespace Online.Tests
         // The bound the tests set: invoices at In fall inside [Day, Day + 1], those at Out just after it.
         private static readonly DateTime Day = new DateTime(2011, 3, 14), In = Day.AddDays(1).AddMinutes(-1), Out = Day.AddDays(1).AddMinutes(1);
 
-        private static int Customer(string name) =>
-            Convert.ToInt32(Scalar("insert into account (uvwid, date, name, openingbalance) values (0, now(), @n, 0) returning id", ("n", name)));
-
-        // A product and a stock row of it, as a sale line names its item.
-        private static int Stock(string product)
-        {
-            var productId = Scalar("insert into product (uvwid, productnameur) values (0, @n) returning id", ("n", product));
-            return Convert.ToInt32(Scalar("insert into stock (uvwid, date, customerid, itemid, purchase, return, sale, damage, transfer, openingqty,"
-                + " productid, purchaseprice, saleprice, quantitypurchase, quantitysale, finalquantity, expanse, sell2, prvpur, prvsale, projectid, accountid)"
-                + " values (0, now(), 0, 0, 0, 0, 0, 0, 0, 0, @p, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0) returning id", ("p", productId)));
-        }
-
         private static int Invoice(int customer, DateTime date, string invNo, params (int Stock, int Qty, int Price, int Discount)[] lines)
         {
             int id = Convert.ToInt32(Scalar("insert into saleinv (uvwid, date, invno, acaid, status, tranid, accountid, accountid1)"
@@ -59,7 +47,7 @@ namespace Online.Tests
         public async Task SaleReportListsInvoicesWithTheirLinesAndPrintsTheSelectedOne()
         {
             string name = Unique("cus"), item = Unique("itm"), inside = Unique("in"), outside = Unique("out");
-            int customer = Customer(name), stock = Stock(item);
+            int customer = Account(name), stock = Stock(Product(item), 0, 0, 0, 0);
             int id = Invoice(customer, In, inside, (stock, 2, 50, 0), (stock, 1, 30, 4));
             Scalar("insert into saleinvecharges (accountid, expanse, rate, saleinvid, title, amount) values (0, 0, 1, @i, 'Freight', 5)", ("i", id));
             Invoice(customer, Out, outside, (stock, 1, 10, 0));
@@ -86,7 +74,7 @@ namespace Online.Tests
         public async Task SaleItemsReportSumsQuantityAndAmountByItem()
         {
             string item = Unique("itm");
-            int customer = Customer(Unique("cus")), stock = Stock(item);
+            int customer = Account(Unique("cus")), stock = Stock(Product(item), 0, 0, 0, 0);
             Invoice(customer, In, Unique("in"), (stock, 3, 10, 0));
             Invoice(customer, Day, Unique("in"), (stock, 2, 10, 5));
             Invoice(customer, Out, Unique("out"), (stock, 7, 10, 0));
@@ -103,10 +91,10 @@ namespace Online.Tests
         public async Task SaleByCustomerListsOnlyTheChosenCustomersLines()
         {
             string name = Unique("cus"), item = Unique("itm"), inside = Unique("in"), outside = Unique("out"), other = Unique("oth");
-            int customer = Customer(name), stock = Stock(item);
+            int customer = Account(name), stock = Stock(Product(item), 0, 0, 0, 0);
             Invoice(customer, In, inside, (stock, 4, 25, 0));
             Invoice(customer, Out, outside, (stock, 1, 9, 0));
-            Invoice(Customer(Unique("cus")), In, other, (stock, 2, 11, 0));
+            Invoice(Account(Unique("cus")), In, other, (stock, 2, 11, 0));
 
             var web = await Open("StockMgmt/frmSaleByCustomer.aspx");
             Assert.Contains("<option value=\"" + name + "\">", web.Html);
@@ -124,7 +112,7 @@ namespace Online.Tests
         public async Task SaleByItemListsTheLinesInItemOrder()
         {
             string first = Unique("a"), second = Unique("b"), name = Unique("cus"), inside = Unique("in"), later = Unique("in"), outside = Unique("out");
-            int customer = Customer(name), a = Stock(first), b = Stock(second);
+            int customer = Account(name), a = Stock(Product(first), 0, 0, 0, 0), b = Stock(Product(second), 0, 0, 0, 0);
             Invoice(customer, Day, inside, (b, 1, 5, 0), (a, 2, 7, 0));
             Invoice(customer, In, later, (a, 3, 7, 1));
             Invoice(customer, Out, outside, (a, 9, 7, 0));

@@ -24,11 +24,7 @@ namespace Online.Tests
         {
             string customer = Unique("cus"), product = Unique("prd"), location = Unique("loc");
             var customerId = Scalar("insert into account (uvwid, date, name, type, \"limit\", openingbalance) values (0, now(), @n, 'Customer', 900, 0) returning id", ("n", customer));
-            var locationId = Scalar("insert into account (uvwid, date, name, type, openingbalance) values (0, now(), @n, 'Location', 0) returning id", ("n", location));
-            var productId = Scalar("insert into product (uvwid, productnameur) values (0, @n) returning id", ("n", product));
-            var stockId = Scalar("insert into stock (uvwid, date, customerid, itemid, purchase, return, sale, damage, transfer, openingqty, productid, purchaseprice,"
-                + " saleprice, quantitypurchase, quantitysale, finalquantity, expanse, sell2, prvpur, prvsale, projectid, accountid)"
-                + " values (0, now(), 0, 0, 0, 0, 0, 0, 0, 0, @p, 60, 100, 0, 0, 10, 0, 0, 0, 0, 0, @l) returning id", ("p", productId), ("l", locationId));
+            int locationId = Account(location, "Location"), stockId = Stock(Product(product), locationId, 10, 60, 100);
             Scalar("insert into debitcredit (uvwid, date, acaid, debit, credit, accountid, currency, purid, voucherno, rate, saleinvid, stockid)"
                 + " values (0, now(), 0, 50, 20, @a, 'Rs', 0, 0, 1, 0, 0)", ("a", customerId));
             return (customer, customerId, product + " - " + location, stockId, locationId);

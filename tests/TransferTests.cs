@@ -11,12 +11,6 @@ namespace Online.Tests
     // Transfer bills, sending and receiving goods, and their expenses.
     public class TransferTests
     {
-        private static int Id(string sql, params (string, object)[] args) => Convert.ToInt32(Scalar(sql, args));
-
-        private static int Account(string name) => Id("insert into account (uvwid, date, name, openingbalance) values (0, now(), @n, 0) returning id", ("n", name));
-
-        private static int Product(string name) => Id("insert into product (uvwid, productnameur, desc1) values (0, @n, @n) returning id", ("n", name));
-
         // A line of 10 at rate 2 × price 50 with 4 of expanse, on a bill of its own.
         private static int Line(int product, int supplier, int destination, string status = "خرید", int? parent = null, DateTime? date = null) =>
             Id("with b as (insert into transferbill (billno, date) values ((select count(*) + 1 from transferbill), now()) returning id)"

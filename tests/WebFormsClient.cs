@@ -122,6 +122,22 @@ namespace Online.Tests
             return cmd.ExecuteScalar();
         }
 
+        public static int Id(string sql, params (string, object)[] args) => System.Convert.ToInt32(Scalar(sql, args));
+
+        /// <summary>Stores an account (a customer, supplier or location) and gives its Id.</summary>
+        public static int Account(string name, string type = null, int user = 0) =>
+            Id("insert into account (uvwid, date, name, type, openingbalance) values (@u, now(), @n, @t, 0) returning id",
+                ("u", user), ("n", name), ("t", (object)type ?? System.DBNull.Value));
+
+        public static int Product(string name) => Id("insert into product (uvwid, productnameur, desc1) values (0, @n, @n) returning id", ("n", name));
+
+        /// <summary>Stores a stock row of the product at the location account: qty purchased, in Pcs, at the prices given.</summary>
+        public static int Stock(int product, int account, int qty, decimal purchase, decimal sale) =>
+            Id("insert into stock (uvwid, date, customerid, itemid, purchase, return, sale, damage, transfer, openingqty, productid, purchaseprice,"
+                + " saleprice, quantitypurchase, quantitysale, finalquantity, unit, expanse, sell2, prvpur, prvsale, projectid, accountid)"
+                + " values (0, now(), 0, 0, 0, 0, 0, 0, 0, 0, @p, @pr, @s, @q, 0, @q, 'Pcs', 0, 0, @pr, @s, 1, @a) returning id",
+                ("p", product), ("a", account), ("q", qty), ("pr", purchase), ("s", sale));
+
         private async Task<string> Read(HttpResponseMessage response)
         {
             Url = response.RequestMessage.RequestUri.ToString();
