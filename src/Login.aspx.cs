@@ -16,7 +16,9 @@ namespace Online
         {
             if (ValidateUser(tbUserName.Text, tbPassword.Text))
             {
-                if (String.IsNullOrEmpty(Request.QueryString["ReturnUrl"]))
+                // A return address that is not a path on this site is not followed.
+                string returnUrl = Request.QueryString["ReturnUrl"];
+                if (String.IsNullOrEmpty(returnUrl) || !returnUrl.StartsWith("/") || returnUrl.StartsWith("//") || returnUrl.StartsWith("/\\"))
                 {
                     System.Web.Security.FormsAuthentication.SetAuthCookie(tbUserName.Text, false);
                     Response.Redirect("~/");

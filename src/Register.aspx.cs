@@ -31,7 +31,9 @@ namespace Online
                         context.uvws.Add(user);
                         context.SaveChanges();
 
-                        Response.Redirect(Request.QueryString["ReturnUrl"] ?? "~/");
+                        // Only a path on this site is followed; any other return address goes home.
+                        string returnUrl = Request.QueryString["ReturnUrl"];
+                        Response.Redirect(returnUrl != null && returnUrl.StartsWith("/") && !returnUrl.StartsWith("//") && !returnUrl.StartsWith("/\\") ? returnUrl : "~/");
 
                     }
                     else

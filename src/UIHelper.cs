@@ -17,15 +17,16 @@ namespace Online
         /// </summary>
         public static List<UI_Setting> GetUICustomizations()
         {
-            if (HttpContext.Current.Cache[CacheKey] == null)
+            List<UI_Setting> settings = (List<UI_Setting>)HttpContext.Current.Cache[CacheKey];
+            if (settings == null)
             {
                 using (EDMSContainer db = new ConnectionStringProvider().GetTenantContext("on"))
                 {
-                    List<UI_Setting> settings = db.UI_Settings.ToList();
+                    settings = db.UI_Settings.ToList();
                     HttpContext.Current.Cache.Insert(CacheKey, settings, null, DateTime.Now.AddMinutes(30), System.Web.Caching.Cache.NoSlidingExpiration);
                 }
             }
-            return (List<UI_Setting>)HttpContext.Current.Cache[CacheKey];
+            return settings;
         }
 
         public static void ApplyUICustomizations(Page page)
@@ -66,9 +67,9 @@ namespace Online
             PropertyInfo prop = control.GetType().GetProperty(propertyName);
             if (prop != null && prop.CanWrite)
             {
-                // Convert.ChangeType throws if the stored text does not convert to the property's
-                // type, which stops the rest of the settings from being applied.
-                object value = Convert.ChangeType(propertyValue, prop.PropertyType);
+                // The type's converter reads widths, colors, enums and nullables too; it throws if the
+                // stored text does not convert, which stops the rest of the settings from being applied.
+                object value = System.ComponentModel.TypeDescriptor.GetConverter(prop.PropertyType).ConvertFromInvariantString(propertyValue);
                 prop.SetValue(control, value, null);
             }
         }

@@ -77,8 +77,6 @@ namespace Online
                     obj.Type = cmbType.Text;
                     obj.Date = Convert.ToDateTime(ASPxDateEdit1.Value);
                     obj.uvwId = userId;
-                    // Throws if the limit is not a whole number; validate only checks that it is
-                    // non-empty.
                     obj.Limit = Convert.ToInt32(txtLimit.Text);
              
 
@@ -104,8 +102,8 @@ namespace Online
         }
 
         /// <summary>
-        /// Returns 1 if the name or limit is empty, else 0; every checked field gets its highlight
-        /// reset.
+        /// Returns 1 if the name is empty or the limit is not a whole number, else 0; every checked
+        /// field gets its highlight reset.
         /// </summary>
         public int validate()
         {
@@ -120,7 +118,8 @@ namespace Online
                 cmbAccount.BackColor = System.Drawing.Color.White;
             }
 
-            if (txtLimit.Text == "")
+            int limit;
+            if (!int.TryParse(txtLimit.Text, out limit))
             {
                 txtLimit.BackColor = System.Drawing.Color.LightCoral;
                 flag = 1;

@@ -68,8 +68,9 @@ namespace Online.Tests
         [Theory]
         [InlineData("name", "cmbAccount")]
         [InlineData("limit", "txtLimit")]
+        [InlineData("fractional limit", "txtLimit")]
         [InlineData("duplicate", "cmbAccount")]
-        public async Task NewAccountWithEmptyFieldOrTakenNameIsRefused(string fault, string highlighted)
+        public async Task NewAccountWithEmptyOrBadFieldOrTakenNameIsRefused(string fault, string highlighted)
         {
             var web = new WebFormsClient();
             await web.NewUser("acr");
@@ -78,7 +79,7 @@ namespace Online.Tests
             if (fault == "duplicate")
                 await web.Post(web.Name("ASPxButton1"), web.Form(("cmbAccount", name), ("txtLimit", "1")));
             await web.Post(web.Name("ASPxButton1"), web.Form(("cmbAccount", fault == "name" ? "" : name), ("txtctc", marker),
-                ("txtLimit", fault == "limit" ? "" : "5")));
+                ("txtLimit", fault == "limit" ? "" : fault == "fractional limit" ? "2.5" : "5")));
             Assert.Equal(0L, Scalar("select count(*) from account where ctcno = @c", ("c", marker)));
             Assert.Equal(fault == "duplicate" ? 1L : 0L, Scalar("select count(*) from account where name = @n", ("n", name)));
             Assert.Contains(Coral, web.Input(highlighted));

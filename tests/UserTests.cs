@@ -32,6 +32,11 @@ namespace Online.Tests
             await Register(web, user, "other");
             Assert.Contains("User already registered with this name", web.Html);
             Assert.Equal(1L, WebFormsClient.Scalar("select count(*) from uvw where unm = @u", ("u", user)));
+
+            // A return address on another host is not followed.
+            await web.Get("Register.aspx?ReturnUrl=" + Uri.EscapeDataString("http://127.0.0.1:8080/Login.aspx"));
+            await web.Post("btnCreateUser", new Dictionary<string, string> { ["tbUserName"] = user + "x", ["tbPassword"] = "pw", ["tbConfirmPassword"] = "pw" });
+            Assert.StartsWith(WebFormsClient.Site + "Login.aspx", web.Url);
         }
 
         [Fact]
@@ -52,6 +57,11 @@ namespace Online.Tests
             var direct = new WebFormsClient();
             await direct.SignIn(user, "secret");
             Assert.Equal(WebFormsClient.Site, direct.Url);
+
+            var foreign = new WebFormsClient();
+            await foreign.Get("Login.aspx?ReturnUrl=" + Uri.EscapeDataString("http://127.0.0.1:8080/Login.aspx"));
+            await foreign.Post("btnLogin", new Dictionary<string, string> { ["tbUserName"] = user, ["tbPassword"] = "secret" });
+            Assert.Equal(WebFormsClient.Site, foreign.Url);
         }
 
         [Fact]
