@@ -24,14 +24,14 @@ namespace Online.Tests
             return id;
         }
 
-        // Opens a report signed in and checks the dates its Page_Load presets, each posting back on change.
+        // Opens a report signed in and checks the dates its Page_Load presets (today and tomorrow in Pakistan, UTC+5), each posting back on change.
         private static async Task<WebFormsClient> Open(string page)
         {
             var web = new WebFormsClient();
             await web.NewUser("rep");
             await web.Get(page);
             var from = DateTime.Parse(Attr(web.Input("ASPxDateEdit1"), "value"), CultureInfo.InvariantCulture);
-            Assert.Equal(DateTime.UtcNow.Date.AddHours(5), from);
+            Assert.Equal(DateTime.UtcNow.AddHours(5).Date, from);
             Assert.Equal(from.AddDays(1), DateTime.Parse(Attr(web.Input("ASPxDateEdit2"), "value"), CultureInfo.InvariantCulture));
             Assert.All(new[] { "ASPxDateEdit1", "ASPxDateEdit2" }, id => Assert.Contains("__doPostBack", Attr(web.Input(id), "onchange")));
             return web;
@@ -65,9 +65,13 @@ namespace Online.Tests
 
             await web.PostBack(web.Row(inside), "Select\\$\\d+");
             Assert.Matches("<span[^>]*lblGridId\"[^>]*>" + inside + "</span>", web.Html);
-            // The print page is another issue's: only the redirect to it is checked.
+            // Print redirects to the print page.
             await Record.ExceptionAsync(() => web.Post(web.Name("ASPxButton3")));
             Assert.EndsWith("/StockMgmt/XtraReportSaleInv1.aspx", web.Url);
+            // A number that no invoice has shows an empty report.
+            await web.Get("StockMgmt/XtraReportSaleInv1.aspx");
+            await web.Post(web.Name("txtBillNo"), web.Form(("txtBillNo", outside + "0")));
+            Assert.DoesNotContain("<td>" + item + "</td>", web.Html);
         }
 
         [Fact]

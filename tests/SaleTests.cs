@@ -35,6 +35,9 @@ namespace Online.Tests
 
         private static object FinalQuantity(object stockId) => Scalar("select finalquantity from stock where id = @s", ("s", stockId));
 
+        // Purchased / sold quantity of the stock row.
+        private static object Counts(object stockId) => Scalar("select quantitypurchase || '/' || quantitysale from stock where id = @s", ("s", stockId));
+
         // Opens a sale form, picks the customer and the item, and adds a line of 3.
         private static async Task<(WebFormsClient Web, (string Customer, object CustomerId, string Item, object StockId, object LocationId) S)> AddLine(string page)
         {
@@ -53,9 +56,11 @@ namespace Online.Tests
         public async Task FirstFormSellsALineAddsAChargeAndRemovesTheLine()
         {
             var web = new WebFormsClient();
-            await web.NewUser("sal");
+            string user = await web.NewUser("sal");
             var s = Setup();
             await web.Get("frmSale.aspx");
+            // A charge before any line has no bill to go on: the page stays up.
+            await web.Post(web.Name("ASPxButton5"), web.Form(("cmbCharges", "Freight"), ("txtChargesAm", "15")));
             await web.Post(web.Name("cmbAccount"), web.Form(("cmbAccount", s.Customer)));
             Assert.Matches("lblLimit\"[^>]*>900<", web.Html);
             Assert.Equal(s.Customer, Attr(web.Input("txtCustName"), "value"));
@@ -70,6 +75,7 @@ namespace Online.Tests
             Assert.Equal(1L, Scalar("select count(*) from saledetail where saleinvid = @i and stockid = @s and quantity = 3 and purprice = 60"
                 + " and discount = 10 and addexpense = 5 and total = 290", ("i", id), ("s", s.StockId)));
             Assert.Equal(7, FinalQuantity(s.StockId));
+            Assert.Equal("10/3", Counts(s.StockId));
             Assert.Equal(180m, Scalar("select credit from debitcredit where accountid = @l and saleinvid = @i", ("l", s.LocationId), ("i", id)));
             Assert.Equal(290m, Debit(s.CustomerId));
             Assert.Contains("<td>3</td><td>100</td><td>10</td><td>5</td><td>290</td>", web.Row(s.Item.Split(' ')[0]));
@@ -84,16 +90,22 @@ namespace Online.Tests
             await web.PostBack(web.Row("290"), "Select\\$0");
             await web.Post(web.Name("ASPxButton2"));
             Assert.Equal(9, FinalQuantity(s.StockId));
+            Assert.Equal("10/1", Counts(s.StockId));
             Assert.Equal(1L, Scalar("select count(*) from saledetail where saleinvid = @i", ("i", id)));
             Assert.Equal(115m, Debit(s.CustomerId));
+            // The removed line's stock credit goes with it; every ledger row is the signed-in user's.
+            Assert.Equal(60m, Scalar("select sum(credit) from debitcredit where accountid = @l and saleinvid = @i", ("l", s.LocationId), ("i", id)));
+            Assert.Equal(0L, Scalar("select count(*) from debitcredit where saleinvid = @i and uvwid <> (select id from uvw where unm = @u)", ("i", id), ("u", user)));
         }
 
         [Theory]
-        [InlineData("frmSale.aspx", "cmbAccount")]
-        [InlineData("frmSale.aspx", "cmbItems")]
-        [InlineData("frmSale.aspx", "txtSale")]
-        [InlineData("StockMgmt/frmSaleNew.aspx", "txtQty")]
-        public async Task EmptyFieldIsHighlightedAndNothingStored(string page, string empty)
+        [InlineData("frmSale.aspx", "cmbAccount", "")]
+        [InlineData("frmSale.aspx", "cmbItems", "")]
+        [InlineData("frmSale.aspx", "txtSale", "")]
+        [InlineData("frmSale.aspx", "txtAddExpen", "")]
+        [InlineData("StockMgmt/frmSaleNew.aspx", "txtQty", "")]
+        [InlineData("StockMgmt/frmSaleNew.aspx", "txtQty", "2.5")]
+        public async Task EmptyOrInvalidFieldIsHighlightedAndNothingStored(string page, string empty, string value)
         {
             var web = new WebFormsClient();
             await web.NewUser("sae");
@@ -103,7 +115,7 @@ namespace Online.Tests
                 await web.Post(web.Name("cmbAccount"), web.Form(("cmbAccount", s.Customer)));
             await web.Post(web.Name("cmbItems"), web.Form(("cmbItems", s.Item)));
             var form = web.Form(("txtQty", "2"));
-            form[web.Name(empty)] = "";
+            form[web.Name(empty)] = value;
             await web.Post(web.Name("ASPxButton1"), form);
             Assert.Contains(Coral, web.Input(empty));
             Assert.Equal(0L, Scalar("select count(*) from saleinv where accountid = @a", ("a", s.CustomerId)));
@@ -120,6 +132,7 @@ namespace Online.Tests
             Assert.Matches("lblBillId\"[^>]*>" + id + "<", web.Html);
             Assert.Matches("lblTotal\"[^>]*>300<", web.Html);
             Assert.Equal(7, FinalQuantity(s.StockId));
+            Assert.Equal("10/3", Counts(s.StockId));
             Assert.Equal(300m, Debit(s.CustomerId));
 
             await web.Post(web.Name("btnCashReceived"));
@@ -140,6 +153,33 @@ namespace Online.Tests
             Assert.Equal("Walk-in", Attr(other.Input("txtCustName"), "value"));
             Assert.Matches("lblTotal\"[^>]*>400<", other.Html);
             Assert.Equal(2, Regex.Matches(other.Html, "Select\\$").Count);
+            await other.Post(other.Name("btnLoad"), other.Form(("txtBillNo", invNo + "0")));
+            Assert.Contains(Coral, other.Input("txtBillNo"));
+        }
+
+        // A total with fractional digits reaches the ledger and the receipt whole; a new invoice takes a number of its own.
+        [Fact]
+        public async Task NewFormKeepsFractionalTotalsAndNumbersInvoicesUniquely()
+        {
+            var web = new WebFormsClient();
+            await web.NewUser("sal");
+            var s = Setup();
+            await web.Get("StockMgmt/frmSaleNew.aspx");
+            await web.Post(web.Name("cmbAccount"), web.Form(("cmbAccount", s.Customer)));
+            await web.Post(web.Name("cmbItems"), web.Form(("cmbItems", s.Item)));
+            Scalar("insert into saleinv (uvwid, date, invno, acaid, status, tranid, accountid, accountid1)"
+                + " select 0, now(), (count(*) + 1)::text, 0, 0, 0, 0, 0 from saleinv");
+            await web.Post(web.Name("ASPxButton1"), web.Form(("txtSale", "10.5"), ("txtQty", "3")));
+            string invNo = Attr(web.Input("txtBillNo"), "value");
+            Assert.Equal(1L, Scalar("select count(*) from saleinv where invno = @n", ("n", invNo)));
+            var id = Scalar("select id from saleinv where accountid = @a", ("a", s.CustomerId));
+            Assert.Equal(31.5m, Debit(s.CustomerId));
+            await web.Post(web.Name("btnCashReceived"));
+            string receipt = "select credit from debitcredit where accountid = @a and saleinvid = @i and type = 'وصول'";
+            Assert.Equal(31.5m, Scalar(receipt, ("a", s.CustomerId), ("i", id)));
+            await web.Post(web.Name("cmbItems"), web.Form(("cmbItems", s.Item)));
+            await web.Post(web.Name("ASPxButton1"), web.Form(("txtSale", "0.25"), ("txtQty", "1")));
+            Assert.Equal(31.75m, Scalar(receipt, ("a", s.CustomerId), ("i", id)));
         }
 
         [Theory]
