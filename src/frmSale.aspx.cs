@@ -75,7 +75,7 @@ namespace Online
                         if(stock != null)
                      { 
                             {
-                                stock.QuantityPurchase += obj.Quantity;
+                                stock.QuantitySale += obj.Quantity;
                                 stock.FinalQuantity = Convert.ToInt32(stock.FinalQuantity - obj.Quantity) ;
                                 entities.SaveChanges();
                                 int amount = Convert.ToInt32(obj.Quantity * obj.PurPrice);
@@ -241,6 +241,7 @@ namespace Online
                         decimal temp = new decimal(0);
                         temp = (decimal)(stock.FinalQuantity + saleDetail.Quantity);
                         stock.FinalQuantity = Convert.ToInt32(temp);
+                        stock.QuantitySale -= saleDetail.Quantity;
                         entities.SaleDetails.Remove(saleDetail);
                         entities.SaveChanges();
                         updateDebitCredit();

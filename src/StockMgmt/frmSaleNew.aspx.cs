@@ -115,7 +115,7 @@ namespace Online.StockMgmt
 
                         if (stock != null)
                         {
-                            stock.QuantityPurchase += salepro.Quantity;
+                            stock.QuantitySale += salepro.Quantity;
                             stock.FinalQuantity = Convert.ToInt32(stock.FinalQuantity - salepro.Quantity);
                             aspx.SaveChanges();
                             int price = Convert.ToInt32(salepro.Quantity * salepro.PurPrice);
@@ -277,6 +277,7 @@ namespace Online.StockMgmt
                     {
                         Decimal remaining = (Decimal)(stock.FinalQuantity + saleDetail.Quantity);
                         stock.FinalQuantity =  Convert.ToInt32(remaining);
+                        stock.QuantitySale -= saleDetail.Quantity;
                         aspx.SaleDetails.Remove(saleDetail);
                         aspx.SaveChanges();
                         CalculateTotal();
