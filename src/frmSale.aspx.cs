@@ -127,7 +127,7 @@ namespace Online
                 sales.Date = Convert.ToDateTime(ASPxDateEdit1.Value);
                 sales.AccountId = Convert.ToInt32(cmbAccount.Value);
                 sales.AccountId1 = entities.Accounts1.FirstOrDefault(p => p.Type == "Current Stock").Id;
-                sales.InvNo = entities.SaleInvs.Count().ToString();
+                sales.InvNo = (entities.SaleInvs.Count() + 1).ToString();
                 sales.CustName = txtCustName.Text;
                 sales.Note = "Note";
                 sales.OtherExpanse = "0";

@@ -233,7 +233,7 @@ namespace Online.StockMgmt
                 sale.AccountId = Convert.ToInt32(cmbAccount.Value);
                 sale.AccountId1 = (aspx.Accounts1.FirstOrDefault(p => p.Type == "Current Stock")).Id;
                 var cnt = aspx.SaleInvs.Count();
-                sale.InvNo = (cnt++).ToString();
+                sale.InvNo = (++cnt).ToString();
                 sale.CustName = txtCustName.Text;
                 sale.Note = "Note";
                 sale.OtherExpanse = "0";
