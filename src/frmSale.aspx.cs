@@ -242,6 +242,7 @@ namespace Online
                         temp = (decimal)(stock.FinalQuantity + saleDetail.Quantity);
                         stock.FinalQuantity = Convert.ToInt32(temp);
                         stock.QuantitySale -= saleDetail.Quantity;
+                        entities.DebitCredits.RemoveRange(entities.DebitCredits.Where(p => p.SaleInvId == saleDetail.SaleInvId && p.StockId == saleDetail.Id && p.AccountId == stock.AccountId));
                         entities.SaleDetails.Remove(saleDetail);
                         entities.SaveChanges();
                         updateDebitCredit();
