@@ -78,7 +78,7 @@ namespace Online
                                 stock.QuantitySale += obj.Quantity;
                                 stock.FinalQuantity = Convert.ToInt32(stock.FinalQuantity - obj.Quantity) ;
                                 entities.SaveChanges();
-                                int amount = Convert.ToInt32(obj.Quantity * obj.PurPrice);
+                                decimal amount = Convert.ToDecimal(obj.Quantity * obj.PurPrice);
                                 insertStockDebit(obj.Id, amount);
                                 updateDebitCredit();
                                 ASPxGridView1.DataBind();
@@ -95,7 +95,7 @@ namespace Online
 
             }
         }
-        public void insertStockDebit(int detailId, int amount)
+        public void insertStockDebit(int detailId, decimal amount)
         {
             using (EDMSContainer entities = new ConnectionStringProvider().GetTenantContext("on"))
             {
@@ -174,7 +174,7 @@ namespace Online
                     DebitCredit ac = entities.DebitCredits.FirstOrDefault(p => p.SaleInvId == saleId && p.AccountId == accountId);
                     ac.Debit = new decimal(0);
                     decimal total = entities.SaleDetails.Where(p => p.SaleInvId.Equals(saleId)).Sum(p => p.Total);
-                    ac.Debit = Convert.ToInt32(total + charges);
+                    ac.Debit = Convert.ToDecimal(total + charges);
                 }
                 catch { }
                 entities.SaveChanges();

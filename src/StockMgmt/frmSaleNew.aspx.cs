@@ -333,7 +333,7 @@ namespace Online.StockMgmt
 
                     decimal zero = aspx.SaleDetails.Where(p => p.SaleInvId.Equals(saleId)).Sum(p => p.Total);
 
-                    Debit.Debit = Convert.ToInt32(zero + nul);
+                    Debit.Debit = Convert.ToDecimal(zero + nul);
 
                 }
                 catch
@@ -348,7 +348,7 @@ namespace Online.StockMgmt
                     DebitCredit debitCredit = aspx.DebitCredits.FirstOrDefault(p => p.SaleInvId.Equals(saleId) && p.AccountId.Equals(accountId) && p.Type.Equals("وصول"));
                     if (debitCredit != null)
                     {
-                        debitCredit.Credit = Convert.ToInt32(lblTotal.Text);
+                        debitCredit.Credit = Convert.ToDecimal(lblTotal.Text);
                         aspx.SaveChanges();
                     }
                 }
@@ -417,7 +417,7 @@ namespace Online.StockMgmt
                         if (debitCredit == null)
                         {
                             DebitCredit credit = new DebitCredit();
-                            credit.Credit = Convert.ToInt32(lblTotal.Text);
+                            credit.Credit = Convert.ToDecimal(lblTotal.Text);
                             credit.Debit =0;
                             credit.Type = "وصول";
                             credit.Date = DateTime.Now;
@@ -435,7 +435,7 @@ namespace Online.StockMgmt
                         }
                         else
                         {
-                            debitCredit.Credit =Convert.ToInt32(lblTotal.Text);
+                            debitCredit.Credit =Convert.ToDecimal(lblTotal.Text);
                             aspx.SaveChanges();
                         }
                     }
