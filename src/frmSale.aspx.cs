@@ -111,7 +111,7 @@ namespace Online
                 sdr.SaleInvId = Convert.ToInt32(txtBillNo.Text);
                 int id = detailId;
                 sdr.StockId = id;
-                sdr.uvwId = userId;
+                sdr.uvwId = UserCatch();
                 sdr.EntryType = "Single";
                 sdr.EditBy = "";
                 sdr.Closed = "false";
@@ -148,7 +148,7 @@ namespace Online
                 sdr.AccountId = Convert.ToInt32(cmbAccount.Value);
                 sdr.Currency = "Rs";
                 sdr.SaleInvId = sales.Id;
-                sdr.uvwId = userId;
+                sdr.uvwId = UserCatch();
                 sdr.EntryType = "Single";
                 sdr.EditBy = "";
                 sdr.Closed = "false";

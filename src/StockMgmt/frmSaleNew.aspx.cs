@@ -198,7 +198,7 @@ namespace Online.StockMgmt
                 credit.SaleInvId = Convert.ToInt32(txtBillNo.Text);
                 int StocckId = detailId;
                 credit.StockId = StocckId;
-                credit.uvwId = userId;
+                credit.uvwId = UserCatch();
                 credit.EntryType = "Single";
                 credit.EditBy = "";
                 credit.Closed = "false";
@@ -256,7 +256,7 @@ namespace Online.StockMgmt
                 credit.AccountId = Convert.ToInt32(cmbAccount.Value);
                 credit.Currency = "Rs";
                 credit.SaleInvId = Convert.ToInt32(sale.Id);
-                credit.uvwId = userId;
+                credit.uvwId = UserCatch();
                 credit.EntryType = "Single";
                 credit.EditBy = "";
                 credit.Closed = "false";
@@ -426,7 +426,7 @@ namespace Online.StockMgmt
                             credit.AccountId = Convert.ToInt32(cmbAccount.Value);
                             credit.Currency = "Rs";
                             credit.SaleInvId = Convert.ToInt32(lblBillId.Text);
-                            credit.uvwId = userId;
+                            credit.uvwId = UserCatch();
                             credit.EntryType = "Single";
                             credit.EditBy = "";
                             credit.Closed = "false";
