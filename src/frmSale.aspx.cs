@@ -55,7 +55,7 @@ namespace Online
                             obj.Discount = 0;
                             if (txtDiscount.Text != "")
                             {
-                                obj.Discount = Convert.ToInt32(txtDiscount.Text);
+                                obj.Discount = Convert.ToDecimal(txtDiscount.Text);
                             }
                             obj.Quantity = Convert.ToInt32(txtQty.Text);
                             obj.Description = "";
@@ -194,7 +194,7 @@ namespace Online
                 cmbAccount.BackColor = System.Drawing.Color.White;
             }
 
-            if (cmbItems.Text == "")
+            if (cmbItems.Text == "" || lblPur.Text == "")
             {
                 cmbItems.BackColor = System.Drawing.Color.LightCoral;
                 result = 1;
@@ -204,7 +204,7 @@ namespace Online
                 cmbItems.BackColor = System.Drawing.Color.White;
             }
 
-            if (txtSale.Text == "")
+            if (!decimal.TryParse(txtSale.Text, out _))
             {
                 txtSale.BackColor = System.Drawing.Color.LightCoral;
                 result = 1;
@@ -214,7 +214,7 @@ namespace Online
                 txtSale.BackColor = System.Drawing.Color.White;
             }
 
-            if (txtQty.Text == "")
+            if (!int.TryParse(txtQty.Text, out _))
             {
                 txtQty.BackColor = System.Drawing.Color.LightCoral;
                 result = 1;
@@ -222,6 +222,26 @@ namespace Online
             else
             {
                 txtQty.BackColor = System.Drawing.Color.White;
+            }
+
+            if (txtDiscount.Text != "" && !decimal.TryParse(txtDiscount.Text, out _))
+            {
+                txtDiscount.BackColor = System.Drawing.Color.LightCoral;
+                result = 1;
+            }
+            else
+            {
+                txtDiscount.BackColor = System.Drawing.Color.White;
+            }
+
+            if (!decimal.TryParse(txtAddExpen.Text, out _))
+            {
+                txtAddExpen.BackColor = System.Drawing.Color.LightCoral;
+                result = 1;
+            }
+            else
+            {
+                txtAddExpen.BackColor = System.Drawing.Color.White;
             }
             return result;
         }

@@ -381,7 +381,7 @@ namespace Online.StockMgmt
             {
                 cmbItems.BackColor = System.Drawing.Color.White;
             }
-            if (txtSale.Text == "")
+            if (!decimal.TryParse(txtSale.Text, out _))
             {
                 txtSale.BackColor = System.Drawing.Color.LightCoral;
                 error = 1;
@@ -390,7 +390,7 @@ namespace Online.StockMgmt
             {
                 txtSale.BackColor = System.Drawing.Color.White;
             }
-            if (txtQty.Text == "")
+            if (!int.TryParse(txtQty.Text, out _))
             {
                 txtQty.BackColor = System.Drawing.Color.LightCoral;
                 error = 1;
@@ -398,6 +398,15 @@ namespace Online.StockMgmt
             else
             {
                 txtQty.BackColor = System.Drawing.Color.White;
+            }
+            if (txtAddExpen.Text != "" && !decimal.TryParse(txtAddExpen.Text, out _))
+            {
+                txtAddExpen.BackColor = System.Drawing.Color.LightCoral;
+                error = 1;
+            }
+            else
+            {
+                txtAddExpen.BackColor = System.Drawing.Color.White;
             }
             return error;
         }
