@@ -33,7 +33,7 @@ namespace Online
                 var id = txtBillNo.Text.Trim();
                 using (var db = new ConnectionStringProvider().GetTenantContext("on"))
                 {
-                    int InvNo = db.SaleInvs.FirstOrDefault(p => p.InvNo == id).Id;
+                    int InvNo = db.SaleInvs.FirstOrDefault(p => p.InvNo == id)?.Id ?? 0;
                     Session["InvNo"] = InvNo;
                 }
                         
