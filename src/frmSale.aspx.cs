@@ -339,17 +339,20 @@ namespace Online
 
         protected void ASPxButton5_Click(object sender, EventArgs e)
         {
-            using (EDMSContainer entities = new ConnectionStringProvider().GetTenantContext("on"))
+            if (txtBillNo.Text != "")
             {
-                int saleId = Convert.ToInt32(txtBillNo.Text);
-                SaleInveCharges sic = new SaleInveCharges();
-                sic.Title = cmbCharges.Text;
-                sic.Amount = Convert.ToDecimal(txtChargesAm.Text);
-                sic.SaleInvId = saleId;
-                entities.SaleInveCharges.Add(sic);
-                entities.SaveChanges();
-                updateDebitCredit();
-                ASPxGridView2.DataBind();
+                using (EDMSContainer entities = new ConnectionStringProvider().GetTenantContext("on"))
+                {
+                    int saleId = Convert.ToInt32(txtBillNo.Text);
+                    SaleInveCharges sic = new SaleInveCharges();
+                    sic.Title = cmbCharges.Text;
+                    sic.Amount = Convert.ToDecimal(txtChargesAm.Text);
+                    sic.SaleInvId = saleId;
+                    entities.SaleInveCharges.Add(sic);
+                    entities.SaveChanges();
+                    updateDebitCredit();
+                    ASPxGridView2.DataBind();
+                }
             }
         }
 
