@@ -332,8 +332,12 @@ namespace Online
                     cmbAccount.Text = sales.CustName;
                     ASPxGridView1.DataBind();
                     ASPxGridView2.DataBind();
+                    txtBillNo.BackColor = System.Drawing.Color.White;
                 }
-                catch { }
+                catch
+                {
+                    txtBillNo.BackColor = System.Drawing.Color.LightCoral;
+                }
             }
         }
 

@@ -492,8 +492,12 @@ namespace Online.StockMgmt
                     invId =  sale.Id;
                     ASPxGridView1.DataBind();
                     CalculateTotal();
+                    txtBillNo.BackColor = System.Drawing.Color.White;
                 }
-                catch { }
+                catch
+                {
+                    txtBillNo.BackColor = System.Drawing.Color.LightCoral;
+                }
             }
         }
 
