@@ -14,10 +14,10 @@ namespace Online
         {
             if (!IsPostBack)
             {
-                DateTime easternZoneTime = DateTime.UtcNow.Date;
+                DateTime easternZoneTime = DateTime.UtcNow;
                 TimeZoneInfo easternZone = TimeZoneInfo.FindSystemTimeZoneById("Pakistan Standard Time");
-                ASPxDateEdit1.Value = TimeZoneInfo.ConvertTime(easternZoneTime, easternZone);
-                ASPxDateEdit2.Value = TimeZoneInfo.ConvertTime(easternZoneTime.AddDays(1), easternZone);
+                ASPxDateEdit1.Value = TimeZoneInfo.ConvertTime(easternZoneTime, easternZone).Date;
+                ASPxDateEdit2.Value = TimeZoneInfo.ConvertTime(easternZoneTime, easternZone).Date.AddDays(1);
             }
         }
         protected void Page_Init(object sendet, EventArgs e)

@@ -13,10 +13,10 @@ namespace Online.StockMgmt
         {
             if (!IsPostBack)
             {
-                DateTime utc = DateTime.UtcNow.Date;
+                DateTime utc = DateTime.UtcNow;
                 TimeZoneInfo tst = TimeZoneInfo.FindSystemTimeZoneById("Pakistan Standard Time");
-                ASPxDateEdit1.Value = TimeZoneInfo.ConvertTime(utc, tst);
-                ASPxDateEdit2.Value = TimeZoneInfo.ConvertTime(utc.AddDays(1), tst);
+                ASPxDateEdit1.Value = TimeZoneInfo.ConvertTime(utc, tst).Date;
+                ASPxDateEdit2.Value = TimeZoneInfo.ConvertTime(utc, tst).Date.AddDays(1);
             }
          
         }
