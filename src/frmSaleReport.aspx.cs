@@ -51,7 +51,7 @@ namespace Online
             {
                 ASPxGridView grid = (ASPxGridView)sender;
                 Object obj = grid.GetRowValues(grid.FocusedRowIndex, new string[] { "InvNoNew" });
-                lblGridId.Text = obj.ToString();
+                lblGridId.Text = Convert.ToString(obj);
             }
             catch { }
         }
