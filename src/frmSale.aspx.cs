@@ -366,8 +366,8 @@ namespace Online
             {
                 int id = Convert.ToInt32(cmbAccount.Value);
                 Account acc = entities.Accounts1.SingleOrDefault(p => p.Id.Equals(id));
-                lblLimit.Text = acc.Limit.ToString();
-                txtCustName.Text = acc.Name;
+                lblLimit.Text = acc?.Limit.ToString();
+                txtCustName.Text = acc?.Name;
                 try
                 {
                     var dues = entities.DebitCredits.Where(p => p.AccountId.Equals(id) && p.Currency.Equals("Rs")).Sum(p => p.Debit);
