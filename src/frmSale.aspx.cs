@@ -55,7 +55,7 @@ namespace Online
                             obj.Discount = 0;
                             if (txtDiscount.Text != "")
                             {
-                                obj.Discount = Convert.ToInt32(txtDiscount.Text);
+                                obj.Discount = Convert.ToDecimal(txtDiscount.Text);
                             }
                             obj.Quantity = Convert.ToInt32(txtQty.Text);
                             obj.Description = "";
@@ -75,10 +75,10 @@ namespace Online
                         if(stock != null)
                      { 
                             {
-                                stock.QuantityPurchase += obj.Quantity;
+                                stock.QuantitySale += obj.Quantity;
                                 stock.FinalQuantity = Convert.ToInt32(stock.FinalQuantity - obj.Quantity) ;
                                 entities.SaveChanges();
-                                int amount = Convert.ToInt32(obj.Quantity * obj.PurPrice);
+                                decimal amount = Convert.ToDecimal(obj.Quantity * obj.PurPrice);
                                 insertStockDebit(obj.Id, amount);
                                 updateDebitCredit();
                                 ASPxGridView1.DataBind();
@@ -95,7 +95,7 @@ namespace Online
 
             }
         }
-        public void insertStockDebit(int detailId, int amount)
+        public void insertStockDebit(int detailId, decimal amount)
         {
             using (EDMSContainer entities = new ConnectionStringProvider().GetTenantContext("on"))
             {
@@ -111,7 +111,7 @@ namespace Online
                 sdr.SaleInvId = Convert.ToInt32(txtBillNo.Text);
                 int id = detailId;
                 sdr.StockId = id;
-                sdr.uvwId = userId;
+                sdr.uvwId = UserCatch();
                 sdr.EntryType = "Single";
                 sdr.EditBy = "";
                 sdr.Closed = "false";
@@ -127,7 +127,7 @@ namespace Online
                 sales.Date = Convert.ToDateTime(ASPxDateEdit1.Value);
                 sales.AccountId = Convert.ToInt32(cmbAccount.Value);
                 sales.AccountId1 = entities.Accounts1.FirstOrDefault(p => p.Type == "Current Stock").Id;
-                sales.InvNo = entities.SaleInvs.Count().ToString();
+                sales.InvNo = (entities.SaleInvs.Count() + 1).ToString();
                 sales.CustName = txtCustName.Text;
                 sales.Note = "Note";
                 sales.OtherExpanse = "0";
@@ -148,7 +148,7 @@ namespace Online
                 sdr.AccountId = Convert.ToInt32(cmbAccount.Value);
                 sdr.Currency = "Rs";
                 sdr.SaleInvId = sales.Id;
-                sdr.uvwId = userId;
+                sdr.uvwId = UserCatch();
                 sdr.EntryType = "Single";
                 sdr.EditBy = "";
                 sdr.Closed = "false";
@@ -174,7 +174,7 @@ namespace Online
                     DebitCredit ac = entities.DebitCredits.FirstOrDefault(p => p.SaleInvId == saleId && p.AccountId == accountId);
                     ac.Debit = new decimal(0);
                     decimal total = entities.SaleDetails.Where(p => p.SaleInvId.Equals(saleId)).Sum(p => p.Total);
-                    ac.Debit = Convert.ToInt32(total + charges);
+                    ac.Debit = Convert.ToDecimal(total + charges);
                 }
                 catch { }
                 entities.SaveChanges();
@@ -194,7 +194,7 @@ namespace Online
                 cmbAccount.BackColor = System.Drawing.Color.White;
             }
 
-            if (cmbItems.Text == "")
+            if (cmbItems.Text == "" || lblPur.Text == "")
             {
                 cmbItems.BackColor = System.Drawing.Color.LightCoral;
                 result = 1;
@@ -204,7 +204,7 @@ namespace Online
                 cmbItems.BackColor = System.Drawing.Color.White;
             }
 
-            if (txtSale.Text == "")
+            if (!decimal.TryParse(txtSale.Text, out _))
             {
                 txtSale.BackColor = System.Drawing.Color.LightCoral;
                 result = 1;
@@ -214,7 +214,7 @@ namespace Online
                 txtSale.BackColor = System.Drawing.Color.White;
             }
 
-            if (txtQty.Text == "")
+            if (!int.TryParse(txtQty.Text, out _))
             {
                 txtQty.BackColor = System.Drawing.Color.LightCoral;
                 result = 1;
@@ -222,6 +222,26 @@ namespace Online
             else
             {
                 txtQty.BackColor = System.Drawing.Color.White;
+            }
+
+            if (txtDiscount.Text != "" && !decimal.TryParse(txtDiscount.Text, out _))
+            {
+                txtDiscount.BackColor = System.Drawing.Color.LightCoral;
+                result = 1;
+            }
+            else
+            {
+                txtDiscount.BackColor = System.Drawing.Color.White;
+            }
+
+            if (!decimal.TryParse(txtAddExpen.Text, out _))
+            {
+                txtAddExpen.BackColor = System.Drawing.Color.LightCoral;
+                result = 1;
+            }
+            else
+            {
+                txtAddExpen.BackColor = System.Drawing.Color.White;
             }
             return result;
         }
@@ -241,6 +261,8 @@ namespace Online
                         decimal temp = new decimal(0);
                         temp = (decimal)(stock.FinalQuantity + saleDetail.Quantity);
                         stock.FinalQuantity = Convert.ToInt32(temp);
+                        stock.QuantitySale -= saleDetail.Quantity;
+                        entities.DebitCredits.RemoveRange(entities.DebitCredits.Where(p => p.SaleInvId == saleDetail.SaleInvId && p.StockId == saleDetail.Id && p.AccountId == stock.AccountId));
                         entities.SaleDetails.Remove(saleDetail);
                         entities.SaveChanges();
                         updateDebitCredit();
@@ -310,24 +332,31 @@ namespace Online
                     cmbAccount.Text = sales.CustName;
                     ASPxGridView1.DataBind();
                     ASPxGridView2.DataBind();
+                    txtBillNo.BackColor = System.Drawing.Color.White;
                 }
-                catch { }
+                catch
+                {
+                    txtBillNo.BackColor = System.Drawing.Color.LightCoral;
+                }
             }
         }
 
         protected void ASPxButton5_Click(object sender, EventArgs e)
         {
-            using (EDMSContainer entities = new ConnectionStringProvider().GetTenantContext("on"))
+            if (txtBillNo.Text != "")
             {
-                int saleId = Convert.ToInt32(txtBillNo.Text);
-                SaleInveCharges sic = new SaleInveCharges();
-                sic.Title = cmbCharges.Text;
-                sic.Amount = Convert.ToDecimal(txtChargesAm.Text);
-                sic.SaleInvId = saleId;
-                entities.SaleInveCharges.Add(sic);
-                entities.SaveChanges();
-                updateDebitCredit();
-                ASPxGridView2.DataBind();
+                using (EDMSContainer entities = new ConnectionStringProvider().GetTenantContext("on"))
+                {
+                    int saleId = Convert.ToInt32(txtBillNo.Text);
+                    SaleInveCharges sic = new SaleInveCharges();
+                    sic.Title = cmbCharges.Text;
+                    sic.Amount = Convert.ToDecimal(txtChargesAm.Text);
+                    sic.SaleInvId = saleId;
+                    entities.SaleInveCharges.Add(sic);
+                    entities.SaveChanges();
+                    updateDebitCredit();
+                    ASPxGridView2.DataBind();
+                }
             }
         }
 
@@ -337,8 +366,8 @@ namespace Online
             {
                 int id = Convert.ToInt32(cmbAccount.Value);
                 Account acc = entities.Accounts1.SingleOrDefault(p => p.Id.Equals(id));
-                lblLimit.Text = acc.Limit.ToString();
-                txtCustName.Text = acc.Name;
+                lblLimit.Text = acc?.Limit.ToString();
+                txtCustName.Text = acc?.Name;
                 try
                 {
                     var dues = entities.DebitCredits.Where(p => p.AccountId.Equals(id) && p.Currency.Equals("Rs")).Sum(p => p.Debit);

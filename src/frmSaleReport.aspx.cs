@@ -14,10 +14,10 @@ namespace Online
         {
             if (!IsPostBack)
             {
-                DateTime easternZoneTime = DateTime.UtcNow.Date;
+                DateTime easternZoneTime = DateTime.UtcNow;
                 TimeZoneInfo easternZone = TimeZoneInfo.FindSystemTimeZoneById("Pakistan Standard Time");
-                ASPxDateEdit1.Value = TimeZoneInfo.ConvertTime(easternZoneTime, easternZone);
-                ASPxDateEdit2.Value = TimeZoneInfo.ConvertTime(easternZoneTime.AddDays(1), easternZone);
+                ASPxDateEdit1.Value = TimeZoneInfo.ConvertTime(easternZoneTime, easternZone).Date;
+                ASPxDateEdit2.Value = TimeZoneInfo.ConvertTime(easternZoneTime, easternZone).Date.AddDays(1);
             }
         }
         protected void Page_Init(object sendet, EventArgs e)
@@ -51,7 +51,7 @@ namespace Online
             {
                 ASPxGridView grid = (ASPxGridView)sender;
                 Object obj = grid.GetRowValues(grid.FocusedRowIndex, new string[] { "InvNoNew" });
-                lblGridId.Text = obj.ToString();
+                lblGridId.Text = Convert.ToString(obj);
             }
             catch { }
         }

@@ -115,7 +115,7 @@ namespace Online.StockMgmt
 
                         if (stock != null)
                         {
-                            stock.QuantityPurchase += salepro.Quantity;
+                            stock.QuantitySale += salepro.Quantity;
                             stock.FinalQuantity = Convert.ToInt32(stock.FinalQuantity - salepro.Quantity);
                             aspx.SaveChanges();
                             int price = Convert.ToInt32(salepro.Quantity * salepro.PurPrice);
@@ -198,7 +198,7 @@ namespace Online.StockMgmt
                 credit.SaleInvId = Convert.ToInt32(txtBillNo.Text);
                 int StocckId = detailId;
                 credit.StockId = StocckId;
-                credit.uvwId = userId;
+                credit.uvwId = UserCatch();
                 credit.EntryType = "Single";
                 credit.EditBy = "";
                 credit.Closed = "false";
@@ -233,7 +233,7 @@ namespace Online.StockMgmt
                 sale.AccountId = Convert.ToInt32(cmbAccount.Value);
                 sale.AccountId1 = (aspx.Accounts1.FirstOrDefault(p => p.Type == "Current Stock")).Id;
                 var cnt = aspx.SaleInvs.Count();
-                sale.InvNo = (cnt++).ToString();
+                sale.InvNo = (++cnt).ToString();
                 sale.CustName = txtCustName.Text;
                 sale.Note = "Note";
                 sale.OtherExpanse = "0";
@@ -256,7 +256,7 @@ namespace Online.StockMgmt
                 credit.AccountId = Convert.ToInt32(cmbAccount.Value);
                 credit.Currency = "Rs";
                 credit.SaleInvId = Convert.ToInt32(sale.Id);
-                credit.uvwId = userId;
+                credit.uvwId = UserCatch();
                 credit.EntryType = "Single";
                 credit.EditBy = "";
                 credit.Closed = "false";
@@ -277,6 +277,7 @@ namespace Online.StockMgmt
                     {
                         Decimal remaining = (Decimal)(stock.FinalQuantity + saleDetail.Quantity);
                         stock.FinalQuantity =  Convert.ToInt32(remaining);
+                        stock.QuantitySale -= saleDetail.Quantity;
                         aspx.SaleDetails.Remove(saleDetail);
                         aspx.SaveChanges();
                         CalculateTotal();
@@ -332,7 +333,7 @@ namespace Online.StockMgmt
 
                     decimal zero = aspx.SaleDetails.Where(p => p.SaleInvId.Equals(saleId)).Sum(p => p.Total);
 
-                    Debit.Debit = Convert.ToInt32(zero + nul);
+                    Debit.Debit = Convert.ToDecimal(zero + nul);
 
                 }
                 catch
@@ -347,7 +348,7 @@ namespace Online.StockMgmt
                     DebitCredit debitCredit = aspx.DebitCredits.FirstOrDefault(p => p.SaleInvId.Equals(saleId) && p.AccountId.Equals(accountId) && p.Type.Equals("وصول"));
                     if (debitCredit != null)
                     {
-                        debitCredit.Credit = Convert.ToInt32(lblTotal.Text);
+                        debitCredit.Credit = Convert.ToDecimal(lblTotal.Text);
                         aspx.SaveChanges();
                     }
                 }
@@ -380,7 +381,7 @@ namespace Online.StockMgmt
             {
                 cmbItems.BackColor = System.Drawing.Color.White;
             }
-            if (txtSale.Text == "")
+            if (!decimal.TryParse(txtSale.Text, out _))
             {
                 txtSale.BackColor = System.Drawing.Color.LightCoral;
                 error = 1;
@@ -389,7 +390,7 @@ namespace Online.StockMgmt
             {
                 txtSale.BackColor = System.Drawing.Color.White;
             }
-            if (txtQty.Text == "")
+            if (!int.TryParse(txtQty.Text, out _))
             {
                 txtQty.BackColor = System.Drawing.Color.LightCoral;
                 error = 1;
@@ -397,6 +398,15 @@ namespace Online.StockMgmt
             else
             {
                 txtQty.BackColor = System.Drawing.Color.White;
+            }
+            if (txtAddExpen.Text != "" && !decimal.TryParse(txtAddExpen.Text, out _))
+            {
+                txtAddExpen.BackColor = System.Drawing.Color.LightCoral;
+                error = 1;
+            }
+            else
+            {
+                txtAddExpen.BackColor = System.Drawing.Color.White;
             }
             return error;
         }
@@ -416,7 +426,7 @@ namespace Online.StockMgmt
                         if (debitCredit == null)
                         {
                             DebitCredit credit = new DebitCredit();
-                            credit.Credit = Convert.ToInt32(lblTotal.Text);
+                            credit.Credit = Convert.ToDecimal(lblTotal.Text);
                             credit.Debit =0;
                             credit.Type = "وصول";
                             credit.Date = DateTime.Now;
@@ -425,7 +435,7 @@ namespace Online.StockMgmt
                             credit.AccountId = Convert.ToInt32(cmbAccount.Value);
                             credit.Currency = "Rs";
                             credit.SaleInvId = Convert.ToInt32(lblBillId.Text);
-                            credit.uvwId = userId;
+                            credit.uvwId = UserCatch();
                             credit.EntryType = "Single";
                             credit.EditBy = "";
                             credit.Closed = "false";
@@ -434,7 +444,7 @@ namespace Online.StockMgmt
                         }
                         else
                         {
-                            debitCredit.Credit =Convert.ToInt32(lblTotal.Text);
+                            debitCredit.Credit =Convert.ToDecimal(lblTotal.Text);
                             aspx.SaveChanges();
                         }
                     }
@@ -482,8 +492,12 @@ namespace Online.StockMgmt
                     invId =  sale.Id;
                     ASPxGridView1.DataBind();
                     CalculateTotal();
+                    txtBillNo.BackColor = System.Drawing.Color.White;
                 }
-                catch { }
+                catch
+                {
+                    txtBillNo.BackColor = System.Drawing.Color.LightCoral;
+                }
             }
         }
 
