@@ -343,20 +343,18 @@ namespace Online
 
         protected void ASPxButton5_Click(object sender, EventArgs e)
         {
-            if (txtBillNo.Text != "")
+            if (txtBillNo.Text == "") return;
+            using (EDMSContainer entities = new ConnectionStringProvider().GetTenantContext("on"))
             {
-                using (EDMSContainer entities = new ConnectionStringProvider().GetTenantContext("on"))
-                {
-                    int saleId = Convert.ToInt32(txtBillNo.Text);
-                    SaleInveCharges sic = new SaleInveCharges();
-                    sic.Title = cmbCharges.Text;
-                    sic.Amount = Convert.ToDecimal(txtChargesAm.Text);
-                    sic.SaleInvId = saleId;
-                    entities.SaleInveCharges.Add(sic);
-                    entities.SaveChanges();
-                    updateDebitCredit();
-                    ASPxGridView2.DataBind();
-                }
+                int saleId = Convert.ToInt32(txtBillNo.Text);
+                SaleInveCharges sic = new SaleInveCharges();
+                sic.Title = cmbCharges.Text;
+                sic.Amount = Convert.ToDecimal(txtChargesAm.Text);
+                sic.SaleInvId = saleId;
+                entities.SaleInveCharges.Add(sic);
+                entities.SaveChanges();
+                updateDebitCredit();
+                ASPxGridView2.DataBind();
             }
         }
 
