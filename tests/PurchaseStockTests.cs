@@ -23,10 +23,10 @@ namespace Online.Tests
             public WebFormsClient Web = new WebFormsClient();
             public string Sup = Unique("sup"), Loc = Unique("loc"), Prd = Unique("prd");
             public int SupId, LocId, PrdId, No;
-            public async Task Add(string qty, string price, string empty = null)
+            public async Task Add(string qty, string price, string field = null, string text = "")
             {
                 var form = Web.Form(("cmbAccount", Sup), ("cmbProjectId", Loc), ("cmbItems", Prd), ("cmbUnit", "Pcs"), ("txtQty", qty), ("txtPurchase", price), ("txtSale", "150"));
-                if (empty != null) form[Web.Name(empty)] = "";
+                if (field != null) form[Web.Name(field)] = text;
                 await Web.Post(Web.Name("ASPxButton1"), form);
                 int.TryParse(Attr(Web.Input("txtBillNo"), "value"), out No);
             }
@@ -65,6 +65,14 @@ namespace Online.Tests
         }
 
         [Fact]
+        public async Task PriceWithDecimalsIsStored()
+        {
+            var b = await NewBill(("4", "12.5"));
+            Assert.Equal("4 12.50 12.50 Pcs", StockOf(b.PrdId, b.LocId));
+            Ledger(b, 50);
+        }
+
+        [Fact]
         public async Task RemovingALineOfAnOpenedBillTakesItOutOfStock()
         {
             var b = await NewBill(("10", "100"), ("5", "130"));
@@ -76,6 +84,7 @@ namespace Online.Tests
             await web.Post(web.Name("ASPxButton2"));
 
             Assert.Equal("10 100.00 100.00 Pcs", StockOf(b.PrdId, b.LocId));
+            Assert.Equal(10, Scalar("select quantitypurchase from stock where productid = @p and accountid = @a", ("p", b.PrdId), ("a", b.LocId)));
             Ledger(b, 1000);
             Assert.Equal("", web.Row("650"));
         }
@@ -84,12 +93,13 @@ namespace Online.Tests
         [InlineData("txtQty")]
         [InlineData("cmbAccount")]
         [InlineData("cmbProjectId")]
-        public async Task EmptyFieldIsHighlightedAndNothingIsStored(string empty)
+        [InlineData("txtPurchase", "ten")]
+        public async Task EmptyOrNonNumericFieldIsHighlightedAndNothingIsStored(string field, string text = "")
         {
             var b = await NewBill();
             var bills = Scalar("select count(*) from purchaseinv");
-            await b.Add("3", "10", empty);
-            Assert.Contains(Coral, b.Web.Input(empty));
+            await b.Add("3", "10", field, text);
+            Assert.Contains(Coral, b.Web.Input(field));
             Assert.Equal(bills, Scalar("select count(*) from purchaseinv"));
             Assert.IsType<DBNull>(StockOf(b.PrdId, b.LocId));
         }
@@ -107,7 +117,7 @@ namespace Online.Tests
             await web.NewUser("rec");
             await web.Get("frmPurchaseRecord.aspx");
             foreach (var (box, day) in new[] { ("ASPxDateEdit1", 0), ("ASPxDateEdit2", 1) })
-                Assert.Equal(DateTime.UtcNow.Date.AddHours(5).AddDays(day), DateTime.Parse(Attr(web.Input(box), "value"), CultureInfo.InvariantCulture));
+                Assert.Equal(DateTime.UtcNow.AddHours(5).Date.AddDays(day), DateTime.Parse(Attr(web.Input(box), "value"), CultureInfo.InvariantCulture));
             Assert.Contains("<td>" + sup + "</td><td>" + now + "</td><td>3</td><td>20</td><td>25</td><td>60</td>", web.Row(now));
             Assert.DoesNotContain(old, web.Html);
 

@@ -13,7 +13,7 @@ namespace Online.Tests
     {
         // A line of 10 at rate 2 × price 50 with 4 of expanse, on a bill of its own.
         private static int Line(int product, int supplier, int destination, string status = "خرید", int? parent = null, DateTime? date = null) =>
-            Id("with b as (insert into transferbill (billno, date) values ((select count(*) + 1 from transferbill), now()) returning id)"
+            Id("with b as (insert into transferbill (billno, date) values ((select coalesce(max(billno), 0) + 1 from transferbill), now()) returning id)"
                 + " insert into transfor (productid, uvwid, unit, qty, expanse, rate, traqty, price, date, status, projectid, transferbillid, transforid,"
                 + " accountid, accountid1) select @p, 0, 'Rs', 10, 4, 2, 0, 50, @d, @s, 1, b.id, @t, @a, @a1 from b returning id", ("p", product),
                 ("d", date ?? DateTime.Now), ("s", status), ("t", (object)parent ?? DBNull.Value), ("a", supplier), ("a1", destination));
@@ -36,7 +36,9 @@ namespace Online.Tests
             string s = Unique("sup"), d = Unique("dst"), p = Unique("prd");
             int sup = Account(s), dst = Account(d), prd = Product(p);
             Line(prd, sup, dst);
-            int bill = Id("select count(*) + 1 from transferbill");
+            // Bill numbers with a gap, as after a deleted bill: the next bill follows the highest.
+            Scalar("insert into transferbill (billno, date) select max(billno) + 2, now() from transferbill");
+            int bill = Id("select max(billno) + 1 from transferbill");
 
             await web.Get("frmRufProducts.aspx?id=1");
             await Click(web, "cmbItems", ("cmbItems", p));
@@ -44,8 +46,13 @@ namespace Online.Tests
             await Click(web, "ASPxButton1", ("cmbAccount", s), ("ASPxComboBox1", d), ("txtPurDetail0", "bill"), ("txtQty", "10"), ("txtCurRate", "2"), ("txtPrice", "7.5"));
             Assert.Equal(bill.ToString(), Value(web, "txtBillNo"));
             Assert.All(new[] { "cmbAccount", "ASPxComboBox1", "txtPurDetail0" }, locked => Assert.Contains("disabled", web.Input(locked)));
+            await Click(web, "ASPxButton1", ("cmbItems", p), ("txtQty", "3x"), ("txtCurRate", "1"), ("txtPrice", "9"));
+            Assert.Contains(Coral, web.Input("txtQty"));
             await Click(web, "cmbItems", ("cmbItems", p));
             Assert.Equal("7.5", Value(web, "txtPrice"));
+            // A purchase bill's ledger row under the number that the next line gets.
+            Scalar("insert into debitcredit (uvwid, date, acaid, credit, debit, entrytype, accountid, purid, voucherno, rate, saleinvid, stockid)"
+                + " select 0, now(), 0, 0, 0, 'Double', 0, last_value + 1, 0, 0, 0, 0 from transfor_id_seq");
             await Click(web, "ASPxButton1", ("txtQty", "3"), ("txtCurRate", "1"), ("txtPrice", "9"));
 
             string lines = "select string_agg(t.qty || '×' || c.credit, ' ' order by t.id) from transfor t join transferbill b on b.id = t.transferbillid"
@@ -54,10 +61,14 @@ namespace Online.Tests
             Assert.Equal("10×75 3×27", Scalar(lines, args));
             int second = Id("select max(id) from transfor where productid = @p", ("p", prd));
 
+            // A line already sent on is kept.
+            Scalar("update transfor set traqty = 1 where id = @i", ("i", second - 1));
+            await Select(web, "ASPxGridView1", second - 1);
+            await web.Post(web.Name("ASPxButton4"));
             await Select(web, "ASPxGridView1", second);
             await web.Post(web.Name("ASPxButton4"));
             Assert.Equal("10×75", Scalar(lines, args));
-            Assert.Equal(0L, Scalar("select count(*) from debitcredit where purid = @i", ("i", second)));
+            Assert.Equal("Double", Scalar("select string_agg(entrytype, ' ') from debitcredit where purid = @i", ("i", second)));
             Assert.Equal("", GridRow(web, "ASPxGridView1", second));
             Assert.NotEqual("", GridRow(web, "ASPxGridView1", second - 1));
         }
@@ -119,6 +130,7 @@ namespace Online.Tests
             string s = Unique("sup"), d = Unique("dst"), x = Unique("exp");
             int sup = Account(s), dst = Account(d), exp = Account(x), prd = Product(Unique("prd")), line = Line(prd, sup, dst);
             Scalar("insert into expansedetail (transforid, accountid, uvwid, expanse, rate, date) values (@t, @x, 0, 5, 2, now())", ("t", line), ("x", exp));
+            Scalar("update product set desc1 = null where id = @p", ("p", prd));
 
             await web.Get("transfer.aspx?id=2");
             Assert.Contains(">پہنچ تعداد</label>", web.Html);
@@ -146,6 +158,10 @@ namespace Online.Tests
             string x = Unique("exp"), d = Unique("dst");
             int dst = Account(d), exp = Account(x), line = Line(Product(Unique("prd")), Account(Unique("sup")), dst);
 
+            // A one-row voucher numbered ahead of the rest: the expense's voucher follows it.
+            int ahead = Id("insert into debitcredit (uvwid, date, acaid, credit, debit, accountid, purid, voucherno, rate, saleinvid, stockid)"
+                + " select 0, now(), 0, 0, 0, @x, 0, coalesce(max(voucherno), 0) + count(*) + 1, 0, 0, 0 from debitcredit returning voucherno", ("x", exp));
+
             await web.Get("StockMgmt/frmRufSale.aspx");
             await Select(web, "ASPxGridView1", line);
             Assert.Matches("lblStockId\">" + dst + "<", web.Html);
@@ -155,7 +171,23 @@ namespace Online.Tests
             Assert.Equal(x + " 0-45 " + d + " 45-0", Scalar("select string_agg(a.name || ' ' || c.debit || '-' || c.credit, ' ' order by c.id) from debitcredit c"
                 + " join account a on a.id = c.accountid join expansedetail e on e.id = c.expid where e.transforid = @t and e.expanse = 3 and e.detail = 'crane'"
                 + " having count(distinct c.voucherno) = 1", ("t", line)));
+            Assert.True(Id("select min(voucherno) from debitcredit c join expansedetail e on e.id = c.expid where e.transforid = @t", ("t", line)) > ahead);
             Assert.Contains("<td>" + d + "</td><td>4.5</td>", GridRow(web, "ASPxGridView1", line));
+        }
+
+        [Fact]
+        public async Task ExpenseOnALineDeletedMeanwhileStoresNothing()
+        {
+            var web = new WebFormsClient();
+            await web.NewUser("exq");
+            string x = Unique("exp");
+            int exp = Account(x), line = Line(Product(Unique("prd")), Account(Unique("sup")), Account(Unique("dst")));
+
+            await web.Get("StockMgmt/frmRufSale.aspx");
+            await Select(web, "ASPxGridView1", line);
+            Scalar("delete from transfor where id = @t", ("t", line));
+            await Assert.ThrowsAnyAsync<Exception>(() => Click(web, "ASPxButton1", ("cmbAccount", x), ("txtQty", "3"), ("txtCurRate", "1.5")));
+            Assert.Equal(0L, Scalar("select count(*) from expansedetail where transforid = @t", ("t", line)));
         }
 
         [Fact]
@@ -178,7 +210,7 @@ namespace Online.Tests
         {
             var web = new WebFormsClient();
             await web.NewUser("ptd");
-            var from = DateTime.UtcNow.Date.AddHours(5);
+            var from = DateTime.UtcNow.AddHours(5).Date;
             string d = Unique("dst");
             int prd = Product(Unique("prd")), sup = Account(Unique("sup")), dst = Account(d);
             int line = Line(prd, sup, dst, date: from.AddHours(1)), old = Line(prd, sup, dst, date: from.AddDays(-2));

@@ -80,6 +80,7 @@ namespace Online.StockMgmt
             if (validate() == 0)
             {
                 using (var db = new ConnectionStringProvider().GetTenantContext("on"))
+                using (var tran = db.Database.BeginTransaction(System.Data.IsolationLevel.Serializable))
                 {
                     ExpanseDetail expDetail = new ExpanseDetail();
                     expDetail.Expanse = Convert.ToInt32(txtQty.Text);
@@ -92,7 +93,7 @@ namespace Online.StockMgmt
                     expDetail.transforId = Convert.ToInt32(lblTransfId.Text);
                     db.ExpanseDetails.Add(expDetail);
                     // Saved first so the database assigns expDetail.Id, which both ledger rows
-                    // reference through expId.
+                    // reference through expId; all three saves commit together at the end.
                     db.SaveChanges();
 
                     var query = from c in db.transfors
@@ -109,10 +110,10 @@ namespace Online.StockMgmt
                     debCrd.Date = System.DateTime.Now;
                     debCrd.Description = txtPurDetail.Text;
                     debCrd.Status = "Open";
-                    // Voucher number is half the existing ledger row count plus one, assuming
-                    // every voucher holds exactly two rows; 10 rows give voucher 6.
-                    int d1 = Convert.ToInt32(db.DebitCredits.Count());
-                    int getId = ((d1 / 2) + 1);
+                    // Voucher number follows the highest in the ledger; the serializable
+                    // transaction keeps two users from taking the same one.
+                    var d1 = db.DebitCredits.OrderByDescending(p => p.VoucherNo).FirstOrDefault();
+                    int getId = ((d1 == null ? 0 : d1.VoucherNo) + 1);
                     debCrd.VoucherNo = getId;
                     debCrd.EntryType = "Double";
                     debCrd.EditBy = "";
@@ -122,8 +123,8 @@ namespace Online.StockMgmt
                     debCrd.expId = expDetail.Id;
                     debCrd.uvwId = userId;
                     db.DebitCredits.Add(debCrd);
-                    // Each SaveChanges is its own commit, so a failure later on can leave the
-                    // expense and the credit row without the matching debit.
+                    // Nothing is committed until the debit row is saved too, so a failure later
+                    // on leaves neither the expense nor the credit row.
                     db.SaveChanges();
 
                     var debCrd2 = new DebitCredit();
@@ -151,6 +152,7 @@ namespace Online.StockMgmt
                     debCrd2.uvwId = userId;
                     db.DebitCredits.Add(debCrd2);
                     db.SaveChanges();
+                    tran.Commit();
 
                     // These fields are not kept across requests, so clearing them affects only
                     // this request.
