@@ -140,6 +140,7 @@ namespace Online
         public void create()
         {
             using (var db = new ConnectionStringProvider().GetTenantContext("on"))
+            using (var tran = db.Database.BeginTransaction(System.Data.IsolationLevel.Serializable))
             {
                 PurchaseInv docs1 = new PurchaseInv();
                 docs1.Date = Convert.ToDateTime(ASPxDateEdit1.Value);
@@ -174,9 +175,9 @@ namespace Online
                 dr.EntryType = "Double";
 
 
-                int total = db.DebitCredits.Count();
+                var last = db.DebitCredits.OrderByDescending(p => p.VoucherNo).FirstOrDefault();
 
-                int ttt = total/2+1;
+                int ttt = (last == null ? 0 : last.VoucherNo) + 1;
 
                 dr.VoucherNo = ttt;
 
@@ -213,6 +214,7 @@ namespace Online
 
                 db.DebitCredits.Add(dr1);
                 db.SaveChanges();
+                tran.Commit();
             }
         }
         public int validate()
