@@ -322,6 +322,7 @@ namespace Online
                         stockSel.PurchasePrice = Val;
                         stockSel.SalePrice = stockSel.PrvSale;
                         stockSel.FinalQuantity = Convert.ToInt32(FinalQuantity);
+                        stockSel.QuantityPurchase = stockSel.QuantityPurchase - obj.Quantity;
 
 
                         if (FinalQuantity>-1)
