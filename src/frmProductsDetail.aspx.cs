@@ -66,8 +66,8 @@ namespace Online
 
                     ProductDetail obj = new ProductDetail();
 
-                    obj.PurchasePrice = Convert.ToInt32(txtPurchase.Text);
-                    obj.SellPrice = Convert.ToInt32(txtSale.Text);
+                    obj.PurchasePrice = Convert.ToDecimal(txtPurchase.Text);
+                    obj.SellPrice = Convert.ToDecimal(txtSale.Text);
                     obj.Sell2 =0;
                     obj.Quantity = Convert.ToInt32(txtQty.Text);
                     obj.ProductId = Convert.ToInt32(cmbItems.Value);
@@ -220,7 +220,7 @@ namespace Online
         public int validate()
         {
             int d = 0;
-            if (txtPurchase.Text == "")
+            if (!decimal.TryParse(txtPurchase.Text, out _))
             {
                 txtPurchase.BackColor = System.Drawing.Color.LightCoral;
                 d = 1;
@@ -250,7 +250,7 @@ namespace Online
 
             }
             
-             if (txtSale.Text == "")
+             if (!decimal.TryParse(txtSale.Text, out _))
             {
                 txtSale.BackColor = System.Drawing.Color.LightCoral;
                 d = 1;
@@ -261,7 +261,7 @@ namespace Online
 
             }
              
-             if (txtQty.Text == "")
+             if (!int.TryParse(txtQty.Text, out _))
             {
                 txtQty.BackColor = System.Drawing.Color.LightCoral;
                 d = 1;
