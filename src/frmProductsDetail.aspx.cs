@@ -120,19 +120,15 @@ namespace Online
                         db.Stocks.Add(stock1);
                     }
 
-                    try
-                    {
-                        db.SaveChanges();
+                    db.SaveChanges();
 
-                        updateDebitCredit();
-                        ASPxGridView1.DataBind();
-                        txtQty.Text = "";
-                        txtSale.Text = "";
-                        txtPurchase.Text = "";
-                        cmbItems.Text = "";
-                        cmbItems.Focus();
-                    }
-                    catch { }
+                    updateDebitCredit();
+                    ASPxGridView1.DataBind();
+                    txtQty.Text = "";
+                    txtSale.Text = "";
+                    txtPurchase.Text = "";
+                    cmbItems.Text = "";
+                    cmbItems.Focus();
                 }
             }
 
