@@ -361,14 +361,14 @@ namespace Online
 
             try
             {
-                DebitCredit obj1 = db.DebitCredits.FirstOrDefault(p => p.PurId == purid && p.AccountId == supplierid);
+                DebitCredit obj1 = db.DebitCredits.FirstOrDefault(p => p.PurId == purid && p.AccountId == supplierid && p.EntryType == "Double");
                 obj1.Credit = Convert.ToInt32(total);
   
             }
             catch { }
             try
             {
-                DebitCredit obj1 = db.DebitCredits.FirstOrDefault(p => p.PurId == purid && p.AccountId == stockId);
+                DebitCredit obj1 = db.DebitCredits.FirstOrDefault(p => p.PurId == purid && p.AccountId == stockId && p.EntryType == "Double");
                 obj1.Debit = Convert.ToInt32(total);
             }
             catch 

@@ -304,7 +304,7 @@ namespace Online
                 transfor trans = context.transfors.SingleOrDefault(p => p.Id.Equals(id) && p.traQty < 1);
                 context.transfors.Remove(trans);
 
-                DebitCredit obj = context.DebitCredits.First(p => p.PurId == id);
+                DebitCredit obj = context.DebitCredits.First(p => p.PurId == id && p.EntryType == "Single");
                 context.DebitCredits.Remove(obj);
 
                 context.SaveChanges();
