@@ -155,15 +155,17 @@ namespace Online
         public void createbill()
         {
             using (EDMSContainer context = new ConnectionStringProvider().GetTenantContext("on"))
+            using (var tran = context.Database.BeginTransaction(IsolationLevel.Serializable))
             {
                 TransferBill u = new TransferBill();
-                var ord = context.TransferBills.Count();
-                int a = ord + 1;
+                var ord = context.TransferBills.OrderByDescending(p => p.BillNo).FirstOrDefault();
+                int a = (ord == null ? 0 : ord.BillNo) + 1;
                 u.BillNo = a;
                 u.Date = DateTime.Now;
                 u.Descrip = txtPurDetail0.Text;
                 context.TransferBills.Add(u);
                 context.SaveChanges();
+                tran.Commit();
                 txtBillNo.Text = u.BillNo.ToString();
                 billNo = a;
                 cmbAccount.Enabled = false;
