@@ -177,7 +177,7 @@ namespace Online
         public int validate()
         {
             int val = 0;
-            if (txtQty.Text == "")
+            if (!decimal.TryParse(txtQty.Text, out _))
             {
 
 
@@ -199,7 +199,7 @@ namespace Online
             {
                 cmbItems.BackColor = System.Drawing.Color.White;
             }
-            if (txtCurRate.Text== "")
+            if (!decimal.TryParse(txtCurRate.Text, out _))
             {
 
 
