@@ -301,15 +301,19 @@ namespace Online
         {
             using (EDMSContainer context = new ConnectionStringProvider().GetTenantContext("on"))
             {
-                int id = Convert.ToInt32(lblGridId.Text);
+                int.TryParse(lblGridId.Text, out int id);
 
+                // Only a line that nothing has been sent from yet is deleted.
                 transfor trans = context.transfors.SingleOrDefault(p => p.Id.Equals(id) && p.traQty < 1);
-                context.transfors.Remove(trans);
+                if (trans != null)
+                {
+                    context.transfors.Remove(trans);
 
-                DebitCredit obj = context.DebitCredits.First(p => p.PurId == id && p.EntryType == "Single");
-                context.DebitCredits.Remove(obj);
+                    DebitCredit obj = context.DebitCredits.First(p => p.PurId == id && p.EntryType == "Single");
+                    context.DebitCredits.Remove(obj);
 
-                context.SaveChanges();
+                    context.SaveChanges();
+                }
                 ASPxGridView2.DataBind();
             }
         }
