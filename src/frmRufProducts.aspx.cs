@@ -69,6 +69,7 @@ namespace Online
             {
 
                 using (EDMSContainer context = new ConnectionStringProvider().GetTenantContext("on"))
+                using (var tran = context.Database.BeginTransaction())
                 {
 
                     transfor Online = new transfor();
@@ -110,6 +111,7 @@ namespace Online
                     obj.uvwId = userId;
                     context.DebitCredits.Add(obj);
                     context.SaveChanges();
+                    tran.Commit();
 
 
                     txtQty.Text = "";
