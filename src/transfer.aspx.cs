@@ -186,9 +186,9 @@ namespace Online
                     expDetail.Rate = Convert.ToDecimal(txtCurRate.Text);
                     expDetail.Date = DateTime.Now;
 
-                    // Session "Desc1" is set when a grid row is selected; if no row was selected
-                    // this session, ToString throws.
-                    string Name = Session["Desc1"].ToString();
+                    // Session "Desc1" is set when a grid row is selected; it is empty when the
+                    // product has no description or the session has expired.
+                    string Name = Convert.ToString(Session["Desc1"]);
                     expDetail.Detail = Name + '-' + txtPurDetail.Text;
 
                     expDetail.AccountId = Convert.ToInt32(cmbExpanse.Value);
