@@ -324,14 +324,8 @@ SingleOrDefault(p => p.ProductId.Equals(proDetail.ProductId) && p.AccountId.Equa
                 }
 
 
-                 // Errors on save are swallowed, so a failed stock update leaves no trace on the
-                 // page.
-                 try{
-
-                    edcontext.SaveChanges();
-
-                 }
-                 catch { }
+                 // A failed stock update shows as an error; the move itself is already saved.
+                 edcontext.SaveChanges();
             }
 
         }
