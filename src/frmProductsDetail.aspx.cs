@@ -28,9 +28,9 @@ namespace Online
 
             if (!IsPostBack)
             {
-                DateTime utcTime = DateTime.Now;
+                DateTime utcTime = DateTime.UtcNow;
                 TimeZoneInfo tst = TimeZoneInfo.FindSystemTimeZoneById("Pakistan Standard Time");
-                ASPxDateEdit1.Value = utcTime;
+                ASPxDateEdit1.Value = TimeZoneInfo.ConvertTime(utcTime, tst);
 
                 string itemid = Request.QueryString["Id"];
                 if (itemid=="1")

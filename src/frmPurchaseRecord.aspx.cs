@@ -14,12 +14,12 @@ namespace Online
             if (!IsPostBack)
             {
 
-                DateTime utcTime = DateTime.UtcNow.Date;
+                DateTime utcTime = DateTime.UtcNow;
                 TimeZoneInfo tst = TimeZoneInfo.FindSystemTimeZoneById("Pakistan Standard Time");
-                DateTime pakistanTime = TimeZoneInfo.ConvertTime(utcTime, tst);
+                DateTime pakistanTime = TimeZoneInfo.ConvertTime(utcTime, tst).Date;
                 ASPxDateEdit1.Value = pakistanTime;
 
-                ASPxDateEdit2.Value = TimeZoneInfo.ConvertTime(utcTime.AddDays(1), tst);
+                ASPxDateEdit2.Value = pakistanTime.AddDays(1);
 
                 
 
