@@ -263,7 +263,7 @@ namespace Online
 
                  if (txtSalePr.Text != "")
                  {
-                     proDetail.SellPrice = Convert.ToInt32(txtSalePr.Text);
+                     proDetail.SellPrice = Convert.ToDecimal(txtSalePr.Text);
                  }
                  else
                  {

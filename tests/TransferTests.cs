@@ -137,7 +137,7 @@ namespace Online.Tests
             await Select(web, "ASPxGridView1", line);
             await Click(web, "checkBoxStock", ("checkBoxStock", "on"));
             await Click(web, "ASPxButton1", ("ASPxComboBox2", s), ("ASPxComboBox1", d), ("txtQty", "5"), ("txtQty0", "3"), ("txtCurRate", "1"),
-                ("cmbExpanse", x), ("txtSalePr", "150"));
+                ("cmbExpanse", x), ("txtSalePr", "150.5"));
             await Click(web, "ASPxButton1", ("ASPxComboBox2", s), ("ASPxComboBox1", d), ("txtQty", "1"), ("txtQty0", "2"), ("txtCurRate", "1"), ("cmbExpanse", x));
 
             // The line's expanse 4 + its expenses 5 × 2 + this receive's 3 × 1 + rate 2 × price 50; one purchase bill for both receives.
