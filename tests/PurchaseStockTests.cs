@@ -109,7 +109,7 @@ namespace Online.Tests
         {
             string sup = Unique("sup"), now = Unique("prd"), old = Unique("prd");
             int supId = Account(sup);
-            foreach (var (prd, date) in new[] { (now, DateTime.UtcNow), (old, new DateTime(2011, 3, 4, 10, 0, 0)) })
+            foreach (var (prd, date) in new[] { (now, DateTime.UtcNow.AddHours(5)), (old, new DateTime(2011, 3, 4, 10, 0, 0)) })
                 Scalar("with i as (insert into purchaseinv (uvwid, date, acaid, total, tranid, statusid, accountid, rate, accountid1) values (0, @d, 0, 0, 0, 0, @s, 1, 0) returning id)"
                     + " insert into productdetail (uvwid, productid, purchaseprice, sellprice, quantity, purchaseinvid, sell2) select 0, @p, 20, 25, 3, id, 0 from i",
                     ("d", date), ("s", supId), ("p", Product(prd)));
