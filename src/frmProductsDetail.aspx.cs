@@ -28,9 +28,9 @@ namespace Online
 
             if (!IsPostBack)
             {
-                DateTime utcTime = DateTime.Now;
+                DateTime utcTime = DateTime.UtcNow;
                 TimeZoneInfo tst = TimeZoneInfo.FindSystemTimeZoneById("Pakistan Standard Time");
-                ASPxDateEdit1.Value = utcTime;
+                ASPxDateEdit1.Value = TimeZoneInfo.ConvertTime(utcTime, tst);
 
                 string itemid = Request.QueryString["Id"];
                 if (itemid=="1")
@@ -66,8 +66,8 @@ namespace Online
 
                     ProductDetail obj = new ProductDetail();
 
-                    obj.PurchasePrice = Convert.ToInt32(txtPurchase.Text);
-                    obj.SellPrice = Convert.ToInt32(txtSale.Text);
+                    obj.PurchasePrice = Convert.ToDecimal(txtPurchase.Text);
+                    obj.SellPrice = Convert.ToDecimal(txtSale.Text);
                     obj.Sell2 =0;
                     obj.Quantity = Convert.ToInt32(txtQty.Text);
                     obj.ProductId = Convert.ToInt32(cmbItems.Value);
@@ -120,19 +120,15 @@ namespace Online
                         db.Stocks.Add(stock1);
                     }
 
-                    try
-                    {
-                        db.SaveChanges();
+                    db.SaveChanges();
 
-                        updateDebitCredit();
-                        ASPxGridView1.DataBind();
-                        txtQty.Text = "";
-                        txtSale.Text = "";
-                        txtPurchase.Text = "";
-                        cmbItems.Text = "";
-                        cmbItems.Focus();
-                    }
-                    catch { }
+                    updateDebitCredit();
+                    ASPxGridView1.DataBind();
+                    txtQty.Text = "";
+                    txtSale.Text = "";
+                    txtPurchase.Text = "";
+                    cmbItems.Text = "";
+                    cmbItems.Focus();
                 }
             }
 
@@ -140,6 +136,7 @@ namespace Online
         public void create()
         {
             using (var db = new ConnectionStringProvider().GetTenantContext("on"))
+            using (var tran = db.Database.BeginTransaction(System.Data.IsolationLevel.Serializable))
             {
                 PurchaseInv docs1 = new PurchaseInv();
                 docs1.Date = Convert.ToDateTime(ASPxDateEdit1.Value);
@@ -174,9 +171,9 @@ namespace Online
                 dr.EntryType = "Double";
 
 
-                int total = db.DebitCredits.Count();
+                var last = db.DebitCredits.OrderByDescending(p => p.VoucherNo).FirstOrDefault();
 
-                int ttt = total/2+1;
+                int ttt = (last == null ? 0 : last.VoucherNo) + 1;
 
                 dr.VoucherNo = ttt;
 
@@ -213,12 +210,13 @@ namespace Online
 
                 db.DebitCredits.Add(dr1);
                 db.SaveChanges();
+                tran.Commit();
             }
         }
         public int validate()
         {
             int d = 0;
-            if (txtPurchase.Text == "")
+            if (!decimal.TryParse(txtPurchase.Text, out _))
             {
                 txtPurchase.BackColor = System.Drawing.Color.LightCoral;
                 d = 1;
@@ -248,7 +246,7 @@ namespace Online
 
             }
             
-             if (txtSale.Text == "")
+             if (!decimal.TryParse(txtSale.Text, out _))
             {
                 txtSale.BackColor = System.Drawing.Color.LightCoral;
                 d = 1;
@@ -259,7 +257,7 @@ namespace Online
 
             }
              
-             if (txtQty.Text == "")
+             if (!int.TryParse(txtQty.Text, out _))
             {
                 txtQty.BackColor = System.Drawing.Color.LightCoral;
                 d = 1;
@@ -320,6 +318,7 @@ namespace Online
                         stockSel.PurchasePrice = Val;
                         stockSel.SalePrice = stockSel.PrvSale;
                         stockSel.FinalQuantity = Convert.ToInt32(FinalQuantity);
+                        stockSel.QuantityPurchase = stockSel.QuantityPurchase - obj.Quantity;
 
 
                         if (FinalQuantity>-1)
@@ -362,14 +361,14 @@ namespace Online
 
             try
             {
-                DebitCredit obj1 = db.DebitCredits.FirstOrDefault(p => p.PurId == purid && p.AccountId == supplierid);
+                DebitCredit obj1 = db.DebitCredits.FirstOrDefault(p => p.PurId == purid && p.AccountId == supplierid && p.EntryType == "Double");
                 obj1.Credit = Convert.ToInt32(total);
   
             }
             catch { }
             try
             {
-                DebitCredit obj1 = db.DebitCredits.FirstOrDefault(p => p.PurId == purid && p.AccountId == stockId);
+                DebitCredit obj1 = db.DebitCredits.FirstOrDefault(p => p.PurId == purid && p.AccountId == stockId && p.EntryType == "Double");
                 obj1.Debit = Convert.ToInt32(total);
             }
             catch 

@@ -69,6 +69,7 @@ namespace Online
             {
 
                 using (EDMSContainer context = new ConnectionStringProvider().GetTenantContext("on"))
+                using (var tran = context.Database.BeginTransaction())
                 {
 
                     transfor Online = new transfor();
@@ -110,6 +111,7 @@ namespace Online
                     obj.uvwId = userId;
                     context.DebitCredits.Add(obj);
                     context.SaveChanges();
+                    tran.Commit();
 
 
                     txtQty.Text = "";
@@ -155,15 +157,17 @@ namespace Online
         public void createbill()
         {
             using (EDMSContainer context = new ConnectionStringProvider().GetTenantContext("on"))
+            using (var tran = context.Database.BeginTransaction(IsolationLevel.Serializable))
             {
                 TransferBill u = new TransferBill();
-                var ord = context.TransferBills.Count();
-                int a = ord + 1;
+                var ord = context.TransferBills.OrderByDescending(p => p.BillNo).FirstOrDefault();
+                int a = (ord == null ? 0 : ord.BillNo) + 1;
                 u.BillNo = a;
                 u.Date = DateTime.Now;
                 u.Descrip = txtPurDetail0.Text;
                 context.TransferBills.Add(u);
                 context.SaveChanges();
+                tran.Commit();
                 txtBillNo.Text = u.BillNo.ToString();
                 billNo = a;
                 cmbAccount.Enabled = false;
@@ -175,7 +179,7 @@ namespace Online
         public int validate()
         {
             int val = 0;
-            if (txtQty.Text == "")
+            if (!decimal.TryParse(txtQty.Text, out _))
             {
 
 
@@ -197,7 +201,7 @@ namespace Online
             {
                 cmbItems.BackColor = System.Drawing.Color.White;
             }
-            if (txtCurRate.Text== "")
+            if (!decimal.TryParse(txtCurRate.Text, out _))
             {
 
 
@@ -299,15 +303,19 @@ namespace Online
         {
             using (EDMSContainer context = new ConnectionStringProvider().GetTenantContext("on"))
             {
-                int id = Convert.ToInt32(lblGridId.Text);
+                int.TryParse(lblGridId.Text, out int id);
 
+                // Only a line that nothing has been sent from yet is deleted.
                 transfor trans = context.transfors.SingleOrDefault(p => p.Id.Equals(id) && p.traQty < 1);
-                context.transfors.Remove(trans);
+                if (trans != null)
+                {
+                    context.transfors.Remove(trans);
 
-                DebitCredit obj = context.DebitCredits.First(p => p.PurId == id);
-                context.DebitCredits.Remove(obj);
+                    DebitCredit obj = context.DebitCredits.First(p => p.PurId == id && p.EntryType == "Single");
+                    context.DebitCredits.Remove(obj);
 
-                context.SaveChanges();
+                    context.SaveChanges();
+                }
                 ASPxGridView2.DataBind();
             }
         }

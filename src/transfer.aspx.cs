@@ -186,9 +186,9 @@ namespace Online
                     expDetail.Rate = Convert.ToDecimal(txtCurRate.Text);
                     expDetail.Date = DateTime.Now;
 
-                    // Session "Desc1" is set when a grid row is selected; if no row was selected
-                    // this session, ToString throws.
-                    string Name = Session["Desc1"].ToString();
+                    // Session "Desc1" is set when a grid row is selected; it is empty when the
+                    // product has no description or the session has expired.
+                    string Name = Convert.ToString(Session["Desc1"]);
                     expDetail.Detail = Name + '-' + txtPurDetail.Text;
 
                     expDetail.AccountId = Convert.ToInt32(cmbExpanse.Value);
@@ -263,7 +263,7 @@ namespace Online
 
                  if (txtSalePr.Text != "")
                  {
-                     proDetail.SellPrice = Convert.ToInt32(txtSalePr.Text);
+                     proDetail.SellPrice = Convert.ToDecimal(txtSalePr.Text);
                  }
                  else
                  {
@@ -324,14 +324,8 @@ SingleOrDefault(p => p.ProductId.Equals(proDetail.ProductId) && p.AccountId.Equa
                 }
 
 
-                 // Errors on save are swallowed, so a failed stock update leaves no trace on the
-                 // page.
-                 try{
-
-                    edcontext.SaveChanges();
-
-                 }
-                 catch { }
+                 // A failed stock update shows as an error; the move itself is already saved.
+                 edcontext.SaveChanges();
             }
 
         }
