@@ -12,9 +12,10 @@ namespace Online.Tests
         // Settings are cached on a sale form's first load: they go in before any test.
         static SaleTests()
         {
-            foreach (var (form, control) in new[] { ("frmSale", "ASPxButton6"), ("frmSaleNew", "txtAddExpen") })
-                Scalar("insert into ui_setting (formname, controlid, propertyname, propertyvalue) select @f, @c, 'Visible', 'False'"
-                    + " where not exists (select 1 from ui_setting where formname = @f and controlid = @c)", ("f", form), ("c", control));
+            foreach (var (form, control, property, value) in new[] { ("frmSale", "ASPxButton6", "Visible", "False"), ("frmSaleNew", "txtAddExpen", "Visible", "False"),
+                ("frmSale", "ASPxButton4", "Width", "150px"), ("frmSaleNew", "txtQty", "Width", "150px") })
+                Scalar("insert into ui_setting (formname, controlid, propertyname, propertyvalue) select @f, @c, @p, @v"
+                    + " where not exists (select 1 from ui_setting where formname = @f and controlid = @c)", ("f", form), ("c", control), ("p", property), ("v", value));
             Scalar("insert into account (uvwid, date, name, type, openingbalance) select 0, now(), 'Stock', 'Current Stock', 0"
                 + " where not exists (select 1 from account where type = 'Current Stock')");
         }
@@ -220,6 +221,7 @@ namespace Online.Tests
             await web.Get(page);
             Assert.DoesNotMatch("name=\"[^\"]*\\$" + hidden + "\"", web.Html);
             Assert.Matches("name=\"[^\"]*\\$" + shown + "\"", web.Html);
+            Assert.Contains("width:150px", web.Input(shown));
         }
     }
 }
