@@ -52,7 +52,8 @@ namespace Online.Tests
             await web.Post(web.Name("txtRate"), web.Form(("txtDebit", "100"), ("txtRate", "280")));
             Assert.Equal("28000", Attr(web.Input("txtTotal"), "value"));
             await web.Post(web.Name("ASPxButton1"), web.Form(("cmbEntryType", entryType), ("cmbAccount", a), ("cmbCurrency2", "$"),
-                ("txtDebit", "100"), ("txtRate", "280"), ("cmbAccount2", b), ("cmbCurrency", "Rs"), ("cmbType", "وصول"), ("txtDesc", desc)));
+                ("txtDebit", "100"), ("txtRate", "280"), ("cmbAccount2", b), ("cmbCurrency", "Rs"), ("cmbType", "وصول"), ("txtDesc", desc),
+                ("ASPxDateEdit1", DateTime.Today.ToString("yyyy-MM-dd"))));
             return (web, a, b, desc);
         }
 
@@ -64,18 +65,25 @@ namespace Online.Tests
         [InlineData("فروخت", "$ 0 100", "Rs 28000 0")]
         public async Task VoucherStoresBothSidesUnderOneNumberAndIsListed(string entryType, string first, string second)
         {
+            // A row already holds the number that half the row count plus one gives.
+            Scalar("insert into debitcredit (uvwid, date, acaid, debit, credit, accountid, purid, voucherno, rate, saleinvid, stockid)"
+                + " select 0, now(), 0, 1, 0, 0, 0, (count(*) + 1) / 2 + 1, 1, 0, 0 from debitcredit");
             var (web, a, b, desc) = await Voucher(entryType);
             Assert.EndsWith("/Finance/frmCurrencyPurchase.aspx", web.Url);
             Assert.Equal(a + " " + first + " " + entryType + " وصول," + b + " " + second + " " + entryType + " وصول", Scalar(Rows, ("d", desc)));
+            Assert.Equal(2L, Scalar("select count(*) from debitcredit where voucherno = (select max(voucherno) from debitcredit where description = @d)", ("d", desc)));
+            Assert.Equal(2L, Scalar("select count(*) from debitcredit where description = @d and date = @t", ("d", desc), ("t", DateTime.Today)));
             Assert.Contains("<td>" + a + "</td><td>$</td>", web.Row(desc));
         }
 
-        [Fact]
-        public async Task SelectedVoucherIsEditedInBothRows()
+        [Theory]
+        [InlineData("خرید", " $ 50 0 ", " Rs 0 15000 ")]
+        [InlineData("فروخت", " $ 0 50 ", " Rs 15000 0 ")]
+        public async Task SelectedVoucherIsEditedInBothRows(string entryType, string first, string second)
         {
             string c = Unique("new"), edited = Unique("e");
             Account(c);
-            var (web, a, b, desc) = await Voucher("خرید");
+            var (web, a, b, desc) = await Voucher(entryType);
             await web.PostBack(web.Row(desc), "Select\\$\\d+");
             Assert.Matches("lblStatus\"[^>]*>Editing<", web.Html);
             Assert.Equal("Update", Attr(web.Input("ASPxButton1"), "value"));
@@ -83,7 +91,7 @@ namespace Online.Tests
             Assert.Equal(b, Attr(web.Input("cmbAccount2"), "value"));
 
             await web.Post(web.Name("ASPxButton1"), web.Form(("txtDebit", "50"), ("txtRate", "300"), ("cmbAccount2", c), ("txtDesc", edited)));
-            Assert.Equal(a + " $ 50 0 خرید وصول," + c + " Rs 0 15000 خرید وصول", Scalar(Rows, ("d", edited)));
+            Assert.Equal(a + first + entryType + " وصول," + c + second + entryType + " وصول", Scalar(Rows, ("d", edited)));
             Assert.Equal("Save", Attr(web.Input("ASPxButton1"), "value"));
         }
 
@@ -92,6 +100,7 @@ namespace Online.Tests
         [InlineData("cmbCurrency")]
         [InlineData("cmbEntryType")]
         [InlineData("txtDebit")]
+        [InlineData("txtRate")]
         public async Task EmptyFieldIsHighlightedAndNothingStored(string empty)
         {
             string a = Unique("a"), desc = Unique("x");
@@ -99,11 +108,25 @@ namespace Online.Tests
             var web = new WebFormsClient();
             await web.NewUser("cve");
             await web.Get("Finance/frmCurrencyPurchase.aspx");
-            var form = web.Form(("cmbEntryType", "خرید"), ("cmbAccount", a), ("cmbCurrency2", "$"), ("txtDebit", "10"), ("txtRate", "2"),
+            var form = web.Form(("cmbEntryType", "خرید"), ("cmbAccount", a), ("cmbCurrency2", "Rs"), ("txtDebit", "10"), ("txtRate", "2"),
                 ("cmbAccount2", a), ("cmbCurrency", "Rs"), ("txtDesc", desc));
             form[web.Name(empty)] = "";
             await web.Post(web.Name("ASPxButton1"), form);
             Assert.Contains(Coral, web.Input(empty));
+            Assert.Equal(0L, Scalar("select count(*) from debitcredit where description = @d", ("d", desc)));
+        }
+
+        [Fact]
+        public async Task VoucherWhoseSecondRowFailsKeepsNeitherRowAndSaysSo()
+        {
+            string a = Unique("a"), desc = Unique("x");
+            Account(a);
+            var web = new WebFormsClient();
+            await web.NewUser("cvf");
+            await web.Get("Finance/frmCurrencyPurchase.aspx");
+            await web.Post(web.Name("ASPxButton1"), web.Form(("cmbEntryType", "خرید"), ("cmbAccount", a), ("cmbCurrency2", "$"), ("txtDebit", "10000000"),
+                ("txtRate", "300"), ("cmbAccount2", a), ("cmbCurrency", "Rs"), ("txtDesc", desc))); // 3e9 Rs: past an int
+            Assert.Matches("lblStatus\"[^>]*>[^<]+<", web.Html);
             Assert.Equal(0L, Scalar("select count(*) from debitcredit where description = @d", ("d", desc)));
         }
 
@@ -140,6 +163,8 @@ namespace Online.Tests
             Entry(ida, day.AddDays(2), 1, 0, "Rs", "late");
             var web = new WebFormsClient();
             await web.NewUser("day");
+            await web.Get("Finance/frmLedger2.aspx"); // no report type yet: no report
+            Assert.Empty(Report(web));
             string link = Regex.Match(web.Html, "href=\"([^\"]*frmLedger2[^\"]*)\">Daily ledger<").Groups[1].Value;
             await web.Get(link.TrimStart('/'));
             Assert.DoesNotContain("cmbAccount", web.Html);

@@ -27,17 +27,19 @@ namespace Online.Tests
             var web = new WebFormsClient();
             await web.NewUser("ord");
             var (supplier, product, item) = StockRow();
-            long order = (long)Scalar("select count(*) from orderno") + 1;
+            // An order numbered past the count (as after a deletion) is not numbered again.
+            int order = Id("insert into orderno (date, accountid, \"order\") select now(), 0, count(*) + 2 from orderno returning \"order\"") + 1;
             await web.Get("StockMgmt/frmOrderLIst.aspx");
             await web.Post(web.Name("cmbItems"), web.Form(("cmbItems", item)));
             Assert.Equal("99.6", Attr(web.Input("txtPrice"), "value"));
-            await web.Post(web.Name("ASPxButton1"), web.Form(("cmbAccount", supplier), ("txtQty", "3")));
+            await web.Post(web.Name("ASPxButton1"), web.Form(("cmbAccount", supplier), ("txtQty", "3"), ("ASPxDateEdit1", "2024-05-31T10:00")));
             await web.Post(web.Name("ASPxButton1"), web.Form(("txtQty", "2"), ("txtPrice", "12.4")));
 
             Assert.Equal(order.ToString(), Attr(web.Input("txtBillNo"), "value"));
-            var id = Scalar("select n.id from orderno n join account a on a.id = n.accountid where a.name = @s and n.\"order\" = @o", ("s", supplier), ("o", (int)order));
+            var id = Scalar("select n.id from orderno n join account a on a.id = n.accountid where a.name = @s and n.\"order\" = @o and n.date = '2024-05-31 10:00'", ("s", supplier), ("o", order));
             Assert.Matches("lblOrderNo\"[^>]*>" + id + "<", web.Html);
-            Assert.Equal("3x100 2x12", Scalar("select string_agg(qty || 'x' || priceest, ' ' order by id) from orderlist where ordernoid = @i", ("i", id)));
+            string lines = "select string_agg(qty || 'x' || priceest, ' ' order by id) from orderlist where ordernoid = @i";
+            Assert.Equal("3x100 2x12", Scalar(lines, ("i", id)));
             Assert.Contains("<td>" + product + "</td><td>3</td><td>100</td><td>300</td>", web.Html);
             Assert.Contains("<td>" + product + "</td><td>2</td><td>12</td><td>24</td>", web.Html);
 
@@ -47,6 +49,12 @@ namespace Online.Tests
             await other.Post(other.Name("ASPxButton4"), other.Form(("txtBillNo", order.ToString())));
             Assert.Equal(supplier, Attr(other.Input("cmbAccount"), "value"));
             Assert.Equal(2, Regex.Matches(other.Html, "<td>" + product + "</td>").Count);
+
+            // A number that is no order is marked, and the next line does not join the order loaded before.
+            await web.Post(web.Name("ASPxButton4"), web.Form(("txtBillNo", "999999999")));
+            Assert.Contains(Coral, web.Input("txtBillNo"));
+            await web.Post(web.Name("ASPxButton1"), web.Form(("txtQty", "5")));
+            Assert.Equal("3x100 2x12", Scalar(lines, ("i", id)));
         }
 
         [Fact]
@@ -175,6 +183,9 @@ namespace Online.Tests
                     ("c", customer), ("n", no), ("s", sn), ("q", qty));
             var web = new WebFormsClient();
             await web.NewUser("qrp");
+            await web.Get("StockMgmt/XtraReportQuotation.aspx");
+            await web.Post(web.Name("txtBillNo"), web.Form(("txtBillNo", "n" + no))); // no number: no report
+            Assert.DoesNotContain("<th>Customer</th>", web.Html);
             await web.Get("StockMgmt/frmQuotationReport.aspx");
             Assert.Single(Regex.Matches(web.Html, "<td>" + customer + "</td>"));
             Assert.Contains("<td>" + no + "</td>", web.Row(customer));
@@ -184,6 +195,8 @@ namespace Online.Tests
             Assert.EndsWith("/StockMgmt/XtraReportQuotation.aspx", web.Url);
             Assert.Contains("<th>Customer</th><td>" + customer + "</td>", web.Html);
             Assert.Contains("<td>2</td><td>line2</td><td>5</td><td>10</td><td>50</td>", web.Html);
+            await web.Post(web.Name("txtBillNo"), web.Form(("txtBillNo", (no + 1).ToString()))); // another number, not the printed one
+            Assert.DoesNotContain(customer, web.Html);
         }
     }
 }

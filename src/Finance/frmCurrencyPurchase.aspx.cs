@@ -183,6 +183,15 @@ namespace Online.Finance
             {
                 txtDebit.BackColor = System.Drawing.Color.White;
             }
+            if (txtRate.Text == "")
+            {
+                txtRate.BackColor = System.Drawing.Color.LightCoral;
+                result = 1;
+            }
+            else
+            {
+                txtRate.BackColor = System.Drawing.Color.White;
+            }
 
             if (userId == 0)
             {
