@@ -62,6 +62,7 @@ namespace Online.Finance
         {
 
             using (EDMSContainer tenantContext = new ConnectionStringProvider().GetTenantContext("on"))
+            using (var transaction = tenantContext.Database.BeginTransaction(IsolationLevel.Serializable))
             {
                 DebitCredit row1 = new DebitCredit();
                 if (cmbEntryType.Text == "خرید")
@@ -117,9 +118,10 @@ namespace Online.Finance
                     row2.AccountId = Convert.ToInt32(cmbAccount2.Value);
                     tenantContext.DebitCredits.Add(row2);
                     tenantContext.SaveChanges();
+                    transaction.Commit();
                     Response.Redirect("~/Finance/frmCurrencyPurchase.aspx");
                 }
-                catch { }
+                catch (Exception ex) { lblStatus.Text = ex.Message; }
             }
 
         }
