@@ -84,8 +84,8 @@ namespace Online.Finance
                 row1.AccountId = Convert.ToInt32(cmbAccount.Value);
                 row1.Currency = cmbCurrency2.Text;
                 row1.uvwId = userId;
-                int count = tenantContext.DebitCredits.Count();
-                int voucher = count / 2 + 1;
+                DebitCredit last = tenantContext.DebitCredits.OrderByDescending(p => p.VoucherNo).FirstOrDefault();
+                int voucher = (last != null ? last.VoucherNo : 0) + 1;
                 row1.VoucherNo = voucher;
                 row1.EditBy = "";
                 if (row1.Currency !="Rs")
