@@ -85,6 +85,7 @@ namespace Online.StockMgmt
         public void create()
         {
             using (var db = new ConnectionStringProvider().GetTenantContext("on"))
+            using (var transaction = db.Database.BeginTransaction(System.Data.IsolationLevel.Serializable))
             {   // save new 
 
                 OrderNo item = new OrderNo();
@@ -92,9 +93,9 @@ namespace Online.StockMgmt
                 item.Date = Convert.ToDateTime(ASPxDateEdit1.Value);
                 item.AccountId = Convert.ToInt32(cmbAccount.Value);
 
-                var orderItem = db.OrderNoes.Count();
+                var orderItem = db.OrderNoes.OrderByDescending(p => p.Order).FirstOrDefault();
 
-                var OrderCount = orderItem + 1;
+                var OrderCount = (orderItem != null ? orderItem.Order : 0) + 1;
                 item.Order = OrderCount;
 
 
@@ -104,6 +105,7 @@ namespace Online.StockMgmt
 
 
                 db.SaveChanges();
+                transaction.Commit();
 
                 txtBillNo.Text = item.Order.ToString();
                 lblOrderNo.Text = item.Id.ToString();
