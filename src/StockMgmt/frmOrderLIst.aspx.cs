@@ -227,12 +227,15 @@ namespace Online.StockMgmt
 
                     cmbAccount.Text = item.Account.Name;
                     lblOrderNo.Text = item.Id.ToString();
+                    txtBillNo.BackColor = Color.White;
                     ASPxGridView1.DataBind();
                 }
                 catch
                 (Exception)
                 {
-
+                    txtBillNo.BackColor = Color.LightCoral;
+                    txtBillNo.Text = "";
+                    lblOrderNo.Text = "";
                 }
             }
         }
