@@ -32,9 +32,12 @@ namespace Online.StockMgmt
 
                 }
             }
-            DateTime utc = DateTime.UtcNow;
-            TimeZoneInfo pst = TimeZoneInfo.FindSystemTimeZoneById("Pakistan Standard Time");
-            ASPxDateEdit1.Value = (TimeZoneInfo.ConvertTime(utc, pst));
+            if (!IsPostBack)
+            {
+                DateTime utc = DateTime.UtcNow;
+                TimeZoneInfo pst = TimeZoneInfo.FindSystemTimeZoneById("Pakistan Standard Time");
+                ASPxDateEdit1.Value = (TimeZoneInfo.ConvertTime(utc, pst));
+            }
             cmbAccount.Focus();
         }
 
