@@ -131,9 +131,13 @@ namespace Online.Finance
             {
                 int voucher = Convert.ToInt32(txtVoucherNo.Text);
                 var list = tenantContext.DebitCredits.Where(item => item.VoucherNo == voucher).ToList();
-                if (list[0].Debit > 0)
+                bool purchase = list[0].Debit > 0;
+                if (purchase || list[0].Credit > 0)
                 {
-                    list[0].Debit = Convert.ToInt32(txtDebit.Text);
+                    if (purchase)
+                        list[0].Debit = Convert.ToInt32(txtDebit.Text);
+                    else
+                        list[0].Credit = Convert.ToInt32(txtDebit.Text);
                     list[0].Description = txtDesc.Text;
                     list[0].AccountId = Convert.ToInt32(cmbAccount.Value);
                     list[0].Type = cmbType.Text;
@@ -141,7 +145,10 @@ namespace Online.Finance
                     list[0].Rate = Convert.ToDecimal(txtRate.Text);
                     int debit = Convert.ToInt32(txtDebit.Text);
                     decimal rate = Convert.ToDecimal(txtRate.Text);
-                    list[1].Credit = Convert.ToInt32(rate * debit);
+                    if (purchase)
+                        list[1].Credit = Convert.ToInt32(rate * debit);
+                    else
+                        list[1].Debit = Convert.ToInt32(rate * debit);
                     list[1].Description = txtDesc.Text;
                     list[1].AccountId = Convert.ToInt32(cmbAccount2.Value);
                     list[1].Type = cmbType.Text;
