@@ -24,11 +24,14 @@ namespace Online.Finance
                 uvw user = db.uvws.SingleOrDefault(p => p.unm.Equals(User_uvw));
                 lblProjects.Text = user.ProjectId.ToString();
                 userId = user.Id;
-                ASPxDateEdit1.Value = DateTime.Now;
-                DateTime today = DateTime.Now;
-                var month = new DateTime(today.Year, today.Month, 1);
-                ASPxDateEdit3.Value = month;
-                ASPxDateEdit2.Value = today.AddDays(1);
+                if (!IsPostBack)
+                {
+                    ASPxDateEdit1.Value = DateTime.Now;
+                    DateTime today = DateTime.Now;
+                    var month = new DateTime(today.Year, today.Month, 1);
+                    ASPxDateEdit3.Value = month;
+                    ASPxDateEdit2.Value = today.AddDays(1);
+                }
             }
 
         }
