@@ -66,7 +66,7 @@ namespace Online.Finance
         protected void ASPxDocumentViewer1_Load(object sender, EventArgs e)
         {
             string type;
-            type = Session["type"].ToString() ;
+            type = Session["type"] as string;
             if (type == "led")
             {
                 XtraReport rpt = new XtraReport1();
