@@ -50,11 +50,12 @@ namespace Online.StockMgmt
 
 
 
-            if (txtBillNo.Text != "")
+            int billNo;
+            if (int.TryParse(txtBillNo.Text, out billNo))
             {
 
 
-                report.Parameters[0].Value = Convert.ToInt32(txtBillNo.Text);
+                report.Parameters[0].Value = billNo;
                 try
                 {
                     report.CreateDocument();
