@@ -19,9 +19,12 @@ namespace Online.StockMgmt
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            try
-            { txtBillNo.Text = Session["QutId"].ToString(); }
-            catch { }
+            if (!IsPostBack)
+            {
+                try
+                { txtBillNo.Text = Session["QutId"].ToString(); }
+                catch { }
+            }
         }
 
         public void fillReport()
