@@ -59,11 +59,7 @@ namespace Online.StockMgmt
 
 
                 report.Parameters[0].Value = billNo;
-                try
-                {
-                    report.CreateDocument();
-                }
-                catch { }
+                report.CreateDocument();
                 ASPxDocumentViewer2.Report = report;
             }
         }
