@@ -70,7 +70,7 @@ namespace Online.StockMgmt
                     OrderList item = new OrderList();
 
                     item.Qty = Convert.ToInt32(txtQty.Text);
-                    item.Descrip = "";
+                    item.Descrip = txtDesc.Text;
                     item.ProductId = Convert.ToInt32(cmbItems.Value);
                     item.OrderNoId = Convert.ToInt32(lblOrderNo.Text);
 
