@@ -24,11 +24,14 @@ namespace Online.Finance
                 uvw user = db.uvws.SingleOrDefault(p => p.unm.Equals(User_uvw));
                 lblProjects.Text = user.ProjectId.ToString();
                 userId = user.Id;
-                ASPxDateEdit1.Value = DateTime.Now;
-                DateTime today = DateTime.Now;
-                var month = new DateTime(today.Year, today.Month, 1);
-                ASPxDateEdit3.Value = month;
-                ASPxDateEdit2.Value = today.AddDays(1);
+                if (!IsPostBack)
+                {
+                    ASPxDateEdit1.Value = DateTime.Now;
+                    DateTime today = DateTime.Now;
+                    var month = new DateTime(today.Year, today.Month, 1);
+                    ASPxDateEdit3.Value = month;
+                    ASPxDateEdit2.Value = today.AddDays(1);
+                }
             }
 
         }
@@ -62,6 +65,7 @@ namespace Online.Finance
         {
 
             using (EDMSContainer tenantContext = new ConnectionStringProvider().GetTenantContext("on"))
+            using (var transaction = tenantContext.Database.BeginTransaction(IsolationLevel.Serializable))
             {
                 DebitCredit row1 = new DebitCredit();
                 if (cmbEntryType.Text == "خرید")
@@ -83,8 +87,8 @@ namespace Online.Finance
                 row1.AccountId = Convert.ToInt32(cmbAccount.Value);
                 row1.Currency = cmbCurrency2.Text;
                 row1.uvwId = userId;
-                int count = tenantContext.DebitCredits.Count();
-                int voucher = count / 2 + 1;
+                DebitCredit last = tenantContext.DebitCredits.OrderByDescending(p => p.VoucherNo).FirstOrDefault();
+                int voucher = (last != null ? last.VoucherNo : 0) + 1;
                 row1.VoucherNo = voucher;
                 row1.EditBy = "";
                 if (row1.Currency !="Rs")
@@ -117,9 +121,10 @@ namespace Online.Finance
                     row2.AccountId = Convert.ToInt32(cmbAccount2.Value);
                     tenantContext.DebitCredits.Add(row2);
                     tenantContext.SaveChanges();
+                    transaction.Commit();
                     Response.Redirect("~/Finance/frmCurrencyPurchase.aspx");
                 }
-                catch { }
+                catch (Exception ex) { lblStatus.Text = ex.Message; }
             }
 
         }
@@ -129,9 +134,13 @@ namespace Online.Finance
             {
                 int voucher = Convert.ToInt32(txtVoucherNo.Text);
                 var list = tenantContext.DebitCredits.Where(item => item.VoucherNo == voucher).ToList();
-                if (list[0].Debit > 0)
+                bool purchase = list[0].Debit > 0;
+                if (purchase || list[0].Credit > 0)
                 {
-                    list[0].Debit = Convert.ToInt32(txtDebit.Text);
+                    if (purchase)
+                        list[0].Debit = Convert.ToInt32(txtDebit.Text);
+                    else
+                        list[0].Credit = Convert.ToInt32(txtDebit.Text);
                     list[0].Description = txtDesc.Text;
                     list[0].AccountId = Convert.ToInt32(cmbAccount.Value);
                     list[0].Type = cmbType.Text;
@@ -139,7 +148,10 @@ namespace Online.Finance
                     list[0].Rate = Convert.ToDecimal(txtRate.Text);
                     int debit = Convert.ToInt32(txtDebit.Text);
                     decimal rate = Convert.ToDecimal(txtRate.Text);
-                    list[1].Credit = Convert.ToInt32(rate * debit);
+                    if (purchase)
+                        list[1].Credit = Convert.ToInt32(rate * debit);
+                    else
+                        list[1].Debit = Convert.ToInt32(rate * debit);
                     list[1].Description = txtDesc.Text;
                     list[1].AccountId = Convert.ToInt32(cmbAccount2.Value);
                     list[1].Type = cmbType.Text;
@@ -182,6 +194,15 @@ namespace Online.Finance
             else
             {
                 txtDebit.BackColor = System.Drawing.Color.White;
+            }
+            if (txtRate.Text == "")
+            {
+                txtRate.BackColor = System.Drawing.Color.LightCoral;
+                result = 1;
+            }
+            else
+            {
+                txtRate.BackColor = System.Drawing.Color.White;
             }
 
             if (userId == 0)

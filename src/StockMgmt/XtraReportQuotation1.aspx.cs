@@ -19,9 +19,12 @@ namespace Online.StockMgmt
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            try
-            { txtBillNo.Text = Session["QutId"].ToString(); }
-            catch { }
+            if (!IsPostBack)
+            {
+                try
+                { txtBillNo.Text = Session["QutId"].ToString(); }
+                catch { }
+            }
         }
 
         public void fillReport()
@@ -50,16 +53,13 @@ namespace Online.StockMgmt
 
 
 
-            if (txtBillNo.Text != "")
+            int billNo;
+            if (int.TryParse(txtBillNo.Text, out billNo))
             {
 
 
-                report.Parameters[0].Value = Convert.ToInt32(txtBillNo.Text);
-                try
-                {
-                    report.CreateDocument();
-                }
-                catch { }
+                report.Parameters[0].Value = billNo;
+                report.CreateDocument();
                 ASPxDocumentViewer2.Report = report;
             }
         }

@@ -32,9 +32,12 @@ namespace Online.StockMgmt
 
                 }
             }
-            DateTime utc = DateTime.UtcNow;
-            TimeZoneInfo pst = TimeZoneInfo.FindSystemTimeZoneById("Pakistan Standard Time");
-            ASPxDateEdit1.Value = (TimeZoneInfo.ConvertTime(utc, pst));
+            if (!IsPostBack)
+            {
+                DateTime utc = DateTime.UtcNow;
+                TimeZoneInfo pst = TimeZoneInfo.FindSystemTimeZoneById("Pakistan Standard Time");
+                ASPxDateEdit1.Value = (TimeZoneInfo.ConvertTime(utc, pst));
+            }
             cmbAccount.Focus();
         }
 
@@ -67,7 +70,7 @@ namespace Online.StockMgmt
                     OrderList item = new OrderList();
 
                     item.Qty = Convert.ToInt32(txtQty.Text);
-                    item.Descrip = "";
+                    item.Descrip = txtDesc.Text;
                     item.ProductId = Convert.ToInt32(cmbItems.Value);
                     item.OrderNoId = Convert.ToInt32(lblOrderNo.Text);
 
@@ -85,6 +88,7 @@ namespace Online.StockMgmt
         public void create()
         {
             using (var db = new ConnectionStringProvider().GetTenantContext("on"))
+            using (var transaction = db.Database.BeginTransaction(System.Data.IsolationLevel.Serializable))
             {   // save new 
 
                 OrderNo item = new OrderNo();
@@ -92,9 +96,9 @@ namespace Online.StockMgmt
                 item.Date = Convert.ToDateTime(ASPxDateEdit1.Value);
                 item.AccountId = Convert.ToInt32(cmbAccount.Value);
 
-                var orderItem = db.OrderNoes.Count();
+                var orderItem = db.OrderNoes.OrderByDescending(p => p.Order).FirstOrDefault();
 
-                var OrderCount = orderItem + 1;
+                var OrderCount = (orderItem != null ? orderItem.Order : 0) + 1;
                 item.Order = OrderCount;
 
 
@@ -104,6 +108,7 @@ namespace Online.StockMgmt
 
 
                 db.SaveChanges();
+                transaction.Commit();
 
                 txtBillNo.Text = item.Order.ToString();
                 lblOrderNo.Text = item.Id.ToString();
@@ -225,12 +230,15 @@ namespace Online.StockMgmt
 
                     cmbAccount.Text = item.Account.Name;
                     lblOrderNo.Text = item.Id.ToString();
+                    txtBillNo.BackColor = Color.White;
                     ASPxGridView1.DataBind();
                 }
                 catch
                 (Exception)
                 {
-
+                    txtBillNo.BackColor = Color.LightCoral;
+                    txtBillNo.Text = "";
+                    lblOrderNo.Text = "";
                 }
             }
         }
