@@ -440,7 +440,7 @@ namespace Online
 
             if (prop != null && prop.CanWrite)
             {
-                object valueToSet = Convert.ChangeType(propertyValue, prop.PropertyType);
+                object valueToSet = System.ComponentModel.TypeDescriptor.GetConverter(prop.PropertyType).ConvertFromInvariantString(propertyValue);
                 prop.SetValue(control, valueToSet, null);
             }
         }
