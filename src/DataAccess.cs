@@ -1,4 +1,5 @@
 using System.Data;
+using System.Linq;
 using System.Web.Security;
 using Npgsql;
 
@@ -21,6 +22,14 @@ namespace Online
                 adapter.Fill(table);
             }
             return table;
+        }
+
+        // The number after the highest voucher in the ledger; callers take it inside a serializable
+        // transaction, so two users do not get the same one.
+        public static int NextVoucherNo(EDMSContainer db)
+        {
+            DebitCredit last = db.DebitCredits.OrderByDescending(p => p.VoucherNo).FirstOrDefault();
+            return (last == null ? 0 : last.VoucherNo) + 1;
         }
     }
 }

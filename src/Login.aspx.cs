@@ -17,8 +17,7 @@ namespace Online
             if (ValidateUser(tbUserName.Text, tbPassword.Text))
             {
                 // A return address that is not a path on this site is not followed.
-                string returnUrl = Request.QueryString["ReturnUrl"];
-                if (String.IsNullOrEmpty(returnUrl) || !returnUrl.StartsWith("/") || returnUrl.StartsWith("//") || returnUrl.StartsWith("/\\"))
+                if (!IsLocalPath(Request.QueryString["ReturnUrl"]))
                 {
                     System.Web.Security.FormsAuthentication.SetAuthCookie(tbUserName.Text, false);
                     Response.Redirect("~/");
@@ -35,6 +34,12 @@ namespace Online
             }
         }
 
+
+        // True for a path on this site ("/x"), false for another host ("//host", "/\\host", "http://…").
+        public static bool IsLocalPath(string url)
+        {
+            return url != null && url.StartsWith("/") && !url.StartsWith("//") && !url.StartsWith("/\\");
+        }
 
         private bool ValidateUser(string uname, string pwd)
         {

@@ -33,7 +33,7 @@ namespace Online
 
                         // Only a path on this site is followed; any other return address goes home.
                         string returnUrl = Request.QueryString["ReturnUrl"];
-                        Response.Redirect(returnUrl != null && returnUrl.StartsWith("/") && !returnUrl.StartsWith("//") && !returnUrl.StartsWith("/\\") ? returnUrl : "~/");
+                        Response.Redirect(Login.IsLocalPath(returnUrl) ? returnUrl : "~/");
 
                     }
                     else

@@ -171,9 +171,7 @@ namespace Online
                 dr.EntryType = "Double";
 
 
-                var last = db.DebitCredits.OrderByDescending(p => p.VoucherNo).FirstOrDefault();
-
-                int ttt = (last == null ? 0 : last.VoucherNo) + 1;
+                int ttt = DataAccess.NextVoucherNo(db);
 
                 dr.VoucherNo = ttt;
 

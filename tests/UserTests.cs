@@ -14,9 +14,9 @@ namespace Online.Tests
             return Convert.ToHexString(SHA1.HashData(Encoding.UTF8.GetBytes(text)));
         }
 
-        private static async Task Register(WebFormsClient web, string user, string password)
+        private static async Task Register(WebFormsClient web, string user, string password, string query = "")
         {
-            await web.Get("Register.aspx");
+            await web.Get("Register.aspx" + query);
             await web.Post("btnCreateUser", new Dictionary<string, string> { ["tbUserName"] = user, ["tbPassword"] = password, ["tbConfirmPassword"] = password });
         }
 
@@ -34,8 +34,7 @@ namespace Online.Tests
             Assert.Equal(1L, WebFormsClient.Scalar("select count(*) from uvw where unm = @u", ("u", user)));
 
             // A return address on another host is not followed.
-            await web.Get("Register.aspx?ReturnUrl=" + Uri.EscapeDataString("http://127.0.0.1:8080/Login.aspx"));
-            await web.Post("btnCreateUser", new Dictionary<string, string> { ["tbUserName"] = user + "x", ["tbPassword"] = "pw", ["tbConfirmPassword"] = "pw" });
+            await Register(web, user + "x", "pw", "?ReturnUrl=" + Uri.EscapeDataString("http://127.0.0.1:8080/Login.aspx"));
             Assert.StartsWith(WebFormsClient.Site + "Login.aspx", web.Url);
         }
 

@@ -87,8 +87,7 @@ namespace Online.Finance
                 row1.AccountId = Convert.ToInt32(cmbAccount.Value);
                 row1.Currency = cmbCurrency2.Text;
                 row1.uvwId = userId;
-                DebitCredit last = tenantContext.DebitCredits.OrderByDescending(p => p.VoucherNo).FirstOrDefault();
-                int voucher = (last != null ? last.VoucherNo : 0) + 1;
+                int voucher = DataAccess.NextVoucherNo(tenantContext);
                 row1.VoucherNo = voucher;
                 row1.EditBy = "";
                 if (row1.Currency !="Rs")

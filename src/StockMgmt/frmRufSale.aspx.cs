@@ -112,8 +112,7 @@ namespace Online.StockMgmt
                     debCrd.Status = "Open";
                     // Voucher number follows the highest in the ledger; the serializable
                     // transaction keeps two users from taking the same one.
-                    var d1 = db.DebitCredits.OrderByDescending(p => p.VoucherNo).FirstOrDefault();
-                    int getId = ((d1 == null ? 0 : d1.VoucherNo) + 1);
+                    int getId = DataAccess.NextVoucherNo(db);
                     debCrd.VoucherNo = getId;
                     debCrd.EntryType = "Double";
                     debCrd.EditBy = "";
