@@ -31,5 +31,13 @@ namespace Online
             DebitCredit last = db.DebitCredits.OrderByDescending(p => p.VoucherNo).FirstOrDefault();
             return (last == null ? 0 : last.VoucherNo) + 1;
         }
+
+        // The number after the highest sale invoice number (one that is not a whole number counts as 0);
+        // callers take it inside a serializable transaction, so two users do not get the same one.
+        public static string NextInvoiceNo(EDMSContainer db)
+        {
+            int last = db.SaleInvs.Select(p => p.InvNo).ToList().Select(n => int.TryParse(n, out int no) ? no : 0).DefaultIfEmpty(0).Max();
+            return (last + 1).ToString();
+        }
     }
 }

@@ -30,6 +30,7 @@
     <dx:ASPxLabel ID="lblAddExpen" runat="server" Text="Added expense:" AssociatedControlID="txtAddExpen" />
     <dx:ASPxTextBox ID="txtAddExpen" runat="server" Text="0" />
     <dx:ASPxButton ID="ASPxButton1" runat="server" Text="Add" OnClick="ASPxButton1_Click" />
+    <dx:ASPxLabel ID="lblStatus" runat="server" EnableViewState="false" />
     <dx:ASPxButton ID="ASPxButton2" runat="server" Text="Remove" OnClick="ASPxButton2_Click" />
     <dx:ASPxButton ID="ASPxButton3" runat="server" Text="Print" OnClick="ASPxButton3_Click" />
     <dx:ASPxLabel ID="lblGridId" runat="server" />

@@ -91,7 +91,7 @@ namespace Online
                         }
                     }
                 }
-                catch { }
+                catch (Exception ex) { lblStatus.Text = ex.Message; }
 
             }
         }
@@ -122,12 +122,13 @@ namespace Online
         public void create()
         {
             using (EDMSContainer entities = new ConnectionStringProvider().GetTenantContext("on"))
+            using (var transaction = entities.Database.BeginTransaction(System.Data.IsolationLevel.Serializable))
             {
                 SaleInv sales = new SaleInv();
                 sales.Date = Convert.ToDateTime(ASPxDateEdit1.Value);
                 sales.AccountId = Convert.ToInt32(cmbAccount.Value);
                 sales.AccountId1 = entities.Accounts1.FirstOrDefault(p => p.Type == "Current Stock").Id;
-                sales.InvNo = (entities.SaleInvs.Count() + 1).ToString();
+                sales.InvNo = DataAccess.NextInvoiceNo(entities);
                 sales.CustName = txtCustName.Text;
                 sales.Note = "Note";
                 sales.OtherExpanse = "0";
@@ -135,8 +136,6 @@ namespace Online
                 sales.PrvDues = Convert.ToDecimal(lblDues.Text);
                 entities.SaleInvs.Add(sales);
                 entities.SaveChanges();
-                invId = sales.Id;
-                txtBillNo.Text = sales.Id.ToString();
 
                 DebitCredit sdr = new DebitCredit();
                 sdr.Credit = 0;
@@ -154,6 +153,9 @@ namespace Online
                 sdr.Closed = "false";
                 entities.DebitCredits.Add(sdr);
                 entities.SaveChanges();
+                transaction.Commit();
+                invId = sales.Id;
+                txtBillNo.Text = sales.Id.ToString();
             }
         }
         public void updateDebitCredit()
@@ -337,6 +339,7 @@ namespace Online
                 catch
                 {
                     txtBillNo.BackColor = System.Drawing.Color.LightCoral;
+                    txtBillNo.Text = "";
                 }
             }
         }

@@ -28,6 +28,7 @@ namespace Online
         protected global::DevExpress.Web.ASPxButton ASPxButton3;
         protected global::DevExpress.Web.ASPxButton ASPxButton2;
         protected global::DevExpress.Web.ASPxButton ASPxButton1;
+        protected global::DevExpress.Web.ASPxLabel lblStatus;
         protected global::DevExpress.Web.ASPxTextBox txtQty;
         protected global::DevExpress.Web.ASPxTextBox txtDiscount;
         protected global::DevExpress.Web.ASPxTextBox txtAddExpen;

@@ -34,6 +34,14 @@ namespace Online.Tests
         private static object Debit(object customerId) =>
             Scalar("select debit from debitcredit where accountid = @a and type = 'فروخت'", ("a", customerId));
 
+        // Invoices numbered past the count, as after a deletion: a count-based number would repeat one of them.
+        private static void NumbersPastTheCount() =>
+            Scalar("insert into saleinv (uvwid, date, invno, acaid, status, tranid, accountid, accountid1)"
+                + " select 0, now(), (c + k)::text, 0, 0, 0, 0, 0 from (select count(*) c from saleinv) t, generate_series(2, 3) k");
+
+        private static object Numbered(object id) =>
+            Scalar("select count(*) from saleinv where invno = (select invno from saleinv where id = @i)", ("i", id));
+
         private static object FinalQuantity(object stockId) => Scalar("select finalquantity from stock where id = @s", ("s", stockId));
 
         // Purchased / sold quantity of the stock row.
@@ -68,9 +76,11 @@ namespace Online.Tests
             Assert.Matches("lblDues\"[^>]*color:Red;[^>]*>30<", web.Html);
             await web.Post(web.Name("cmbItems"), web.Form(("cmbItems", s.Item)));
             Assert.Matches("lblPur\"[^>]*>60<", web.Html);
+            NumbersPastTheCount();
             await web.Post(web.Name("ASPxButton1"), web.Form(("txtSale", "100"), ("txtQty", "3"), ("txtDiscount", "10"), ("txtAddExpen", "5")));
 
             var id = Convert.ToInt32(Attr(web.Input("txtBillNo"), "value"));
+            Assert.Equal(1L, Numbered(id));
             Assert.Equal(1L, Scalar("select count(*) from saleinv where id = @i and accountid = @a and custname = @n and prvdues = 30 and invno <> 'inv'"
                 + " and accountid1 in (select id from account where type = 'Current Stock')", ("i", id), ("a", s.CustomerId), ("n", s.Customer)));
             Assert.Equal(1L, Scalar("select count(*) from saledetail where saleinvid = @i and stockid = @s and quantity = 3 and purprice = 60"
@@ -97,6 +107,30 @@ namespace Online.Tests
             // The removed line's stock credit goes with it; every ledger row is the signed-in user's.
             Assert.Equal(60m, Scalar("select sum(credit) from debitcredit where accountid = @l and saleinvid = @i", ("l", s.LocationId), ("i", id)));
             Assert.Equal(0L, Scalar("select count(*) from debitcredit where saleinvid = @i and uvwid <> (select id from uvw where unm = @u)", ("i", id), ("u", user)));
+
+            // After an unknown bill is asked for, the next line goes on no missing bill.
+            await web.Post(web.Name("ASPxButton4"), web.Form(("txtBillNo", "0")));
+            Assert.Contains(Coral, web.Input("txtBillNo"));
+            await web.Post(web.Name("cmbItems"), web.Form(("cmbItems", s.Item)));
+            await web.Post(web.Name("ASPxButton1"), web.Form(("txtSale", "100"), ("txtQty", "1"), ("txtAddExpen", "0")));
+            Assert.Equal(0L, Scalar("select count(*) from saledetail d where stockid = @s and not exists (select 1 from saleinv i where i.id = d.saleinvid)", ("s", s.StockId)));
+        }
+
+        // A customer typed that is in no list leaves the invoice unmade: the page says so and nothing is sold.
+        [Theory]
+        [InlineData("frmSale.aspx")]
+        [InlineData("StockMgmt/frmSaleNew.aspx")]
+        public async Task LineWhoseInvoiceCannotBeMadeSaysSoAndStoresNothing(string page)
+        {
+            var web = new WebFormsClient();
+            await web.NewUser("sal");
+            var s = Setup();
+            await web.Get(page);
+            await web.Post(web.Name("cmbItems"), web.Form(("cmbItems", s.Item)));
+            await web.Post(web.Name("ASPxButton1"), web.Form(("cmbAccount", Unique("none")), ("txtSale", "100"), ("txtQty", "2")));
+            Assert.Matches("lblStatus\"[^>]*>[^<]+<", web.Html);
+            Assert.Equal(0L, Scalar("select count(*) from saledetail where stockid = @s", ("s", s.StockId)));
+            Assert.Equal(10, FinalQuantity(s.StockId));
         }
 
         [Theory]
@@ -156,6 +190,10 @@ namespace Online.Tests
             Assert.Equal(2, Regex.Matches(other.Html, "Select\\$").Count);
             await other.Post(other.Name("btnLoad"), other.Form(("txtBillNo", invNo + "0")));
             Assert.Contains(Coral, other.Input("txtBillNo"));
+            // The next line does not go on the bill loaded before.
+            await other.Post(other.Name("cmbItems"), other.Form(("cmbItems", s.Item)));
+            await other.Post(other.Name("ASPxButton1"), other.Form(("txtQty", "1")));
+            Assert.Equal(2L, Scalar("select count(*) from saledetail where saleinvid = @i", ("i", id)));
         }
 
         // A total with fractional digits reaches the ledger and the receipt whole; a new invoice takes a number of its own.
@@ -168,12 +206,10 @@ namespace Online.Tests
             await web.Get("StockMgmt/frmSaleNew.aspx");
             await web.Post(web.Name("cmbAccount"), web.Form(("cmbAccount", s.Customer)));
             await web.Post(web.Name("cmbItems"), web.Form(("cmbItems", s.Item)));
-            Scalar("insert into saleinv (uvwid, date, invno, acaid, status, tranid, accountid, accountid1)"
-                + " select 0, now(), (count(*) + 1)::text, 0, 0, 0, 0, 0 from saleinv");
+            NumbersPastTheCount();
             await web.Post(web.Name("ASPxButton1"), web.Form(("txtSale", "10.5"), ("txtQty", "3")));
-            string invNo = Attr(web.Input("txtBillNo"), "value");
-            Assert.Equal(1L, Scalar("select count(*) from saleinv where invno = @n", ("n", invNo)));
             var id = Scalar("select id from saleinv where accountid = @a", ("a", s.CustomerId));
+            Assert.Equal(1L, Numbered(id));
             Assert.Equal(31.5m, Debit(s.CustomerId));
             await web.Post(web.Name("btnCashReceived"));
             string receipt = "select credit from debitcredit where accountid = @a and saleinvid = @i and type = 'وصول'";

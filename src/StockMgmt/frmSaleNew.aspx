@@ -31,6 +31,7 @@
             <dx:ASPxButton ID="btnCashReceived" runat="server" Text="Cash received" OnClick="btnCashReceive_Click" />
             <dx:ASPxLabel ID="ASPxLabel1" runat="server" Text="Total:" />
             <dx:ASPxLabel ID="lblTotal" runat="server" />
+            <dx:ASPxLabel ID="lblStatus" runat="server" EnableViewState="false" />
             <dx:ASPxGridView ID="ASPxGridView1" runat="server" DataSourceID="SqlDataSource2" KeyFieldName="Id"
                 OnSelectionChanged="ASPxGridView1_SelectionChanged" OnRowDeleted="ASPxGridView1_RowDeleted" />
             <asp:SqlDataSource ID="SqlDataSource2" runat="server" ProviderName="Npgsql"

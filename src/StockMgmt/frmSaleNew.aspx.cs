@@ -129,9 +129,9 @@ namespace Online.StockMgmt
                         }
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    lblStatus.Text = ex.Message;
                 }
 
             }
@@ -227,13 +227,13 @@ namespace Online.StockMgmt
         public void create()
         {
             using (EDMSContainer aspx = new ConnectionStringProvider().GetTenantContext("on"))
+            using (var transaction = aspx.Database.BeginTransaction(System.Data.IsolationLevel.Serializable))
             {
                 SaleInv sale = new SaleInv();
                 sale.Date = Convert.ToDateTime(ASPxDateEdit1.Value);
                 sale.AccountId = Convert.ToInt32(cmbAccount.Value);
                 sale.AccountId1 = (aspx.Accounts1.FirstOrDefault(p => p.Type == "Current Stock")).Id;
-                var cnt = aspx.SaleInvs.Count();
-                sale.InvNo = (++cnt).ToString();
+                sale.InvNo = DataAccess.NextInvoiceNo(aspx);
                 sale.CustName = txtCustName.Text;
                 sale.Note = "Note";
                 sale.OtherExpanse = "0";
@@ -241,10 +241,6 @@ namespace Online.StockMgmt
                 sale.PrvDues = Convert.ToDecimal(lblDues.Text);
                 aspx.SaleInvs.Add(sale);
                 aspx.SaveChanges();
-                invId = Convert.ToInt32(sale.Id);
-                invNo = sale.InvNo;
-                lblBillId.Text = sale.Id.ToString();
-                txtBillNo.Text = sale.InvNo.ToString();
                 //insert Debit Credit
                 DebitCredit credit = new DebitCredit();
                 credit.Credit = 0;
@@ -262,6 +258,11 @@ namespace Online.StockMgmt
                 credit.Closed = "false";
                 aspx.DebitCredits.Add(credit);
                 aspx.SaveChanges();
+                transaction.Commit();
+                invId = Convert.ToInt32(sale.Id);
+                invNo = sale.InvNo;
+                lblBillId.Text = sale.Id.ToString();
+                txtBillNo.Text = sale.InvNo.ToString();
             }
         }
         protected void ASPxButton2_Click(object sender, EventArgs e)
@@ -497,6 +498,9 @@ namespace Online.StockMgmt
                 catch
                 {
                     txtBillNo.BackColor = System.Drawing.Color.LightCoral;
+                    txtBillNo.Text = "";
+                    lblBillId.Text = "";
+                    lblTotal.Text = "";
                 }
             }
         }

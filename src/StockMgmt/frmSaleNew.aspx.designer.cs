@@ -25,6 +25,7 @@ namespace Online.StockMgmt
         protected global::DevExpress.Web.ASPxButton ASPxButton3;
         protected global::DevExpress.Web.ASPxButton btnCashReceived;
         protected global::DevExpress.Web.ASPxLabel lblTotal;
+        protected global::DevExpress.Web.ASPxLabel lblStatus;
         protected global::DevExpress.Web.ASPxGridView ASPxGridView1;
         protected global::System.Web.UI.WebControls.SqlDataSource SqlDataSource2;
         protected global::DevExpress.Web.ASPxLabel lblGridId;
