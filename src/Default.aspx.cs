@@ -56,7 +56,7 @@ namespace Online
             dateAttach();
         }
 
-        protected void Page_Init(object sendet, EventArgs e)
+        protected void Page_Init(object sender, EventArgs e)
         {
 
             SqlDataSource1.ConnectionString = ConnectionStringProvider.GetConnectionString(); ;

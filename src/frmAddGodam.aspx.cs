@@ -15,7 +15,7 @@ namespace Online
         {
         }
 
-        protected void Page_Init(object sendet, EventArgs e)
+        protected void Page_Init(object sender, EventArgs e)
         {
             // Set in Init so the grid's data source has its connection before it binds.
             SqlDataSource1.ConnectionString = ConnectionStringProvider.GetConnectionString();

@@ -48,7 +48,7 @@ namespace Online
             }
         }
 
-        protected void Page_Init(object sendet, EventArgs e)
+        protected void Page_Init(object sender, EventArgs e)
         {
             SqlDataSource1.ConnectionString = ConnectionStringProvider.GetConnectionString();
             SqlDataSource3.ConnectionString = ConnectionStringProvider.GetConnectionString();

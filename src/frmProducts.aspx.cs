@@ -27,7 +27,7 @@ namespace Online
             txtProductUrdu.Focus();
         }
 
-        protected void Page_Init(Object sendet, EventArgs e)
+        protected void Page_Init(Object sender, EventArgs e)
         {
             SqlDataSource1.ConnectionString = ConnectionStringProvider.GetConnectionString();
            

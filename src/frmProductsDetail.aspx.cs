@@ -44,7 +44,7 @@ namespace Online
             }
             
         }
-        protected void Page_Init(Object sendet, EventArgs e)
+        protected void Page_Init(Object sender, EventArgs e)
         {
             SqlDataSource1.ConnectionString = ConnectionStringProvider.GetConnectionString();
             SqlDataSource2.ConnectionString = ConnectionStringProvider.GetConnectionString();

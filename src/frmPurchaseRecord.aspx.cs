@@ -26,7 +26,7 @@ namespace Online
             }
         }
 
-        protected void Page_Init(Object sendet, EventArgs e)
+        protected void Page_Init(Object sender, EventArgs e)
         {
             SqlDataSource2.ConnectionString = ConnectionStringProvider.GetConnectionString();
 

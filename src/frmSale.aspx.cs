@@ -28,7 +28,7 @@ namespace Online
                 cmbAccount.Focus();
             }
         }
-        protected void Page_Init(object sendet, EventArgs e)
+        protected void Page_Init(object sender, EventArgs e)
         {
             SqlDataSource1.ConnectionString = ConnectionStringProvider.GetConnectionString();
             SqlDataSource2.ConnectionString = ConnectionStringProvider.GetConnectionString();

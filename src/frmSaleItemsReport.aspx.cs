@@ -19,7 +19,7 @@ namespace Online
                 ASPxDateEdit2.Value = TimeZoneInfo.ConvertTime(easternZoneTime, easternZone).Date.AddDays(1);
             }
         }
-        protected void Page_Init(object sendet, EventArgs e)
+        protected void Page_Init(object sender, EventArgs e)
         {
             SqlDataSource3.ConnectionString = ConnectionStringProvider.GetConnectionString();
         }

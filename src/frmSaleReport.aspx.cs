@@ -20,7 +20,7 @@ namespace Online
                 ASPxDateEdit2.Value = TimeZoneInfo.ConvertTime(easternZoneTime, easternZone).Date.AddDays(1);
             }
         }
-        protected void Page_Init(object sendet, EventArgs e)
+        protected void Page_Init(object sender, EventArgs e)
         {
             SqlDataSource2.ConnectionString = ConnectionStringProvider.GetConnectionString();
             SqlDataSource3.ConnectionString = ConnectionStringProvider.GetConnectionString();

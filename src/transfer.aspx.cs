@@ -49,7 +49,7 @@ namespace Online
             
 
         }
-        protected void Page_Init(object sendet, EventArgs e)
+        protected void Page_Init(object sender, EventArgs e)
         {
             string id = Request.QueryString["id"];
             if (id == "2") {

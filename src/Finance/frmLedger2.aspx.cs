@@ -51,7 +51,7 @@ namespace Online.Finance
 
 
 
-        protected void Page_Init(object sendet, EventArgs e)
+        protected void Page_Init(object sender, EventArgs e)
         {
             // Set during Init so the data source has its connection string before controls bind to
             // it.

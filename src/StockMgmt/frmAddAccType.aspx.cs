@@ -26,7 +26,7 @@ namespace Online.StockMgmt
         /// Sets all three data sources during Init, before any binding in Page_Load or the combo
         /// box handlers.
         /// </summary>
-        protected void Page_Init(object sendet, EventArgs e)
+        protected void Page_Init(object sender, EventArgs e)
         {
             // Runs in Page_Init so the data source has its connection string before the grid binds
             // to it later in the page cycle.

@@ -41,7 +41,7 @@ namespace Online.StockMgmt
             cmbAccount.Focus();
         }
 
-        protected void Page_Init(object sendet, EventArgs e)
+        protected void Page_Init(object sender, EventArgs e)
         {
 
             SqlDataSource1.ConnectionString = ConnectionStringProvider.GetConnectionString();

@@ -44,7 +44,7 @@ namespace Online.StockMgmt
             }
         }
 
-        protected void Page_Init(object sendet, EventArgs e)
+        protected void Page_Init(object sender, EventArgs e)
         {
             // Connection strings are assigned in Init so the data sources have them before
             // controls bind later in the page cycle.

@@ -20,7 +20,7 @@ namespace Online.StockMgmt
             }
          
         }
-        protected void Page_Init(object sendet, EventArgs e)
+        protected void Page_Init(object sender, EventArgs e)
         {
             SqlDataSource3.ConnectionString = ConnectionStringProvider.GetConnectionString();
             SqlDataSource4.ConnectionString = ConnectionStringProvider.GetConnectionString();

@@ -67,7 +67,7 @@ namespace Online.StockMgmt
                 }
             }
         }
-        protected void Page_Init(Object sendet, EventArgs e)
+        protected void Page_Init(Object sender, EventArgs e)
         {
             SqlDataSource1.ConnectionString = ConnectionStringProvider.GetConnectionString();
             SqlDataSource2.ConnectionString = ConnectionStringProvider.GetConnectionString();

@@ -25,7 +25,7 @@ namespace Online.StockMgmt
             }
         }
 
-        protected void Page_Init(object sendet, EventArgs e)
+        protected void Page_Init(object sender, EventArgs e)
         {
             SqlDataSource1.ConnectionString = ConnectionStringProvider.GetConnectionString();
             SqlDataSource2.ConnectionString = ConnectionStringProvider.GetConnectionString();

@@ -24,7 +24,7 @@ namespace Online.StockMgmt
             }
         }
 
-        protected void Page_Init(object sendet, EventArgs e)
+        protected void Page_Init(object sender, EventArgs e)
         {
             SqlDataSource2.ConnectionString = ConnectionStringProvider.GetConnectionString();
         }

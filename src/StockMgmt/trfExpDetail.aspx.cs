@@ -10,7 +10,7 @@ namespace Online.StockMgmt
         protected void Page_Load(object sender, EventArgs e)
         {
         }
-        protected void Page_Init(object sendet, EventArgs e)
+        protected void Page_Init(object sender, EventArgs e)
         {
 
             // The data source gets its connection string here in Init so it is set before any
