@@ -7,10 +7,6 @@ using System.Web.UI.WebControls;
 using DevExpress.Web;
 using DevExpress.Web.Data;
 using System.Data.Entity;
-using DevExpress.Web;
-using DevExpress.Web.Data;
-using DevExpress.Web;
-using DevExpress.Web.Data;
 using System.Data.Entity.Validation;
 
 namespace Online.StockMgmt
