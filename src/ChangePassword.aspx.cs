@@ -27,8 +27,8 @@ namespace Online
             using (EDMSContainer context = csp.GetTenantContext("on"))
             {
                 string encryptedConfirmPwd = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(tbConfirmPassword.Text, "SHA1");
-                uvw ff = context.uvws.SingleOrDefault(p => p.unm.Equals(user));
-                ff.ptf = encryptedConfirmPwd;
+                uvw userRecord = context.uvws.SingleOrDefault(p => p.unm.Equals(user));
+                userRecord.ptf = encryptedConfirmPwd;
 
                 context.SaveChanges();
 

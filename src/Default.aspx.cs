@@ -19,9 +19,9 @@ namespace Online
 
                 using (var db = new ConnectionStringProvider().GetTenantContext("on"))
                 {
-                    var User_uvw = HttpContext.Current.User.Identity.Name;
+                    var userName = HttpContext.Current.User.Identity.Name;
 
-                    uvw uvw = db.uvws.SingleOrDefault(p => p.unm.Equals(User_uvw));
+                    uvw uvw = db.uvws.SingleOrDefault(p => p.unm.Equals(userName));
 
                     fill();
 

@@ -31,10 +31,10 @@ namespace Online
                 using (EDMSContainer context = new ConnectionStringProvider()
                             .GetTenantContext("on"))
                 {
-                    string User_uvw = HttpContext.Current.User.Identity.Name;
+                    string userName = HttpContext.Current.User.Identity.Name;
                     // SingleOrDefault throws if two users share the same name, and a missing user
                     // leaves user null, so the next line throws.
-                    uvw user = context.uvws.SingleOrDefault(p => p.unm.Equals(User_uvw));
+                    uvw user = context.uvws.SingleOrDefault(p => p.unm.Equals(userName));
                     userId = user.Id;
                 }
             }

@@ -25,14 +25,14 @@ namespace Online
             {
                 using (var db = new ConnectionStringProvider().GetTenantContext("on"))
                 {
-                    string User_uvw = HttpContext.Current.User.Identity.Name;
+                    string userName = HttpContext.Current.User.Identity.Name;
                     // SingleOrDefault throws if two rows share the name and returns null if none
                     // match, which makes the next line throw.
-                    uvw objE = db.uvws.SingleOrDefault(p => p.unm.Equals(User_uvw));
-                    lblProjects.Text = objE.ProjectId.ToString();
+                    uvw user = db.uvws.SingleOrDefault(p => p.unm.Equals(userName));
+                    lblProjects.Text = user.ProjectId.ToString();
                     // userId is a page field, so it is reloaded on every request, including the
                     // postback that saves.
-                    userId = objE.Id;
+                    userId = user.Id;
                 }
             }
 

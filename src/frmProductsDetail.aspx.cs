@@ -19,8 +19,8 @@ namespace Online
             {
                 using (var db = new ConnectionStringProvider().GetTenantContext("on"))
                 {
-                    string User = HttpContext.Current.User.Identity.Name;
-                    var userRecord = db.uvws.SingleOrDefault(p => p.unm.Equals(User));
+                    string userName = HttpContext.Current.User.Identity.Name;
+                    var userRecord = db.uvws.SingleOrDefault(p => p.unm.Equals(userName));
                     lblProjects.Text = userRecord.ProjectId.ToString();
                     userId = userRecord.Id;
                 }

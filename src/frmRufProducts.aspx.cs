@@ -23,8 +23,8 @@ namespace Online
             {
                 using (EDMSContainer context = new ConnectionStringProvider().GetTenantContext("on"))
                 {
-                    string User_uvw = HttpContext.Current.User.Identity.Name;
-                    uvw u = context.uvws.SingleOrDefault(p => p.unm.Equals(User_uvw));
+                    string userName = HttpContext.Current.User.Identity.Name;
+                    uvw u = context.uvws.SingleOrDefault(p => p.unm.Equals(userName));
                     lblProjects.Text = u.ProjectId.ToString();
                     userId = u.Id;
                 }

@@ -393,8 +393,8 @@ namespace Online
                 {
                     using (EDMSContainer entities = new ConnectionStringProvider().GetTenantContext("on"))
                     {
-                     string User_uvw = HttpContext.Current.User.Identity.Name;
-                    uvw u = entities.uvws.SingleOrDefault(p => p.unm.Equals(User_uvw));
+                     string userName = HttpContext.Current.User.Identity.Name;
+                    uvw u = entities.uvws.SingleOrDefault(p => p.unm.Equals(userName));
                     lblProject.Text = u.ProjectId.ToString();
                     uservId = u.Id;
 

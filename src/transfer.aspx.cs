@@ -21,12 +21,12 @@ namespace Online
                 // requests userId stays 0 and lblProjects keeps its markup value.
                 using (EDMSContainer from = new ConnectionStringProvider().GetTenantContext("on"))
                 {                    
-                    string User_uvw = System.Web.HttpContext.Current.User.Identity.Name;
+                    string userName = System.Web.HttpContext.Current.User.Identity.Name;
                     // SingleOrDefault throws if two rows share the same user name, and it returns
                     // null when there is none, which makes the next line throw.
-                    uvw acfind = from.uvws.SingleOrDefault(p => p.unm.Equals(User_uvw));
-                    userId = acfind.Id;
-                 lblProjects.Text = acfind.ProjectId.ToString();
+                    uvw user = from.uvws.SingleOrDefault(p => p.unm.Equals(userName));
+                    userId = user.Id;
+                 lblProjects.Text = user.ProjectId.ToString();
 
                 }
             }

@@ -19,9 +19,9 @@ namespace Online.Finance
         {
             using (EDMSContainer db = new ConnectionStringProvider().GetTenantContext("on"))
             {
-                string User_uvw = System.Web.HttpContext.Current.User.Identity.Name;
+                string userName = System.Web.HttpContext.Current.User.Identity.Name;
 
-                uvw user = db.uvws.SingleOrDefault(p => p.unm.Equals(User_uvw));
+                uvw user = db.uvws.SingleOrDefault(p => p.unm.Equals(userName));
                 lblProjects.Text = user.ProjectId.ToString();
                 userId = user.Id;
                 if (!IsPostBack)

@@ -28,7 +28,7 @@ namespace Online.StockMgmt
 
                 using (var db = new ConnectionStringProvider().GetTenantContext("on"))
                 {
-                    var User_uvw = HttpContext.Current.User.Identity.Name;
+                    var userName = HttpContext.Current.User.Identity.Name;
 
                 }
             }

@@ -27,15 +27,15 @@ namespace Online.StockMgmt
                 
                 using (var db2 = new ConnectionStringProvider().GetTenantContext("on"))
                 {
-                    var User_uvw = HttpContext.Current.User.Identity.Name;
+                    var userName = HttpContext.Current.User.Identity.Name;
                     var data = from o in db2.uvws
-                               where o.unm.Equals(User_uvw)
+                               where o.unm.Equals(userName)
                                select o;
                     // SingleOrDefault throws if two rows share the user name, and the next line
                     // throws if none match.
-                    var users = data.SingleOrDefault();
-                    lblProjects.Text = users.ProjectId.ToString();
-                    userId = users.Id;
+                    var user = data.SingleOrDefault();
+                    lblProjects.Text = user.ProjectId.ToString();
+                    userId = user.Id;
                 }
             }
         }

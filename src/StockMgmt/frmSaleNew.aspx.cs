@@ -215,10 +215,10 @@ namespace Online.StockMgmt
                 {
                     using (EDMSContainer a = new ConnectionStringProvider().GetTenantContext("on"))
                     {
-                        string User_uvw = HttpContext.Current.User.Identity.Name;
-                        uvw Logintimes = a.uvws.SingleOrDefault(p => p.unm.Equals(User_uvw));
-                        lblProject.Text = Logintimes.ProjectId.ToString();
-                        cachedUserId = Logintimes.Id;
+                        string userName = HttpContext.Current.User.Identity.Name;
+                        uvw user = a.uvws.SingleOrDefault(p => p.unm.Equals(userName));
+                        lblProject.Text = user.ProjectId.ToString();
+                        cachedUserId = user.Id;
                     }
                 }
             }
