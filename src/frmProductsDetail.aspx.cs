@@ -29,8 +29,8 @@ namespace Online
             if (!IsPostBack)
             {
                 DateTime utcTime = DateTime.UtcNow;
-                TimeZoneInfo tst = TimeZoneInfo.FindSystemTimeZoneById("Pakistan Standard Time");
-                ASPxDateEdit1.Value = TimeZoneInfo.ConvertTime(utcTime, tst);
+                TimeZoneInfo pakistanZone = TimeZoneInfo.FindSystemTimeZoneById("Pakistan Standard Time");
+                ASPxDateEdit1.Value = TimeZoneInfo.ConvertTime(utcTime, pakistanZone);
 
                 string itemid = Request.QueryString["Id"];
                 if (itemid=="1")

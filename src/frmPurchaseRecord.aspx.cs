@@ -15,8 +15,8 @@ namespace Online
             {
 
                 DateTime utcTime = DateTime.UtcNow;
-                TimeZoneInfo tst = TimeZoneInfo.FindSystemTimeZoneById("Pakistan Standard Time");
-                DateTime pakistanTime = TimeZoneInfo.ConvertTime(utcTime, tst).Date;
+                TimeZoneInfo pakistanZone = TimeZoneInfo.FindSystemTimeZoneById("Pakistan Standard Time");
+                DateTime pakistanTime = TimeZoneInfo.ConvertTime(utcTime, pakistanZone).Date;
                 ASPxDateEdit1.Value = pakistanTime;
 
                 ASPxDateEdit2.Value = pakistanTime.AddDays(1);

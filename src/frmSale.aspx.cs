@@ -21,9 +21,9 @@ namespace Online
             {
                 UIHelper.ApplyUICustomizations(this);
                 UserCatch();
-                DateTime easternZoneTime = DateTime.UtcNow;
-                TimeZoneInfo easternZone = TimeZoneInfo.FindSystemTimeZoneById("Pakistan Standard Time");
-                ASPxDateEdit1.Value = TimeZoneInfo.ConvertTime(easternZoneTime, easternZone);
+                DateTime utcNow = DateTime.UtcNow;
+                TimeZoneInfo pakistanZone = TimeZoneInfo.FindSystemTimeZoneById("Pakistan Standard Time");
+                ASPxDateEdit1.Value = TimeZoneInfo.ConvertTime(utcNow, pakistanZone);
 
                 cmbAccount.Focus();
             }

@@ -13,10 +13,10 @@ namespace Online
         {
             if (!IsPostBack)
             {
-                DateTime easternZoneTime = DateTime.UtcNow;
-                TimeZoneInfo easternZone = TimeZoneInfo.FindSystemTimeZoneById("Pakistan Standard Time");
-                ASPxDateEdit1.Value = TimeZoneInfo.ConvertTime(easternZoneTime, easternZone).Date;
-                ASPxDateEdit2.Value = TimeZoneInfo.ConvertTime(easternZoneTime, easternZone).Date.AddDays(1);
+                DateTime utcNow = DateTime.UtcNow;
+                TimeZoneInfo pakistanZone = TimeZoneInfo.FindSystemTimeZoneById("Pakistan Standard Time");
+                ASPxDateEdit1.Value = TimeZoneInfo.ConvertTime(utcNow, pakistanZone).Date;
+                ASPxDateEdit2.Value = TimeZoneInfo.ConvertTime(utcNow, pakistanZone).Date.AddDays(1);
             }
         }
         protected void Page_Init(object sender, EventArgs e)

@@ -14,9 +14,9 @@ namespace Online.StockMgmt
             if (!IsPostBack)
             {
                 DateTime utc = DateTime.UtcNow;
-                TimeZoneInfo tst = TimeZoneInfo.FindSystemTimeZoneById("Pakistan Standard Time");
-                ASPxDateEdit1.Value = TimeZoneInfo.ConvertTime(utc, tst).Date;
-                ASPxDateEdit2.Value = TimeZoneInfo.ConvertTime(utc, tst).Date.AddDays(1);
+                TimeZoneInfo pakistanZone = TimeZoneInfo.FindSystemTimeZoneById("Pakistan Standard Time");
+                ASPxDateEdit1.Value = TimeZoneInfo.ConvertTime(utc, pakistanZone).Date;
+                ASPxDateEdit2.Value = TimeZoneInfo.ConvertTime(utc, pakistanZone).Date.AddDays(1);
             }
          
         }
