@@ -19,12 +19,12 @@ namespace Online
             {
                 // Only signed-in users get userId and the project label filled in; for anonymous
                 // requests userId stays 0 and lblProjects keeps its markup value.
-                using (EDMSContainer from = new ConnectionStringProvider().GetTenantContext("on"))
+                using (EDMSContainer edcontext = new ConnectionStringProvider().GetTenantContext("on"))
                 {                    
                     string userName = System.Web.HttpContext.Current.User.Identity.Name;
                     // SingleOrDefault throws if two rows share the same user name, and it returns
                     // null when there is none, which makes the next line throw.
-                    uvw user = from.uvws.SingleOrDefault(p => p.unm.Equals(userName));
+                    uvw user = edcontext.uvws.SingleOrDefault(p => p.unm.Equals(userName));
                     userId = user.Id;
                  lblProjects.Text = user.ProjectId.ToString();
 

@@ -25,10 +25,10 @@ namespace Online.StockMgmt
             if (HttpContext.Current.User.Identity.IsAuthenticated)
             {
                 
-                using (var db2 = new ConnectionStringProvider().GetTenantContext("on"))
+                using (var db = new ConnectionStringProvider().GetTenantContext("on"))
                 {
                     var userName = HttpContext.Current.User.Identity.Name;
-                    var data = from o in db2.uvws
+                    var data = from o in db.uvws
                                where o.unm.Equals(userName)
                                select o;
                     // SingleOrDefault throws if two rows share the user name, and the next line

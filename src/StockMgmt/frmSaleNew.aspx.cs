@@ -33,13 +33,13 @@ namespace Online.StockMgmt
         public void CalculateTotal()
         {
             int saleId = Convert.ToInt32(lblBillId.Text);
-            using (EDMSContainer aspx = new ConnectionStringProvider().GetTenantContext("on"))
+            using (EDMSContainer db = new ConnectionStringProvider().GetTenantContext("on"))
             {
                 decimal nul = 0;
                 decimal zero = 0;
                 try
                 {
-                    nul = aspx.SaleInveCharges.Where(p => p.SaleInvId.Equals(saleId)).Sum(p => p.Amount);
+                    nul = db.SaleInveCharges.Where(p => p.SaleInvId.Equals(saleId)).Sum(p => p.Amount);
                 }
                 catch
                 {
@@ -47,7 +47,7 @@ namespace Online.StockMgmt
                 }
                 try
                 {
-                    zero = aspx.SaleDetails.Where(p => p.SaleInvId.Equals(saleId)).Sum(p => p.Total);
+                    zero = db.SaleDetails.Where(p => p.SaleInvId.Equals(saleId)).Sum(p => p.Total);
                 }
                 catch { }
                 lblTotal.Text = (nul + zero).ToString();
@@ -56,10 +56,10 @@ namespace Online.StockMgmt
         }
         protected void cmbItems_TextChanged(object sender, EventArgs e)
         {
-            using (EDMSContainer aspx = new ConnectionStringProvider().GetTenantContext("on"))
+            using (EDMSContainer db = new ConnectionStringProvider().GetTenantContext("on"))
             {
                 int stockId = Convert.ToInt32(cmbItems.Value);
-                Stock stock = aspx.Stocks.SingleOrDefault(p => p.Id.Equals(stockId));
+                Stock stock = db.Stocks.SingleOrDefault(p => p.Id.Equals(stockId));
                 if (stock != null)
                 {
                     txtSale.Text = stock.SalePrice.ToString();
@@ -79,7 +79,7 @@ namespace Online.StockMgmt
             {
                 try
                 {
-                    using (EDMSContainer aspx = new ConnectionStringProvider().GetTenantContext("on"))
+                    using (EDMSContainer db = new ConnectionStringProvider().GetTenantContext("on"))
                     {
                         if (txtBillNo.Text == "")
                         {
@@ -110,14 +110,14 @@ namespace Online.StockMgmt
                             salepro.SaleInvId = invId;
                         }
 
-                        aspx.SaleDetails.Add(salepro);
-                        Stock stock = aspx.Stocks.SingleOrDefault(p => p.Id.Equals(salepro.StockId));
+                        db.SaleDetails.Add(salepro);
+                        Stock stock = db.Stocks.SingleOrDefault(p => p.Id.Equals(salepro.StockId));
 
                         if (stock != null)
                         {
                             stock.QuantitySale += salepro.Quantity;
                             stock.FinalQuantity = Convert.ToInt32(stock.FinalQuantity - salepro.Quantity);
-                            aspx.SaveChanges();
+                            db.SaveChanges();
                             int price = Convert.ToInt32(salepro.Quantity * salepro.PurPrice);
                             CalculateTotal();
                             updateDebitCredit();
@@ -140,17 +140,17 @@ namespace Online.StockMgmt
         protected void ASPxComboBox2_SelectedIndexChanged(object sender, EventArgs e)
         {
 
-            using (EDMSContainer aspx = new ConnectionStringProvider().GetTenantContext("on"))
+            using (EDMSContainer db = new ConnectionStringProvider().GetTenantContext("on"))
             {
                 int accId = Convert.ToInt32(cmbAccount.Value);
                 #region accountInfo
-                Account acc = aspx.Accounts1.SingleOrDefault(p => p.Id.Equals(accId));
+                Account acc = db.Accounts1.SingleOrDefault(p => p.Id.Equals(accId));
                 lblLimit.Text = acc.Limit.ToString();
                 txtCustName.Text = acc.Name;
                 try
                 {
-                    decimal debit = aspx.DebitCredits.Where(p => p.AccountId.Equals(accId) && p.Currency.Equals("Rs")).Sum(p => p.Debit);
-                    decimal credit = aspx.DebitCredits.Where(p => p.AccountId.Equals(accId) && p.Currency.Equals("Rs")).Sum(p => p.Credit);
+                    decimal debit = db.DebitCredits.Where(p => p.AccountId.Equals(accId) && p.Currency.Equals("Rs")).Sum(p => p.Debit);
+                    decimal credit = db.DebitCredits.Where(p => p.AccountId.Equals(accId) && p.Currency.Equals("Rs")).Sum(p => p.Credit);
                     decimal dues = debit - credit;
                     if (dues > 0)
                     {
@@ -170,10 +170,10 @@ namespace Online.StockMgmt
         }
         protected void cmbItems_SelectedIndexChanged(object sender, EventArgs e)
         {
-            using (EDMSContainer aspx = new ConnectionStringProvider().GetTenantContext("on"))
+            using (EDMSContainer db = new ConnectionStringProvider().GetTenantContext("on"))
             {
                 int stockId = Convert.ToInt32(cmbItems.Value);
-                Stock stock = aspx.Stocks.SingleOrDefault(p => p.Id.Equals(stockId));
+                Stock stock = db.Stocks.SingleOrDefault(p => p.Id.Equals(stockId));
                 if (stock != null)
                 {
 
@@ -184,7 +184,7 @@ namespace Online.StockMgmt
         }
         public void insertStockDebit(int detailId, int amount)
         {
-            using (EDMSContainer aspx = new ConnectionStringProvider().GetTenantContext("on"))
+            using (EDMSContainer db = new ConnectionStringProvider().GetTenantContext("on"))
             {
                 DebitCredit credit = new DebitCredit();
                 credit.Credit = amount;
@@ -202,8 +202,8 @@ namespace Online.StockMgmt
                 credit.EntryType = "Single";
                 credit.EditBy = "";
                 credit.Closed = "false";
-                aspx.DebitCredits.Add(credit);
-                aspx.SaveChanges();
+                db.DebitCredits.Add(credit);
+                db.SaveChanges();
             }
         }
         int UserCatch()
@@ -213,10 +213,10 @@ namespace Online.StockMgmt
             {
                 if (HttpContext.Current.User.Identity.IsAuthenticated)
                 {
-                    using (EDMSContainer a = new ConnectionStringProvider().GetTenantContext("on"))
+                    using (EDMSContainer db = new ConnectionStringProvider().GetTenantContext("on"))
                     {
                         string userName = HttpContext.Current.User.Identity.Name;
-                        uvw user = a.uvws.SingleOrDefault(p => p.unm.Equals(userName));
+                        uvw user = db.uvws.SingleOrDefault(p => p.unm.Equals(userName));
                         lblProject.Text = user.ProjectId.ToString();
                         cachedUserId = user.Id;
                     }
@@ -226,21 +226,21 @@ namespace Online.StockMgmt
         }
         public void create()
         {
-            using (EDMSContainer aspx = new ConnectionStringProvider().GetTenantContext("on"))
-            using (var transaction = aspx.Database.BeginTransaction(System.Data.IsolationLevel.Serializable))
+            using (EDMSContainer db = new ConnectionStringProvider().GetTenantContext("on"))
+            using (var transaction = db.Database.BeginTransaction(System.Data.IsolationLevel.Serializable))
             {
                 SaleInv sale = new SaleInv();
                 sale.Date = Convert.ToDateTime(ASPxDateEdit1.Value);
                 sale.AccountId = Convert.ToInt32(cmbAccount.Value);
-                sale.AccountId1 = (aspx.Accounts1.FirstOrDefault(p => p.Type == "Current Stock")).Id;
-                sale.InvNo = DataAccess.NextInvoiceNo(aspx);
+                sale.AccountId1 = (db.Accounts1.FirstOrDefault(p => p.Type == "Current Stock")).Id;
+                sale.InvNo = DataAccess.NextInvoiceNo(db);
                 sale.CustName = txtCustName.Text;
                 sale.Note = "Note";
                 sale.OtherExpanse = "0";
                 sale.uvwId = UserCatch();
                 sale.PrvDues = Convert.ToDecimal(lblDues.Text);
-                aspx.SaleInvs.Add(sale);
-                aspx.SaveChanges();
+                db.SaleInvs.Add(sale);
+                db.SaveChanges();
                 //insert Debit Credit
                 DebitCredit credit = new DebitCredit();
                 credit.Credit = 0;
@@ -256,8 +256,8 @@ namespace Online.StockMgmt
                 credit.EntryType = "Single";
                 credit.EditBy = "";
                 credit.Closed = "false";
-                aspx.DebitCredits.Add(credit);
-                aspx.SaveChanges();
+                db.DebitCredits.Add(credit);
+                db.SaveChanges();
                 transaction.Commit();
                 invId = Convert.ToInt32(sale.Id);
                 invNo = sale.InvNo;
@@ -267,20 +267,20 @@ namespace Online.StockMgmt
         }
         protected void ASPxButton2_Click(object sender, EventArgs e)
         {
-            using (EDMSContainer aspx = new ConnectionStringProvider().GetTenantContext("on"))
+            using (EDMSContainer db = new ConnectionStringProvider().GetTenantContext("on"))
             {
                 try
                 {
                     int Id = Convert.ToInt32(lblGridId.Text);
-                    SaleDetail saleDetail = aspx.SaleDetails.SingleOrDefault(p => p.Id.Equals(Id));
-                    Stock stock = aspx.Stocks.SingleOrDefault(p => p.Id.Equals(saleDetail.StockId));
+                    SaleDetail saleDetail = db.SaleDetails.SingleOrDefault(p => p.Id.Equals(Id));
+                    Stock stock = db.Stocks.SingleOrDefault(p => p.Id.Equals(saleDetail.StockId));
                     if (stock != null)
                     {
                         Decimal remaining = (Decimal)(stock.FinalQuantity + saleDetail.Quantity);
                         stock.FinalQuantity =  Convert.ToInt32(remaining);
                         stock.QuantitySale -= saleDetail.Quantity;
-                        aspx.SaleDetails.Remove(saleDetail);
-                        aspx.SaveChanges();
+                        db.SaleDetails.Remove(saleDetail);
+                        db.SaveChanges();
                         CalculateTotal();
                         updateDebitCredit();
                     }
@@ -314,12 +314,12 @@ namespace Online.StockMgmt
         public void updateDebitCredit()
         {
             int saleId = Convert.ToInt32(lblBillId.Text);
-            using (EDMSContainer aspx = new ConnectionStringProvider().GetTenantContext("on"))
+            using (EDMSContainer db = new ConnectionStringProvider().GetTenantContext("on"))
             {
                 decimal nul = 0;
                 try
                 {
-                    nul = aspx.SaleInveCharges.Where(p => p.SaleInvId.Equals(saleId)).Sum(p => p.Amount);
+                    nul = db.SaleInveCharges.Where(p => p.SaleInvId.Equals(saleId)).Sum(p => p.Amount);
                 }
                 catch
                 {
@@ -329,10 +329,10 @@ namespace Online.StockMgmt
                 #region Sale
                 try
                 {
-                    DebitCredit Debit = aspx.DebitCredits.FirstOrDefault(p => p.SaleInvId.Equals(saleId) && p.AccountId.Equals(accountId) && p.Type.Equals("فروخت"));
+                    DebitCredit Debit = db.DebitCredits.FirstOrDefault(p => p.SaleInvId.Equals(saleId) && p.AccountId.Equals(accountId) && p.Type.Equals("فروخت"));
                     Debit.Debit = 0;
 
-                    decimal zero = aspx.SaleDetails.Where(p => p.SaleInvId.Equals(saleId)).Sum(p => p.Total);
+                    decimal zero = db.SaleDetails.Where(p => p.SaleInvId.Equals(saleId)).Sum(p => p.Total);
 
                     Debit.Debit = Convert.ToDecimal(zero + nul);
 
@@ -346,11 +346,11 @@ namespace Online.StockMgmt
 
                 try
                 {
-                    DebitCredit debitCredit = aspx.DebitCredits.FirstOrDefault(p => p.SaleInvId.Equals(saleId) && p.AccountId.Equals(accountId) && p.Type.Equals("وصول"));
+                    DebitCredit debitCredit = db.DebitCredits.FirstOrDefault(p => p.SaleInvId.Equals(saleId) && p.AccountId.Equals(accountId) && p.Type.Equals("وصول"));
                     if (debitCredit != null)
                     {
                         debitCredit.Credit = Convert.ToDecimal(lblTotal.Text);
-                        aspx.SaveChanges();
+                        db.SaveChanges();
                     }
                 }
                 catch
@@ -358,7 +358,7 @@ namespace Online.StockMgmt
                 }
                 #endregion
 
-                aspx.SaveChanges();
+                db.SaveChanges();
             }
         }
         public int validate()
@@ -417,13 +417,13 @@ namespace Online.StockMgmt
             if (txtBillNo.Text != "")
             {
                 int id = Convert.ToInt32(lblBillId.Text);
-                using (EDMSContainer aspx = new ConnectionStringProvider().GetTenantContext("on"))
+                using (EDMSContainer db = new ConnectionStringProvider().GetTenantContext("on"))
                 {
                     try
                     {
                         int accountId = Convert.ToInt32(cmbAccount.Value);
 
-                        DebitCredit debitCredit = aspx.DebitCredits.FirstOrDefault(p => p.SaleInvId.Equals(id) && p.AccountId.Equals(accountId) && p.Type.Equals("وصول"));
+                        DebitCredit debitCredit = db.DebitCredits.FirstOrDefault(p => p.SaleInvId.Equals(id) && p.AccountId.Equals(accountId) && p.Type.Equals("وصول"));
                         if (debitCredit == null)
                         {
                             DebitCredit credit = new DebitCredit();
@@ -440,13 +440,13 @@ namespace Online.StockMgmt
                             credit.EntryType = "Single";
                             credit.EditBy = "";
                             credit.Closed = "false";
-                            aspx.DebitCredits.Add(credit);
-                            aspx.SaveChanges();
+                            db.DebitCredits.Add(credit);
+                            db.SaveChanges();
                         }
                         else
                         {
                             debitCredit.Credit =Convert.ToDecimal(lblTotal.Text);
-                            aspx.SaveChanges();
+                            db.SaveChanges();
                         }
                     }
                     catch
@@ -461,15 +461,15 @@ namespace Online.StockMgmt
             if (txtBillNo.Text != "" && lblBillId.Text != "")
             {
                 int saleId = Convert.ToInt32(lblBillId.Text);
-                using (EDMSContainer aspx = new ConnectionStringProvider().GetTenantContext("on"))
+                using (EDMSContainer db = new ConnectionStringProvider().GetTenantContext("on"))
                 {
                     try
                     {
-                        SaleInv saleInv = aspx.SaleInvs.FirstOrDefault(p => p.Id == saleId);
+                        SaleInv saleInv = db.SaleInvs.FirstOrDefault(p => p.Id == saleId);
                         if (saleInv != null)
                         {
                             saleInv.CustName = txtCustName.Text;
-                            aspx.SaveChanges();
+                            db.SaveChanges();
                         }
                     }
                     catch
@@ -481,12 +481,12 @@ namespace Online.StockMgmt
         }
         protected void btnLoad_Click(object sender, EventArgs e)
         {
-            using (EDMSContainer aspx = new ConnectionStringProvider().GetTenantContext("on"))
+            using (EDMSContainer db = new ConnectionStringProvider().GetTenantContext("on"))
             {
                 try
                 {
                     string id = txtBillNo.Text;
-                    SaleInv sale = aspx.SaleInvs.FirstOrDefault(p => p.InvNo == id);
+                    SaleInv sale = db.SaleInvs.FirstOrDefault(p => p.InvNo == id);
                     cmbAccount.Text = sale.Account.Name;
                     txtCustName.Text = sale.CustName;
                     lblBillId.Text = sale.Id.ToString();
