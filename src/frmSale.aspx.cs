@@ -76,9 +76,9 @@ namespace Online
                      { 
                             {
                                 stock.QuantitySale += obj.Quantity;
-                                stock.FinalQuantity = Convert.ToInt32(stock.FinalQuantity - obj.Quantity) ;
+                                stock.FinalQuantity = stock.FinalQuantity - obj.Quantity;
                                 entities.SaveChanges();
-                                decimal amount = Convert.ToDecimal(obj.Quantity * obj.PurPrice);
+                                decimal amount = obj.Quantity * obj.PurPrice;
                                 insertStockDebit(obj.Id, amount);
                                 updateDebitCredit();
                                 ASPxGridView1.DataBind();
@@ -109,8 +109,7 @@ namespace Online
                 sdr.AccountId = Convert.ToInt32(cmbItems.SelectedItem.GetValue("AccountId"));
                 sdr.Currency = "Rs";
                 sdr.SaleInvId = Convert.ToInt32(txtBillNo.Text);
-                int id = detailId;
-                sdr.StockId = id;
+                sdr.StockId = detailId;
                 sdr.uvwId = UserCatch();
                 sdr.EntryType = "Single";
                 sdr.EditBy = "";
@@ -164,7 +163,7 @@ namespace Online
             int saleId = Convert.ToInt32(txtBillNo.Text);
             using (EDMSContainer entities = new ConnectionStringProvider().GetTenantContext("on"))
             {
-                decimal charges = new decimal(0);
+                decimal charges = 0;
                 try
                 {
                     charges = entities.SaleInveCharges.Where(p => p.SaleInvId.Equals(saleId)).Sum(p => p.Amount);
@@ -174,9 +173,9 @@ namespace Online
                 {
                     int accountId = Convert.ToInt32(cmbAccount.Value);
                     DebitCredit ac = entities.DebitCredits.FirstOrDefault(p => p.SaleInvId == saleId && p.AccountId == accountId);
-                    ac.Debit = new decimal(0);
+                    ac.Debit = 0;
                     decimal total = entities.SaleDetails.Where(p => p.SaleInvId.Equals(saleId)).Sum(p => p.Total);
-                    ac.Debit = Convert.ToDecimal(total + charges);
+                    ac.Debit = total + charges;
                 }
                 catch { }
                 entities.SaveChanges();
@@ -260,9 +259,7 @@ namespace Online
                     Stock stock = entities.Stocks.SingleOrDefault(p => p.Id.Equals(saleDetail.StockId));
                     if (stock != null)
                     {
-                        decimal temp = new decimal(0);
-                        temp = (decimal)(stock.FinalQuantity + saleDetail.Quantity);
-                        stock.FinalQuantity = Convert.ToInt32(temp);
+                        stock.FinalQuantity = stock.FinalQuantity + saleDetail.Quantity;
                         stock.QuantitySale -= saleDetail.Quantity;
                         entities.DebitCredits.RemoveRange(entities.DebitCredits.Where(p => p.SaleInvId == saleDetail.SaleInvId && p.StockId == saleDetail.Id && p.AccountId == stock.AccountId));
                         entities.SaleDetails.Remove(saleDetail);
@@ -386,8 +383,8 @@ namespace Online
         }
         int UserCatch()
         {
-            object uservId = Cache["userId"];
-            if (uservId == null)
+            object cachedUserId = Cache["userId"];
+            if (cachedUserId == null)
             {
                 if (HttpContext.Current.User.Identity.IsAuthenticated)
                 {
@@ -396,13 +393,13 @@ namespace Online
                      string userName = HttpContext.Current.User.Identity.Name;
                     uvw u = entities.uvws.SingleOrDefault(p => p.unm.Equals(userName));
                     lblProject.Text = u.ProjectId.ToString();
-                    uservId = u.Id;
+                    cachedUserId = u.Id;
 
                     }
                 }
             }
 
-            return Convert.ToInt32(uservId);
+            return Convert.ToInt32(cachedUserId);
         }
 
 

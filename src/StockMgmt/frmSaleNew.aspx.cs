@@ -35,11 +35,11 @@ namespace Online.StockMgmt
             int saleId = Convert.ToInt32(lblBillId.Text);
             using (EDMSContainer db = new ConnectionStringProvider().GetTenantContext("on"))
             {
-                decimal nul = 0;
-                decimal zero = 0;
+                decimal charges = 0;
+                decimal total = 0;
                 try
                 {
-                    nul = db.SaleInveCharges.Where(p => p.SaleInvId.Equals(saleId)).Sum(p => p.Amount);
+                    charges = db.SaleInveCharges.Where(p => p.SaleInvId.Equals(saleId)).Sum(p => p.Amount);
                 }
                 catch
                 {
@@ -47,10 +47,10 @@ namespace Online.StockMgmt
                 }
                 try
                 {
-                    zero = db.SaleDetails.Where(p => p.SaleInvId.Equals(saleId)).Sum(p => p.Total);
+                    total = db.SaleDetails.Where(p => p.SaleInvId.Equals(saleId)).Sum(p => p.Total);
                 }
                 catch { }
-                lblTotal.Text = (nul + zero).ToString();
+                lblTotal.Text = (charges + total).ToString();
             }
 
         }
@@ -116,9 +116,8 @@ namespace Online.StockMgmt
                         if (stock != null)
                         {
                             stock.QuantitySale += salepro.Quantity;
-                            stock.FinalQuantity = Convert.ToInt32(stock.FinalQuantity - salepro.Quantity);
+                            stock.FinalQuantity = stock.FinalQuantity - salepro.Quantity;
                             db.SaveChanges();
-                            int price = Convert.ToInt32(salepro.Quantity * salepro.PurPrice);
                             CalculateTotal();
                             updateDebitCredit();
                             ASPxGridView1.DataBind();
@@ -196,8 +195,7 @@ namespace Online.StockMgmt
                 credit.AccountId = Convert.ToInt32(cmbItems.SelectedItem.GetValue("AccountId"));
                 credit.Currency = "Rs";
                 credit.SaleInvId = Convert.ToInt32(txtBillNo.Text);
-                int StocckId = detailId;
-                credit.StockId = StocckId;
+                credit.StockId = detailId;
                 credit.uvwId = UserCatch();
                 credit.EntryType = "Single";
                 credit.EditBy = "";
@@ -232,7 +230,7 @@ namespace Online.StockMgmt
                 SaleInv sale = new SaleInv();
                 sale.Date = Convert.ToDateTime(ASPxDateEdit1.Value);
                 sale.AccountId = Convert.ToInt32(cmbAccount.Value);
-                sale.AccountId1 = (db.Accounts1.FirstOrDefault(p => p.Type == "Current Stock")).Id;
+                sale.AccountId1 = db.Accounts1.FirstOrDefault(p => p.Type == "Current Stock").Id;
                 sale.InvNo = DataAccess.NextInvoiceNo(db);
                 sale.CustName = txtCustName.Text;
                 sale.Note = "Note";
@@ -251,7 +249,7 @@ namespace Online.StockMgmt
                 credit.Status = "Status";
                 credit.AccountId = Convert.ToInt32(cmbAccount.Value);
                 credit.Currency = "Rs";
-                credit.SaleInvId = Convert.ToInt32(sale.Id);
+                credit.SaleInvId = sale.Id;
                 credit.uvwId = UserCatch();
                 credit.EntryType = "Single";
                 credit.EditBy = "";
@@ -259,10 +257,10 @@ namespace Online.StockMgmt
                 db.DebitCredits.Add(credit);
                 db.SaveChanges();
                 transaction.Commit();
-                invId = Convert.ToInt32(sale.Id);
+                invId = sale.Id;
                 invNo = sale.InvNo;
                 lblBillId.Text = sale.Id.ToString();
-                txtBillNo.Text = sale.InvNo.ToString();
+                txtBillNo.Text = sale.InvNo;
             }
         }
         protected void ASPxButton2_Click(object sender, EventArgs e)
@@ -271,13 +269,12 @@ namespace Online.StockMgmt
             {
                 try
                 {
-                    int Id = Convert.ToInt32(lblGridId.Text);
-                    SaleDetail saleDetail = db.SaleDetails.SingleOrDefault(p => p.Id.Equals(Id));
+                    int id = Convert.ToInt32(lblGridId.Text);
+                    SaleDetail saleDetail = db.SaleDetails.SingleOrDefault(p => p.Id.Equals(id));
                     Stock stock = db.Stocks.SingleOrDefault(p => p.Id.Equals(saleDetail.StockId));
                     if (stock != null)
                     {
-                        Decimal remaining = (Decimal)(stock.FinalQuantity + saleDetail.Quantity);
-                        stock.FinalQuantity =  Convert.ToInt32(remaining);
+                        stock.FinalQuantity = stock.FinalQuantity + saleDetail.Quantity;
                         stock.QuantitySale -= saleDetail.Quantity;
                         db.SaleDetails.Remove(saleDetail);
                         db.SaveChanges();
@@ -316,10 +313,10 @@ namespace Online.StockMgmt
             int saleId = Convert.ToInt32(lblBillId.Text);
             using (EDMSContainer db = new ConnectionStringProvider().GetTenantContext("on"))
             {
-                decimal nul = 0;
+                decimal charges = 0;
                 try
                 {
-                    nul = db.SaleInveCharges.Where(p => p.SaleInvId.Equals(saleId)).Sum(p => p.Amount);
+                    charges = db.SaleInveCharges.Where(p => p.SaleInvId.Equals(saleId)).Sum(p => p.Amount);
                 }
                 catch
                 {
@@ -329,12 +326,12 @@ namespace Online.StockMgmt
                 #region Sale
                 try
                 {
-                    DebitCredit Debit = db.DebitCredits.FirstOrDefault(p => p.SaleInvId.Equals(saleId) && p.AccountId.Equals(accountId) && p.Type.Equals("فروخت"));
-                    Debit.Debit = 0;
+                    DebitCredit debit = db.DebitCredits.FirstOrDefault(p => p.SaleInvId.Equals(saleId) && p.AccountId.Equals(accountId) && p.Type.Equals("فروخت"));
+                    debit.Debit = 0;
 
-                    decimal zero = db.SaleDetails.Where(p => p.SaleInvId.Equals(saleId)).Sum(p => p.Total);
+                    decimal total = db.SaleDetails.Where(p => p.SaleInvId.Equals(saleId)).Sum(p => p.Total);
 
-                    Debit.Debit = Convert.ToDecimal(zero + nul);
+                    debit.Debit = total + charges;
 
                 }
                 catch
