@@ -72,30 +72,29 @@ namespace Online
                 using (var tran = context.Database.BeginTransaction())
                 {
 
-                    transfor Online = new transfor();
+                    transfor trans = new transfor();
 
-                    Online.Qty = Convert.ToDecimal(txtQty.Text);
-                    Online.unit = cmbUnit.Text;
-                    Online.rate = Convert.ToDecimal(txtCurRate.Text);
-                    Online.Price = Convert.ToDecimal(txtPrice.Text);
-                    Online.date = DateTime.Now;
-                    Online.expanse = 0;
-                    Online.expDetail = "";
-                    Online.status = "خرید";
-                    Online.BuyDetail = txtPurDetail.Text;
-                    Online.ProjectId = 1;
-                    Online.ProductId = Convert.ToInt32(cmbItems.Value);
-                    Online.AccountId = Convert.ToInt32(cmbAccount.Value);
-                    Online.AccountId1 = Convert.ToInt32(ASPxComboBox1.Value);
-                    Online.uvwId = userId;
+                    trans.Qty = Convert.ToDecimal(txtQty.Text);
+                    trans.unit = cmbUnit.Text;
+                    trans.rate = Convert.ToDecimal(txtCurRate.Text);
+                    trans.Price = Convert.ToDecimal(txtPrice.Text);
+                    trans.date = DateTime.Now;
+                    trans.expanse = 0;
+                    trans.expDetail = "";
+                    trans.status = "خرید";
+                    trans.BuyDetail = txtPurDetail.Text;
+                    trans.ProjectId = 1;
+                    trans.ProductId = Convert.ToInt32(cmbItems.Value);
+                    trans.AccountId = Convert.ToInt32(cmbAccount.Value);
+                    trans.AccountId1 = Convert.ToInt32(ASPxComboBox1.Value);
+                    trans.uvwId = userId;
                     int billId = Convert.ToInt32(txtBillNo.Text);
-                    int id1 = context.TransferBills.FirstOrDefault(p => p.BillNo.Equals(billId)).Id;
-                    Online.TransferBillId = id1;
-                    context.transfors.Add(Online);
+                    trans.TransferBillId = context.TransferBills.FirstOrDefault(p => p.BillNo.Equals(billId)).Id;
+                    context.transfors.Add(trans);
                     context.SaveChanges();
 
                     DebitCredit obj = new DebitCredit();
-                    obj.Credit = Convert.ToInt32(Online.Qty * Online.Price);
+                    obj.Credit = Convert.ToInt32(trans.Qty * trans.Price);
                     obj.Debit = 0;
                     obj.Type = "خرید";
                     obj.Date = DateTime.Now;
@@ -107,7 +106,7 @@ namespace Online
                     obj.Closed = "false";
                     obj.AccountId = Convert.ToInt32(cmbAccount.Value);
                     obj.Currency = cmbUnit.Text;
-                    obj.PurId = Online.Id;
+                    obj.PurId = trans.Id;
                     obj.uvwId = userId;
                     context.DebitCredits.Add(obj);
                     context.SaveChanges();
@@ -134,9 +133,9 @@ namespace Online
                 billNo = Convert.ToInt32(txtBillNo.Text);
                 using (EDMSContainer context = new ConnectionStringProvider().GetTenantContext("on"))
                 {
-                    TransferBill u = context.TransferBills.FirstOrDefault(t => t.BillNo.Equals(billNo));
+                    TransferBill bill = context.TransferBills.FirstOrDefault(t => t.BillNo.Equals(billNo));
 
-                    if (u != null)
+                    if (bill != null)
                     {
                         return 0;
                     }
@@ -159,17 +158,17 @@ namespace Online
             using (EDMSContainer context = new ConnectionStringProvider().GetTenantContext("on"))
             using (var tran = context.Database.BeginTransaction(IsolationLevel.Serializable))
             {
-                TransferBill u = new TransferBill();
-                var ord = context.TransferBills.OrderByDescending(p => p.BillNo).FirstOrDefault();
-                int a = (ord == null ? 0 : ord.BillNo) + 1;
-                u.BillNo = a;
-                u.Date = DateTime.Now;
-                u.Descrip = txtPurDetail0.Text;
-                context.TransferBills.Add(u);
+                TransferBill bill = new TransferBill();
+                var last = context.TransferBills.OrderByDescending(p => p.BillNo).FirstOrDefault();
+                int newBillNo = (last == null ? 0 : last.BillNo) + 1;
+                bill.BillNo = newBillNo;
+                bill.Date = DateTime.Now;
+                bill.Descrip = txtPurDetail0.Text;
+                context.TransferBills.Add(bill);
                 context.SaveChanges();
                 tran.Commit();
-                txtBillNo.Text = u.BillNo.ToString();
-                billNo = a;
+                txtBillNo.Text = bill.BillNo.ToString();
+                billNo = newBillNo;
                 cmbAccount.Enabled = false;
                 ASPxComboBox1.Enabled = false;
                 txtPurDetail0.Enabled = false;
@@ -178,13 +177,13 @@ namespace Online
         }
         public int validate()
         {
-            int val = 0;
+            int error = 0;
             if (!decimal.TryParse(txtQty.Text, out _))
             {
 
 
                 txtQty.BackColor = System.Drawing.Color.LightCoral;
-                val = 1;
+                error = 1;
             }
             else
             {
@@ -195,7 +194,7 @@ namespace Online
 
 
                 cmbItems.BackColor = System.Drawing.Color.LightCoral;
-                val = 1;
+                error = 1;
             }
             else
             {
@@ -206,7 +205,7 @@ namespace Online
 
 
                 txtCurRate.BackColor = System.Drawing.Color.LightCoral;
-                val = 1;
+                error = 1;
             }
             else
             {
@@ -222,7 +221,7 @@ namespace Online
 
 
                 ASPxComboBox1.BackColor = System.Drawing.Color.LightCoral;
-                val = 1;
+                error = 1;
             }
             else
             {
@@ -233,7 +232,7 @@ namespace Online
 
 
                 cmbAccount.BackColor = System.Drawing.Color.LightCoral;
-                val = 1;
+                error = 1;
             }
             else
             {
@@ -245,7 +244,7 @@ namespace Online
                
 
                 txtBillNo.BackColor = System.Drawing.Color.LightCoral;
-                val = 1;
+                error = 1;
             }
             else
             {
@@ -259,10 +258,10 @@ namespace Online
             catch
             {
                 txtPrice.BackColor = System.Drawing.Color.LightCoral;
-                val = 1;
+                error = 1;
             }
 
-            return val;
+            return error;
         }
 
         protected void ASPxGridView1_SelectionChanged(object sender, EventArgs e)
@@ -271,7 +270,6 @@ namespace Online
             {
                 ASPxGridView gridView = (ASPxGridView)sender;
                 object val = gridView.GetRowValues(gridView.FocusedRowIndex, "Id");
-                object val2 = gridView.GetRowValues(gridView.FocusedRowIndex, "ProductId");
                 lblGridId.Text = val.ToString();
 
             }
@@ -297,9 +295,9 @@ namespace Online
 
         protected void ASPxButton4_Click(object sender, EventArgs e)
         {
-            retreave();
+            deleteLine();
         }
-        public void retreave()
+        public void deleteLine()
         {
             using (EDMSContainer context = new ConnectionStringProvider().GetTenantContext("on"))
             {
@@ -343,18 +341,18 @@ namespace Online
         {
             using (EDMSContainer context = new ConnectionStringProvider().GetTenantContext("on"))
             {
-                transfor u;
+                transfor trans;
                 try
                 {
                     int billId = Convert.ToInt32(txtBillNo.Text);
                     int trabillId = context.TransferBills.FirstOrDefault(p => p.BillNo.Equals(billId)).Id;
-                    u = context.transfors.First(p => p.TransferBillId.Equals(trabillId));
-                    if (u != null)
+                    trans = context.transfors.First(p => p.TransferBillId.Equals(trabillId));
+                    if (trans != null)
                     {
-                        cmbAccount.Value = u.AccountId;
-                        cmbAccount.Text = u.Account.Name;
-                        ASPxComboBox1.Value = u.AccountId1;
-                        ASPxComboBox1.Text = u.Account1.Name;
+                        cmbAccount.Value = trans.AccountId;
+                        cmbAccount.Text = trans.Account.Name;
+                        ASPxComboBox1.Value = trans.AccountId1;
+                        ASPxComboBox1.Text = trans.Account1.Name;
 
                     }
                 }
@@ -367,12 +365,12 @@ namespace Online
 
         protected void cmbItems_TextChanged(object sender, EventArgs e)
         {
-            int prodctId = Convert.ToInt32(cmbItems.Value);
+            int productId = Convert.ToInt32(cmbItems.Value);
             using (EDMSContainer context = new ConnectionStringProvider().GetTenantContext("on"))
             {
                 try
                 {
-                    transfor trans = context.transfors.Where(p => p.ProductId == prodctId).OrderByDescending(p => p.Id).FirstOrDefault();
+                    transfor trans = context.transfors.Where(p => p.ProductId == productId).OrderByDescending(p => p.Id).FirstOrDefault();
                     if (trans!= null)
                     {
                         txtPrice.Text = trans.Price.ToString();

@@ -78,11 +78,11 @@ namespace Online
 
                     // lblGridId holds the Id of the stock line picked in the grid; validate has
                     // already rejected an empty label.
-                    int Ga_Id = Convert.ToInt32(lblGridId.Text);
+                    int gridId = Convert.ToInt32(lblGridId.Text);
                   
                     
                     transfor transfor = edcontext.transfors.
-                         SingleOrDefault(p => p.Id.Equals(Ga_Id));
+                         SingleOrDefault(p => p.Id.Equals(gridId));
 
                     // Qty is the full quantity of the line and traQty is the part already moved,
                     // so a new move of N fits only if traQty + N <= Qty. For example, with Qty 10
@@ -98,10 +98,9 @@ namespace Online
                             // so the quantity already moved is stored even if a later step fails.
                             edcontext.SaveChanges();
 
-                            transfor newtransfor = new transfor();
                             // This assignment refers to the same tracked entity as transfor, not a
                             // copy, so every change below also changes the parent row.
-                            newtransfor = transfor;
+                            transfor newtransfor = transfor;
                             newtransfor.date = DateTime.Now;
                             newtransfor.traQty = 0;
                             newtransfor.Qty = Convert.ToInt32(txtQty.Text);
@@ -188,8 +187,8 @@ namespace Online
 
                     // Session "Desc1" is set when a grid row is selected; it is empty when the
                     // product has no description or the session has expired.
-                    string Name = Convert.ToString(Session["Desc1"]);
-                    expDetail.Detail = Name + '-' + txtPurDetail.Text;
+                    string description = Convert.ToString(Session["Desc1"]);
+                    expDetail.Detail = description + '-' + txtPurDetail.Text;
 
                     expDetail.AccountId = Convert.ToInt32(cmbExpanse.Value);
                     expDetail.uvwId = userId;
@@ -207,7 +206,7 @@ namespace Online
                     DebCred.Debit = 0;
                     DebCred.Type = "خرچ";
                     DebCred.Date = DateTime.Now;
-                    DebCred.Description = Name + '-' + txtPurDetail.Text;
+                    DebCred.Description = description + '-' + txtPurDetail.Text;
                     DebCred.Status = "Open";
                     DebCred.EntryType = "Single";
                     DebCred.EditBy = "";
@@ -281,20 +280,20 @@ namespace Online
 
                 // ASPxComboBox1 holds the receiving location's account Id; the stock is keyed by
                 // product and location.
-                int proId = Convert.ToInt32(ASPxComboBox1.Value);
+                int locationId = Convert.ToInt32(ASPxComboBox1.Value);
                 Online.Stock stock = edcontext.Stocks.
-SingleOrDefault(p => p.ProductId.Equals(proDetail.ProductId) && p.AccountId.Equals(proId));
+SingleOrDefault(p => p.ProductId.Equals(proDetail.ProductId) && p.AccountId.Equals(locationId));
 
                 if (stock != null)
                 {
-                    decimal existPrice = (decimal)stock.FinalQuantity * stock.PurchasePrice;
-                    decimal NewPrice = (decimal)proDetail.Quantity * proDetail.PurchasePrice;
+                    decimal existValue = stock.FinalQuantity * stock.PurchasePrice;
+                    decimal newValue = proDetail.Quantity * proDetail.PurchasePrice;
 
                     stock.QuantityPurchase = stock.QuantityPurchase + proDetail.Quantity;
-                    stock.FinalQuantity = Convert.ToInt32(stock.FinalQuantity + proDetail.Quantity);
+                    stock.FinalQuantity = stock.FinalQuantity + proDetail.Quantity;
                     // Weighted average: (old qty x old price + new qty x new price) / total qty,
                     // rounded to 2 places. For example, (10x100 + 5x130) / 15 = 110.00.
-                    decimal newPrice = decimal.Round((existPrice + NewPrice) / stock.FinalQuantity, 2, MidpointRounding.AwayFromZero);
+                    decimal newPrice = decimal.Round((existValue + newValue) / stock.FinalQuantity, 2, MidpointRounding.AwayFromZero);
                     // The old price is kept in PrvPur before it is overwritten.
                     stock.PrvPur = stock.PurchasePrice;
                     stock.PurchasePrice =  newPrice;
@@ -313,7 +312,7 @@ SingleOrDefault(p => p.ProductId.Equals(proDetail.ProductId) && p.AccountId.Equa
                     productStock.SalePrice = proDetail.SellPrice;
                     productStock.QuantityPurchase = proDetail.Quantity;
                     productStock.QuantitySale = 0;
-                    productStock.FinalQuantity = Convert.ToInt32(proDetail.Quantity);
+                    productStock.FinalQuantity = proDetail.Quantity;
                     productStock.Unit = "عدد";
                     productStock.Expanse = 0;
                     productStock.Sell2 = proDetail.Sell2;
@@ -357,13 +356,13 @@ SingleOrDefault(p => p.ProductId.Equals(proDetail.ProductId) && p.AccountId.Equa
 
             try
             {
-                ASPxGridView grid1 = (ASPxGridView)sender;
+                ASPxGridView grid = (ASPxGridView)sender;
                 // Values are read from the focused row, so the focused row and the selected row
                 // need to match.
-                object key = grid1.GetRowValues(grid1.FocusedRowIndex, "Id");
-                object pId = grid1.GetRowValues(grid1.FocusedRowIndex, "ProductId");
+                object key = grid.GetRowValues(grid.FocusedRowIndex, "Id");
+                object pId = grid.GetRowValues(grid.FocusedRowIndex, "ProductId");
 
-                Session["Desc1"] = grid1.GetRowValues(grid1.FocusedRowIndex, "Desc1");
+                Session["Desc1"] = grid.GetRowValues(grid.FocusedRowIndex, "Desc1");
                 lblGridId.Text = key.ToString();
                 lblProductId.Text = pId.ToString();
             }
@@ -384,18 +383,18 @@ SingleOrDefault(p => p.ProductId.Equals(proDetail.ProductId) && p.AccountId.Equa
         /// </summary>
         public int validate()
         {
-            int _valid = 0;
+            int error = 0;
 
             if (txtQty.Text == "")
             {
                 txtQty.BackColor = System.Drawing.Color.LightCoral;
-                _valid = 1;
+                error = 1;
             }
             else { txtQty.BackColor = System.Drawing.Color.White; }
 
             if (lblGridId.Text == "")
             {
-                _valid = 1;
+                error = 1;
             }
 
             if (checkBoxStock.Checked)
@@ -403,21 +402,21 @@ SingleOrDefault(p => p.ProductId.Equals(proDetail.ProductId) && p.AccountId.Equa
                 if (txtQty0.Text == "")
                 {
                     txtQty0.BackColor = System.Drawing.Color.LightCoral;
-                    _valid = 1;
+                    error = 1;
                 }
                 else { txtQty0.BackColor = System.Drawing.Color.White; }
 
                 if (cmbUnit.Text == "")
                 {
                     cmbUnit.BackColor = System.Drawing.Color.LightCoral;
-                    _valid = 1;
+                    error = 1;
                 }
                 else { cmbUnit.BackColor = System.Drawing.Color.White; }
 
                 if (txtCurRate.Text == "")
                 {
                     txtCurRate.BackColor = System.Drawing.Color.LightCoral;
-                    _valid = 1;
+                    error = 1;
                 }
                 else { txtCurRate.BackColor = System.Drawing.Color.White; }
             }
@@ -427,7 +426,7 @@ SingleOrDefault(p => p.ProductId.Equals(proDetail.ProductId) && p.AccountId.Equa
             if (ASPxComboBox2.Text == ASPxComboBox1.Text)
             {
                 ASPxComboBox1.BackColor = System.Drawing.Color.LightCoral;
-                _valid = 1;
+                error = 1;
             }
             else
             {
@@ -438,7 +437,7 @@ SingleOrDefault(p => p.ProductId.Equals(proDetail.ProductId) && p.AccountId.Equa
             if (ASPxComboBox2.Text == "") 
             {
                 ASPxComboBox2.BackColor = System.Drawing.Color.LightCoral;
-                _valid = 1;
+                error = 1;
 
             }
             else
@@ -449,7 +448,7 @@ SingleOrDefault(p => p.ProductId.Equals(proDetail.ProductId) && p.AccountId.Equa
             if (ASPxComboBox1.Text == "")
             {
                 ASPxComboBox1.BackColor = System.Drawing.Color.LightCoral;
-                _valid = 1;
+                error = 1;
             }
             else if (ASPxComboBox2.Text != ASPxComboBox1.Text)
             {
@@ -458,14 +457,14 @@ SingleOrDefault(p => p.ProductId.Equals(proDetail.ProductId) && p.AccountId.Equa
 
 
 
-            return _valid;
+            return error;
         }
         public int validate2()
         {
-            int _valid = 0;
+            int error = 0;
 
 
-            return _valid;
+            return error;
         }
 
         protected void ASPxGridView1_BeforePerformDataSelect(object sender, EventArgs e)

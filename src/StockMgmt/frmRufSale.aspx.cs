@@ -95,12 +95,12 @@ namespace Online.StockMgmt
                     var query = from c in db.transfors
                                 where c.Id.Equals(expDetail.transforId)
                                 select c;
-                    var accountID = query.SingleOrDefault();
+                    var transfer = query.SingleOrDefault();
 
                     var debCrd = new DebitCredit();
                     // Amount is expense times rate times transfer quantity, truncated to int; for
                     // example 5 * 2.5 * 10 gives 125.
-                    debCrd.Credit = Convert.ToInt32(expDetail.Expanse * expDetail.Rate * accountID.Qty);
+                    debCrd.Credit = Convert.ToInt32(expDetail.Expanse * expDetail.Rate * transfer.Qty);
                     debCrd.Debit = 0;
                     debCrd.Type = "خرچ";
                     debCrd.Date = System.DateTime.Now;
@@ -108,8 +108,8 @@ namespace Online.StockMgmt
                     debCrd.Status = "Open";
                     // Voucher number follows the highest in the ledger; the serializable
                     // transaction keeps two users from taking the same one.
-                    int getId = DataAccess.NextVoucherNo(db);
-                    debCrd.VoucherNo = getId;
+                    int voucherNo = DataAccess.NextVoucherNo(db);
+                    debCrd.VoucherNo = voucherNo;
                     debCrd.EntryType = "Double";
                     debCrd.EditBy = "";
                     debCrd.Closed = "false";
@@ -133,15 +133,15 @@ namespace Online.StockMgmt
                     debCrd2.Status = "Open";
                     // Debit and credit share one voucher number so the pair balances as one double
                     // entry.
-                    debCrd2.VoucherNo = getId;
+                    debCrd2.VoucherNo = voucherNo;
                     debCrd2.EntryType = "Double";
                     debCrd2.EditBy = "";
                     debCrd2.Closed = "false";
                     var query2 = from c in db.transfors
                                  where c.Id.Equals(expDetail.transforId)
                                  select c;
-                    var accountID2 = query2.SingleOrDefault();
-                    debCrd2.AccountId = accountID2.AccountId1;
+                    var transfer2 = query2.SingleOrDefault();
+                    debCrd2.AccountId = transfer2.AccountId1;
                     debCrd2.Currency = cmbUnit.Text;
                     debCrd2.expId = expDetail.Id;
                     debCrd2.uvwId = userId;
@@ -169,11 +169,11 @@ namespace Online.StockMgmt
         /// </summary>
         public int validate()
         {
-            int f = 0;
+            int error = 0;
             if (txtQty.Text == "")
             {
                 txtQty.BackColor = System.Drawing.Color.LightCoral;
-                f = 1;
+                error = 1;
             }
             else
             {
@@ -182,7 +182,7 @@ namespace Online.StockMgmt
             if (txtCurRate.Text == "")
             {
                 txtCurRate.BackColor = System.Drawing.Color.LightCoral;
-                f = 1;
+                error = 1;
             }
             else
             {
@@ -190,13 +190,13 @@ namespace Online.StockMgmt
             }
             if (lblStockId.Text == "")
             {
-                f = 1;
+                error = 1;
             }
             if (lblTransfId.Text == "")
             {
-                f = 1;
+                error = 1;
             }
-            return f;
+            return error;
         }
     }
 }

@@ -16,10 +16,6 @@ namespace Online.StockMgmt
 
             if (!IsPostBack)
             {
-                // These values are not used; the date edit takes the server's local date.
-                DateTime utcNow = DateTime.UtcNow;
-                DateTime currDate = utcNow.Date;
-                TimeZoneInfo pakistanTimeZone = TimeZoneInfo.FindSystemTimeZoneById("Pakistan Standard Time");
                 ASPxDateEdit1.Value = DateTime.Now.Date;
                 cmbItems.Focus();
             }
@@ -44,29 +40,28 @@ namespace Online.StockMgmt
                 int productId = Convert.ToInt32(cmbItems.SelectedItem.GetValue("ProductId"));
                 int stockId = Convert.ToInt32(cmbItems.Value);
                 int newStockId = Convert.ToInt32(cmbToStock.Value);
-                var MyData = db.Stocks.SingleOrDefault(p => p.ProductId.Equals(productId) && p.AccountId.Equals(newStockId));
-                var OldData = db.Stocks.SingleOrDefault(p => p.Id.Equals(stockId));
-                // OldData is null if the selected stock id no longer exists, and this line then
+                var targetStock = db.Stocks.SingleOrDefault(p => p.ProductId.Equals(productId) && p.AccountId.Equals(newStockId));
+                var sourceStock = db.Stocks.SingleOrDefault(p => p.Id.Equals(stockId));
+                // sourceStock is null if the selected stock id no longer exists, and this line then
                 // throws.
-                int fQty = OldData.FinalQuantity;
+                int fQty = sourceStock.FinalQuantity;
                 int sQty = Convert.ToInt32(txtQty.Text);
                 // The transfer runs only for a positive quantity that does not exceed the source's
                 // final quantity; otherwise nothing happens and no message is shown.
                 if (sQty > 0 && fQty >= sQty)
                 {
-                    if (MyData == null)
+                    if (targetStock == null)
                     {
-                        Stock newstock = new Stock();
                         // The new row is an untracked copy of the source row's values, made the
                         // target's row below; the source row loses the quantity sent.
-                        newstock = (Stock)db.Entry(OldData).CurrentValues.ToObject();
-                        OldData.FinalQuantity = OldData.FinalQuantity - sQty;
+                        Stock newstock = (Stock)db.Entry(sourceStock).CurrentValues.ToObject();
+                        sourceStock.FinalQuantity = sourceStock.FinalQuantity - sQty;
                         newstock.QuantityPurchase = 0;
                         newstock.QuantitySale = 0;
-                        newstock.AccountId = Convert.ToInt32(newStockId);
-                        newstock.FinalQuantity = Convert.ToInt32(sQty);
+                        newstock.AccountId = newStockId;
+                        newstock.FinalQuantity = sQty;
                         StockTransferHist hist = new StockTransferHist();
-                        hist.SentQty = Convert.ToInt32(sQty);
+                        hist.SentQty = sQty;
                         hist.StockId = stockId;
                         hist.Date = DateTime.Now.Date;
                         hist.ToStock = cmbToStock.Text;
@@ -76,25 +71,25 @@ namespace Online.StockMgmt
                     }
                     else
                     {
-                        decimal exisQty = Convert.ToDecimal(MyData.FinalQuantity);
-                        decimal exisPrice = Convert.ToDecimal(MyData.PurchasePrice);
+                        decimal exisQty = targetStock.FinalQuantity;
+                        decimal exisPrice = targetStock.PurchasePrice;
                         // The target's current value, quantity times price, is blended with the
                         // incoming value into a weighted average. For example, 10 at 5.00 plus 10
                         // at 7.00 gives 120 / 20 = 6.00.
-                        decimal ttlnewQty = exisQty * exisPrice;
-                        decimal newQty = Convert.ToDecimal(txtQty.Text) * OldData.PurchasePrice;
-                        decimal totalNewQty = ttlnewQty + newQty;
-                        decimal unitPrice = totalNewQty / Convert.ToDecimal(Convert.ToDecimal(txtQty.Text) + MyData.FinalQuantity);
+                        decimal existValue = exisQty * exisPrice;
+                        decimal newValue = Convert.ToDecimal(txtQty.Text) * sourceStock.PurchasePrice;
+                        decimal totalValue = existValue + newValue;
+                        decimal unitPrice = totalValue / (Convert.ToDecimal(txtQty.Text) + targetStock.FinalQuantity);
                         // Rounded to two decimals, so repeated transfers can drift by fractions of
                         // a cent.
                         decimal newPrice = Math.Round(unitPrice, 2);
-                        MyData.PurchasePrice = newPrice;
+                        targetStock.PurchasePrice = newPrice;
                         // Source and target quantities change together and are saved in one
                         // SaveChanges along with the history row.
-                        OldData.FinalQuantity = OldData.FinalQuantity - Convert.ToInt32(txtQty.Text);
-                        MyData.FinalQuantity = MyData.FinalQuantity + Convert.ToInt32(txtQty.Text);
+                        sourceStock.FinalQuantity = sourceStock.FinalQuantity - Convert.ToInt32(txtQty.Text);
+                        targetStock.FinalQuantity = targetStock.FinalQuantity + Convert.ToInt32(txtQty.Text);
                         StockTransferHist hist = new StockTransferHist();
-                        hist.SentQty = Convert.ToInt32(sQty);
+                        hist.SentQty = sQty;
                         hist.StockId = stockId;
                         hist.Date = DateTime.Now.Date;
                         hist.ToStock = cmbToStock.Text;
