@@ -59,18 +59,18 @@ namespace Online
 
         public int validate()
         {
-            int f = 0;
+            int error = 0;
             if (txtProductUrdu.Text == "")
             {
                 txtProductUrdu.BackColor = System.Drawing.Color.LightCoral;
-                f = 1;
+                error = 1;
             }
             else
             {
                 txtProductUrdu.BackColor = System.Drawing.Color.White;
-                f = 0;
+                error = 0;
             }
-            return f;
+            return error;
         }
     }
 }

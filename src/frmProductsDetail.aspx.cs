@@ -80,19 +80,19 @@ namespace Online
                     var stockSel = db.Stocks.SingleOrDefault(p => p.ProductId.Equals(obj.ProductId) && p.AccountId.Equals(proId));
                     if (stockSel!=null)
                     {
-                        decimal prvValue = (decimal)stockSel.FinalQuantity * stockSel.PurchasePrice;
+                        decimal prvValue = stockSel.FinalQuantity * stockSel.PurchasePrice;
               
-                        decimal valueNew = (decimal)obj.Quantity * obj.PurchasePrice;
+                        decimal valueNew = obj.Quantity * obj.PurchasePrice;
 
                         stockSel.QuantityPurchase = stockSel.QuantityPurchase + obj.Quantity;
-                        stockSel.FinalQuantity = Convert.ToInt32(stockSel.FinalQuantity + obj.Quantity);
+                        stockSel.FinalQuantity = stockSel.FinalQuantity + obj.Quantity;
 
                         decimal Totalvalue = prvValue + valueNew;
 
                         decimal AggPurPrice = 0;
                         if (stockSel.FinalQuantity>0)
                         {
-                            AggPurPrice = Decimal.Round(Totalvalue / (decimal)stockSel.FinalQuantity, 2, MidpointRounding.AwayFromZero);
+                            AggPurPrice = Decimal.Round(Totalvalue / stockSel.FinalQuantity, 2, MidpointRounding.AwayFromZero);
                         }
                         
                         stockSel.PrvPur = stockSel.PurchasePrice;
@@ -112,7 +112,7 @@ namespace Online
                         stock1.SalePrice = obj.SellPrice;
                         stock1.QuantityPurchase = obj.Quantity;
                         stock1.QuantitySale = 0;
-                        stock1.FinalQuantity = Convert.ToInt32(obj.Quantity);
+                        stock1.FinalQuantity = obj.Quantity;
                         stock1.Unit = cmbUnit.Text;
                         stock1.Expanse = 0;
                         stock1.AccountId = Convert.ToInt32(cmbProjectId.Value);
@@ -138,17 +138,17 @@ namespace Online
             using (var db = new ConnectionStringProvider().GetTenantContext("on"))
             using (var tran = db.Database.BeginTransaction(System.Data.IsolationLevel.Serializable))
             {
-                PurchaseInv docs1 = new PurchaseInv();
-                docs1.Date = Convert.ToDateTime(ASPxDateEdit1.Value);
-                docs1.Currency = "PKR";
-                docs1.Rate = 1;
+                PurchaseInv purchaseInv = new PurchaseInv();
+                purchaseInv.Date = Convert.ToDateTime(ASPxDateEdit1.Value);
+                purchaseInv.Currency = "PKR";
+                purchaseInv.Rate = 1;
                 
-                docs1.AccountId = Convert.ToInt32(cmbAccount.Value);
-                docs1.AccountId1= Convert.ToInt32(cmbProjectId.Value);
+                purchaseInv.AccountId = Convert.ToInt32(cmbAccount.Value);
+                purchaseInv.AccountId1= Convert.ToInt32(cmbProjectId.Value);
             
-                db.PurchaseInvs.Add(docs1);
+                db.PurchaseInvs.Add(purchaseInv);
                 db.SaveChanges();
-                txtBillNo.Text = docs1.Id.ToString();
+                txtBillNo.Text = purchaseInv.Id.ToString();
 
                 DebitCredit dr = new DebitCredit();
 
@@ -158,22 +158,22 @@ namespace Online
                 dr.Type = "خرید";
 
                 dr.Date = DateTime.Now;
-                dr.Description = "خرید بل " + docs1.Id;
+                dr.Description = "خرید بل " + purchaseInv.Id;
                 dr.Status = "Status";
 
 
                 dr.AccountId = Convert.ToInt32(cmbAccount.Value);
                 dr.Currency = "Rs";
            
-                dr.PurId = docs1.Id;
+                dr.PurId = purchaseInv.Id;
                 dr.uvwId = userId;
 
                 dr.EntryType = "Double";
 
 
-                int ttt = DataAccess.NextVoucherNo(db);
+                int voucherNo = DataAccess.NextVoucherNo(db);
 
-                dr.VoucherNo = ttt;
+                dr.VoucherNo = voucherNo;
 
                 dr.EditBy = "";
                 dr.Closed = "false";
@@ -191,10 +191,10 @@ namespace Online
                 dr1.Type = "خرید";
 
                 dr1.Date = DateTime.Now;
-                dr1.Description = "خرید بل " + docs1.Id;
+                dr1.Description = "خرید بل " + purchaseInv.Id;
                 dr1.Status = txtQty.Text;
 
-                dr1.VoucherNo = ttt;
+                dr1.VoucherNo = voucherNo;
                 dr1.EntryType = "Double";
 
                 dr1.EditBy = "";
@@ -203,7 +203,7 @@ namespace Online
                 dr1.AccountId = Convert.ToInt32(cmbProjectId.Value);
                 dr1.Currency = "Rs";
 
-                dr1.PurId = docs1.Id;
+                dr1.PurId = purchaseInv.Id;
                 dr1.uvwId = userId;
 
                 db.DebitCredits.Add(dr1);
@@ -213,11 +213,11 @@ namespace Online
         }
         public int validate()
         {
-            int d = 0;
+            int error = 0;
             if (!decimal.TryParse(txtPurchase.Text, out _))
             {
                 txtPurchase.BackColor = System.Drawing.Color.LightCoral;
-                d = 1;
+                error = 1;
             }
             else
             {
@@ -226,7 +226,7 @@ namespace Online
             } if (cmbProjectId.Text == "")
             {
                 cmbProjectId.BackColor = System.Drawing.Color.LightCoral;
-                d = 1;
+                error = 1;
             }
             else
             {
@@ -236,7 +236,7 @@ namespace Online
             if (cmbItems.Text == "")
             {
                 cmbItems.BackColor = System.Drawing.Color.LightCoral;
-                d = 1;
+                error = 1;
             }
             else
             {
@@ -247,7 +247,7 @@ namespace Online
              if (!decimal.TryParse(txtSale.Text, out _))
             {
                 txtSale.BackColor = System.Drawing.Color.LightCoral;
-                d = 1;
+                error = 1;
             }
             else
             {
@@ -258,7 +258,7 @@ namespace Online
              if (!int.TryParse(txtQty.Text, out _))
             {
                 txtQty.BackColor = System.Drawing.Color.LightCoral;
-                d = 1;
+                error = 1;
             }
             else
             {
@@ -269,14 +269,14 @@ namespace Online
              if (cmbAccount.Text == "")
             {
                 cmbAccount.BackColor = System.Drawing.Color.LightCoral;
-                d = 1;
+                error = 1;
             }
             else
             {
                 cmbAccount.BackColor = System.Drawing.Color.White;
 
             }
-            return d;
+            return error;
 
         }
 
@@ -297,12 +297,12 @@ namespace Online
                     
                     if (stockSel!=null)
                     {
-                        decimal prvValue = (decimal)stockSel.FinalQuantity * stockSel.PurchasePrice;
+                        decimal prvValue = stockSel.FinalQuantity * stockSel.PurchasePrice;
                         
-                        decimal valueNew = (decimal)obj.Quantity * obj.PurchasePrice;
+                        decimal valueNew = obj.Quantity * obj.PurchasePrice;
                         decimal Totalvalue = prvValue - valueNew;
 
-                        decimal FinalQuantity = (decimal)(stockSel.FinalQuantity - obj.Quantity);
+                        decimal FinalQuantity = stockSel.FinalQuantity - obj.Quantity;
 
                         decimal AggPurPrice = 0;
 
@@ -311,9 +311,7 @@ namespace Online
                             AggPurPrice = Totalvalue / FinalQuantity;
 
                         }
-                        decimal Val = Decimal.Round(AggPurPrice, 2, MidpointRounding.AwayFromZero);
-
-                        stockSel.PurchasePrice = Val;
+                        stockSel.PurchasePrice = Decimal.Round(AggPurPrice, 2, MidpointRounding.AwayFromZero);
                         stockSel.SalePrice = stockSel.PrvSale;
                         stockSel.FinalQuantity = Convert.ToInt32(FinalQuantity);
                         stockSel.QuantityPurchase = stockSel.QuantityPurchase - obj.Quantity;
@@ -359,15 +357,15 @@ namespace Online
 
             try
             {
-                DebitCredit obj1 = db.DebitCredits.FirstOrDefault(p => p.PurId == purid && p.AccountId == supplierid && p.EntryType == "Double");
-                obj1.Credit = Convert.ToInt32(total);
+                DebitCredit supplierEntry = db.DebitCredits.FirstOrDefault(p => p.PurId == purid && p.AccountId == supplierid && p.EntryType == "Double");
+                supplierEntry.Credit = Convert.ToInt32(total);
   
             }
             catch { }
             try
             {
-                DebitCredit obj1 = db.DebitCredits.FirstOrDefault(p => p.PurId == purid && p.AccountId == stockId && p.EntryType == "Double");
-                obj1.Debit = Convert.ToInt32(total);
+                DebitCredit stockEntry = db.DebitCredits.FirstOrDefault(p => p.PurId == purid && p.AccountId == stockId && p.EntryType == "Double");
+                stockEntry.Debit = Convert.ToInt32(total);
             }
             catch 
             {
