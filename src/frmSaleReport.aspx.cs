@@ -31,7 +31,7 @@ namespace Online
             Session["InvId"] = (sender as ASPxGridView).GetMasterRowKeyValue();
             try
             {
-                string tempId = Session["InvId"].ToString();
+                Session["InvId"].ToString();
             }
             catch { }
         }

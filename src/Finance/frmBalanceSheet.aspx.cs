@@ -35,7 +35,7 @@ namespace Online.Finance
             Session["Assets"] = (sender as DevExpress.Web.ASPxGridView).GetMasterRowKeyValue();
             try
             {
-                string s = Session["Assets"].ToString();
+                Session["Assets"].ToString();
             }
             catch { }
         }

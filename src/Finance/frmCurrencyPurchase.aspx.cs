@@ -87,8 +87,7 @@ namespace Online.Finance
                 row1.AccountId = Convert.ToInt32(cmbAccount.Value);
                 row1.Currency = cmbCurrency2.Text;
                 row1.uvwId = userId;
-                int voucher = DataAccess.NextVoucherNo(tenantContext);
-                row1.VoucherNo = voucher;
+                row1.VoucherNo = DataAccess.NextVoucherNo(tenantContext);
                 row1.EditBy = "";
                 if (row1.Currency !="Rs")
                 {
@@ -101,8 +100,7 @@ namespace Online.Finance
                     tenantContext.SaveChanges();
                     
                     //second row
-                    DebitCredit row2 = new DebitCredit();
-                    row2 = row1;
+                    DebitCredit row2 = row1;
                     row2.Currency = cmbCurrency.Text;
                     int debit = Convert.ToInt32(txtDebit.Text);
                     decimal rate = Convert.ToDecimal(txtRate.Text);

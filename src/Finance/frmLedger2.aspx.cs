@@ -28,10 +28,6 @@ namespace Online.Finance
             // reset from the session on postback.
             if (!IsPostBack)
             {
-                DateTime now = DateTime.UtcNow.Date;
-
-                //Lookup the correct timezone information
-                TimeZoneInfo timeZone = TimeZoneInfo.FindSystemTimeZoneById("Pakistan Standard Time");
                 // The daily ledger covers all accounts, so the account picker is hidden.
                 if ((Session["type"] as string) == "DailyLed")
                     cmbAccount.Visible=false;
@@ -65,17 +61,16 @@ namespace Online.Finance
 
         protected void ASPxDocumentViewer1_Load(object sender, EventArgs e)
         {
-            string type;
-            type = Session["type"] as string;
+            string type = Session["type"] as string;
             if (type == "led")
             {
                 XtraReport rpt = new XtraReport1();
                 // The account ledger is built only once an account is chosen; otherwise the viewer
                 // gets no report.
-                if ((cmbAccount).Value != null)
+                if (cmbAccount.Value != null)
                 {
                     rpt.Parameters[0].Value = ASPxDateEdit1.Value;
-                    rpt.Parameters[1].Value = (cmbAccount).Value;
+                    rpt.Parameters[1].Value = cmbAccount.Value;
                     rpt.Parameters["parameter6"].Value = ASPxDateEdit2.Value;
                     rpt.Parameters["parameter1"].Value = cmbUnit.Text;
                     rpt.CreateDocument();

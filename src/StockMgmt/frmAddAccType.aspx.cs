@@ -37,13 +37,13 @@ namespace Online.StockMgmt
         {
             // Only an empty string is refused; whitespace-only text is still saved as a new
             // account type.
-            if (((ASPxTextEdit)txtProductUrdu).Text != "")
+            if (txtProductUrdu.Text != "")
             {
                 using (EDMSContainer context = new ConnectionStringProvider()
                             .GetTenantContext("on"))
                 {
                     AccountType at = new AccountType();
-                    at.Accounts = ((ASPxTextEdit)txtProductUrdu).Text;
+                    at.Accounts = txtProductUrdu.Text;
                     context.AccountTypes.Add(at);
                     context.SaveChanges();
                     // Redirecting to the same page after saving avoids a resubmit on refresh and
@@ -53,7 +53,7 @@ namespace Online.StockMgmt
             }
             else
             {
-                ((WebControl)txtProductUrdu).BackColor = System.Drawing.Color.LightCoral;
+                txtProductUrdu.BackColor = System.Drawing.Color.LightCoral;
 
             }
         }

@@ -98,8 +98,7 @@ namespace Online.StockMgmt
 
                 var orderItem = db.OrderNoes.OrderByDescending(p => p.Order).FirstOrDefault();
 
-                var OrderCount = (orderItem != null ? orderItem.Order : 0) + 1;
-                item.Order = OrderCount;
+                item.Order = (orderItem != null ? orderItem.Order : 0) + 1;
 
 
 

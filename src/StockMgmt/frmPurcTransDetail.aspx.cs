@@ -43,7 +43,7 @@ namespace Online.StockMgmt
 
             try
             {
-                 string name = Session["transferId"].ToString();
+                 Session["transferId"].ToString();
 
             }
             catch

@@ -91,13 +91,13 @@ namespace Online.StockMgmt
         }
         public int validate()
         {
-            int val = 0;
+            int error = 0;
             if (txtDescrip.Text == "")
             {
 
 
                 txtDescrip.BackColor = System.Drawing.Color.LightCoral;
-                val = 1;
+                error = 1;
             }
             else
             {
@@ -106,7 +106,7 @@ namespace Online.StockMgmt
             }
 
 
-            return val;
+            return error;
         }
 
         protected void ASPxButton2_Click(object sender, EventArgs e)
