@@ -103,10 +103,10 @@ namespace Online
 
         public void dateAttach()
         {
-            DateTime ConferenceStartDate;
-            DateTime ConferenceEndDate;
-            ConferenceStartDate = DateTime.Now.AddYears(-50);
-            ConferenceEndDate = System.DateTime.Now;
+            DateTime startDate;
+            DateTime endDate;
+            startDate = DateTime.Now.AddYears(-50);
+            endDate = System.DateTime.Now;
             var selectedMonth = cmbDateRange.Text;
             switch (selectedMonth)
             {
@@ -114,10 +114,10 @@ namespace Online
                     //start
                     DateTime now = DateTime.Now;
                     int delta = ((int)now.DayOfWeek - 1 + 7) % 7;
-                    ConferenceStartDate = now.AddDays(-1 * delta).Date;
+                    startDate = now.AddDays(-1 * delta).Date;
 
 
-                    ConferenceEndDate = ConferenceStartDate.AddDays(7).AddSeconds(-1);
+                    endDate = startDate.AddDays(7).AddSeconds(-1);
 
 
 
@@ -128,50 +128,50 @@ namespace Online
 
                     DateTime now2 = DateTime.Now;
                     int delta2 = ((int)now2.DayOfWeek - 1 + 7) % 7;
-                    ConferenceStartDate = now2.AddDays(-1 * delta2).Date;
+                    startDate = now2.AddDays(-1 * delta2).Date;
 
 
-                    ConferenceEndDate = ConferenceStartDate.AddSeconds(-1);
-                    ConferenceStartDate = ConferenceStartDate.AddDays(-7);
+                    endDate = startDate.AddSeconds(-1);
+                    startDate = startDate.AddDays(-7);
 
                     break;
                 case "This month":
 
                     //start
-                    ConferenceStartDate = new DateTime(DateTime.Now.Year, System.DateTime.Now.Month, 1);
+                    startDate = new DateTime(DateTime.Now.Year, System.DateTime.Now.Month, 1);
 
 
-                    ConferenceEndDate = ConferenceStartDate.AddMonths(1).AddSeconds(-1);
+                    endDate = startDate.AddMonths(1).AddSeconds(-1);
 
 
 
                     break;
                 case "Last month":
                     //start
-                    ConferenceStartDate = new DateTime(DateTime.Now.Year, System.DateTime.Now.Month, 1).AddMonths(-1);
-                    ConferenceEndDate = ConferenceStartDate.AddMonths(1).AddSeconds(-1);
+                    startDate = new DateTime(DateTime.Now.Year, System.DateTime.Now.Month, 1).AddMonths(-1);
+                    endDate = startDate.AddMonths(1).AddSeconds(-1);
 
 
 
                     break;
                 case "This year":
                     //start
-                    ConferenceStartDate = new DateTime(DateTime.Now.Year, 1, 1);
-                    ConferenceEndDate = ConferenceStartDate.AddYears(1).AddSeconds(-1);
+                    startDate = new DateTime(DateTime.Now.Year, 1, 1);
+                    endDate = startDate.AddYears(1).AddSeconds(-1);
                     break;
                 case "Last year":
                     //start
-                    ConferenceStartDate = new DateTime(DateTime.Now.Year - 1, 1, 1);
-                    ConferenceEndDate = ConferenceStartDate.AddYears(1).AddSeconds(-1);
+                    startDate = new DateTime(DateTime.Now.Year - 1, 1, 1);
+                    endDate = startDate.AddYears(1).AddSeconds(-1);
                     break;
                 case "All time":
-                    ConferenceStartDate = System.DateTime.Now.AddYears(-50);
-                    ConferenceEndDate = ConferenceEndDate = System.DateTime.Now;
+                    startDate = System.DateTime.Now.AddYears(-50);
+                    endDate = System.DateTime.Now;
                     break;
             }
 
-            Session["sDate"] = ConferenceStartDate;
-            Session["eDate"] = ConferenceEndDate;
+            Session["sDate"] = startDate;
+            Session["eDate"] = endDate;
 
             WebChartControl13.DataBind();
         }

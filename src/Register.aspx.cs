@@ -21,8 +21,7 @@ namespace Online
                 {
                     uvw user = new uvw();
                     user.unm = tbUserName.Text;
-                    string encryptedConfirmPwd = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(tbPassword.Text, "SHA1");
-                    user.ptf = encryptedConfirmPwd;
+                    user.ptf = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(tbPassword.Text, "SHA1");
 
 
                     uvw c = context.uvws.SingleOrDefault(p => p.unm.Equals(user.unm));

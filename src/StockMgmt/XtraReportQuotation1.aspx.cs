@@ -32,12 +32,12 @@ namespace Online.StockMgmt
 
             DevExpress.XtraReports.UI.XtraReport report;
 
-            string actualDomain1 = System.Web.HttpContext.Current.Request.Url.Host;
-            string[] fDomain = actualDomain1.Split(new Char[] { '.' }); 
-            string actualDomain = fDomain[0];
+            string host = System.Web.HttpContext.Current.Request.Url.Host;
+            string[] words = host.Split(new Char[] { '.' }); 
+            string subdomain = words[0];
 
-            string strName = actualDomain.ToLower();
-            switch (strName)
+            string tenantId = subdomain.ToLower();
+            switch (tenantId)
             {
                case "accounts": report = new XtraReportSaleInv();  break;
                 case "teltetra": report = new XtraReportSaleInv(); break;

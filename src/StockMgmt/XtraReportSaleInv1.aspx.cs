@@ -30,11 +30,11 @@ namespace Online
         {
             if (txtBillNo.Text != "")
             {
-                var id = txtBillNo.Text.Trim();
+                var invNo = txtBillNo.Text.Trim();
                 using (var db = new ConnectionStringProvider().GetTenantContext("on"))
                 {
-                    int InvNo = db.SaleInvs.FirstOrDefault(p => p.InvNo == id)?.Id ?? 0;
-                    Session["InvNo"] = InvNo;
+                    int invId = db.SaleInvs.FirstOrDefault(p => p.InvNo == invNo)?.Id ?? 0;
+                    Session["InvNo"] = invId;
                 }
                         
             }
@@ -42,8 +42,8 @@ namespace Online
         public void fillReport()
         {
             XtraReport Report;
-            string url = HttpContext.Current.Request.Url.Host;
-            string[] words = url.Split('.');
+            string host = HttpContext.Current.Request.Url.Host;
+            string[] words = host.Split('.');
             string subdomain = words[0];
             
             string tenantId = subdomain.ToLower();
@@ -73,7 +73,7 @@ namespace Online
             if (txtBillNo.Text != "")
             {
 
-               (Report.Parameters[0]).Value = Session["InvNo"];
+               Report.Parameters[0].Value = Session["InvNo"];
                 try
                 {
                     Report.CreateDocument();
