@@ -179,7 +179,7 @@ namespace Online
             {
                 using (EDMSContainer edcontext = new ConnectionStringProvider().GetTenantContext("on"))
                 {
-                    Online.ExpanseDetail expDetail = new ExpanseDetail();
+                    ExpanseDetail expDetail = new ExpanseDetail();
                     expDetail.Expanse = Convert.ToInt32(txtQty0.Text);
                     expDetail.currency = cmbUnit.Text;
                     expDetail.Rate = Convert.ToDecimal(txtCurRate.Text);
@@ -199,7 +199,7 @@ namespace Online
                            SingleOrDefault(p => p.Id.Equals(expDetail.transforId));
 
 
-                    Online.DebitCredit DebCred = new DebitCredit();
+                    DebitCredit DebCred = new DebitCredit();
                     // Credit = Expanse x Rate x transfer Qty, truncated to an int. For example, 5
                     // x 2.5 x 10 = 125.
                     DebCred.Credit = Convert.ToInt32((expDetail.Expanse * expDetail.Rate) * transfor.Qty);
@@ -253,7 +253,7 @@ namespace Online
                 catch { }
                 
 
-                Online.ProductDetail proDetail = new ProductDetail();
+                ProductDetail proDetail = new ProductDetail();
 
                 // Purchase price = stored expanse + the sum of expense rows + unit cost, for
                 // example 20 + 5 + 300 = 325.
@@ -281,7 +281,7 @@ namespace Online
                 // ASPxComboBox1 holds the receiving location's account Id; the stock is keyed by
                 // product and location.
                 int locationId = Convert.ToInt32(ASPxComboBox1.Value);
-                Online.Stock stock = edcontext.Stocks.
+                Stock stock = edcontext.Stocks.
 SingleOrDefault(p => p.ProductId.Equals(proDetail.ProductId) && p.AccountId.Equals(locationId));
 
                 if (stock != null)
@@ -303,7 +303,7 @@ SingleOrDefault(p => p.ProductId.Equals(proDetail.ProductId) && p.AccountId.Equa
                 else
                 {
 
-                    Online.Stock productStock = new Online.Stock();
+                    Stock productStock = new Stock();
                     productStock.ProductId = proDetail.ProductId;
                     productStock.ProjectId = Convert.ToInt32(lblProjects.Text);
                     productStock.PrvPur = proDetail.PurchasePrice;
@@ -337,7 +337,7 @@ SingleOrDefault(p => p.ProductId.Equals(proDetail.ProductId) && p.AccountId.Equa
         {
             using (EDMSContainer edcontext = new ConnectionStringProvider().GetTenantContext("on"))
             {
-                Online.PurchaseInv purInv = new PurchaseInv();
+                PurchaseInv purInv = new PurchaseInv();
                 purInv.Date = DateTime.Now;
                 purInv.Currency = "PKR";
                 purInv.Rate = 1;
